@@ -396,20 +396,20 @@ namespace EVVOLIN
 			}
 		}
 
-		private void dataGridView3_MouseDown(object sender, global::System.Windows.Forms.MouseEventArgs e)
+		private void dataGridView4_MouseDown(object sender, global::System.Windows.Forms.MouseEventArgs e)
 		{
 			if (e.Button == global::System.Windows.Forms.MouseButtons.Right && this.textBox99.Text == "admin")
 			{
 				global::System.Windows.Forms.DialogResult dialogResult = global::System.Windows.Forms.MessageBox.Show("SEÇİLMİŞ SATIR SİLİNECEKTİR", "SATIR SİL", global::System.Windows.Forms.MessageBoxButtons.OKCancel);
 				if (dialogResult == global::System.Windows.Forms.DialogResult.OK)
 				{
-					int currentRow = this.dataGridView3.CurrentRow.Index;
+					int currentRow = this.dataGridView4.CurrentRow.Index;
 					using (global::System.Data.SqlServerCe.SqlCeConnection connection = new global::System.Data.SqlServerCe.SqlCeConnection(this.conString))
 					{
 						connection.Open();
 						using (global::System.Data.SqlServerCe.SqlCeCommand deleteTerminal = new global::System.Data.SqlServerCe.SqlCeCommand("DELETE from terminal where term_id=@term_id", connection))
 						{
-							deleteTerminal.Parameters.AddWithValue("@term_id", this.dataGridView3[0, currentRow].Value);
+							deleteTerminal.Parameters.AddWithValue("@term_id", this.dataGridView4[0, currentRow].Value);
 							try
 							{
 								deleteTerminal.ExecuteNonQuery();
@@ -422,7 +422,7 @@ namespace EVVOLIN
 						}
 						using (global::System.Data.SqlServerCe.SqlCeCommand deleteReaders = new global::System.Data.SqlServerCe.SqlCeCommand("DELETE from reader where r_termid=@term_id", connection))
 						{
-							deleteReaders.Parameters.AddWithValue("@term_id", this.dataGridView3[0, currentRow].Value);
+							deleteReaders.Parameters.AddWithValue("@term_id", this.dataGridView4[0, currentRow].Value);
 							try
 							{
 								deleteReaders.ExecuteNonQuery();
@@ -435,7 +435,7 @@ namespace EVVOLIN
 						}
 						connection.Close();
 					}
-					this.dataGridView3.Rows.RemoveAt(currentRow);
+					this.dataGridView4.Rows.RemoveAt(currentRow);
 				}
 			}
 		}

@@ -714,13 +714,13 @@ namespace EVVOLIN
             Int64 secili_terminal = 0;
 
             // If several rows are ticked, the last ticked row with a value in column 1 wins.
-            for (int m = 0; m < dataGridView3.RowCount; m++)
+            for (int m = 0; m < dataGridView4.RowCount; m++)
             {
-                if (Convert.ToBoolean(dataGridView3[2, m].Value) == true)
+                if (Convert.ToBoolean(dataGridView4[2, m].Value) == true)
                 {
-                    if (dataGridView3[1, m].Value != null)
+                    if (dataGridView4[1, m].Value != null)
                     {
-                        secili_terminal = Convert.ToInt64(dataGridView3[0, m].Value);
+                        secili_terminal = Convert.ToInt64(dataGridView4[0, m].Value);
                     }
                 }
             }
@@ -740,24 +740,24 @@ namespace EVVOLIN
 
         }
 
-        private void dataGridView3_CurrentCellChanged(object sender, EventArgs e)
+        private void dataGridView4_CurrentCellChanged(object sender, EventArgs e)
         {
 
-            if (dataGridView3.CurrentCell == null) return;
+            if (dataGridView4.CurrentCell == null) return;
             int s;
 
-            int r = dataGridView3.CurrentRow.Index;
-            int c = dataGridView3.CurrentCell.ColumnIndex;
+            int r = dataGridView4.CurrentRow.Index;
+            int c = dataGridView4.CurrentCell.ColumnIndex;
 
             // Ticking column 2 clears it on every other row, and on rows with no id, so at most
             // one terminal stays selected.
             if (c == 2)
             {
-                for (s = 0; s < dataGridView3.RowCount; s++)
+                for (s = 0; s < dataGridView4.RowCount; s++)
                 {
-                    if (s != r || dataGridView3[0, s].Value == null)
+                    if (s != r || dataGridView4[0, s].Value == null)
                     {
-                        dataGridView3[2, s].Value = 0;
+                        dataGridView4[2, s].Value = 0;
                     }
                 }
             }

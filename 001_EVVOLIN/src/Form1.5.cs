@@ -140,7 +140,7 @@ namespace EVVOLIN
                                 }
                                 catch
                                 {
-                                    pictureBox5.Image = PAR_WPARK.Properties.Resources.err;
+                                    pictureBox5.Image = Properties.Resources.err;
                                 }
                             }
                         }
@@ -229,9 +229,8 @@ namespace EVVOLIN
                 fb = bytes[12]; gb = bytes[13];
 
 
-                // Only bytes 1-4 are tested here, so a card number held only in byte 5 is not
-                // recorded.
-                if (bb != 0 || cb != 0 || db != 0 || eb != 0)
+                // A reading is recorded when any of the card bytes 1-5 is set.
+                if (bb != 0 || cb != 0 || db != 0 || eb != 0 || kb != 0)
                 {
 
 

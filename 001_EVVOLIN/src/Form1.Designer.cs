@@ -43,8 +43,8 @@ namespace EVVOLIN {
 
         private void button4_Click_1(object sender, System.EventArgs e) {
             listBox6.Items.Clear();
-            System.DateTime now = dateTimePicker5.Value;
-            System.DateTime now1 = dateTimePicker6.Value;
+            System.DateTime now = dateTimePicker6.Value;
+            System.DateTime now1 = dateTimePicker7.Value;
             label133.Text = " KONTROL RAPORU(" + now.Day.ToString("00") + "/" + now.Month.ToString("00") + "/" + now.Year.ToString("00") + " - " + now1.Day.ToString("00") + "/" + now1.Month.ToString("00") + "/" + now1.Year.ToString("00") + ")";
             label8.Text = "     AD-SOYAD                            KART   BÖLÜM                                      TARİH              GİRİS       ÇIKIŞ         SÜRE       ";
             kontrol_oku();

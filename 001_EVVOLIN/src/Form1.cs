@@ -405,7 +405,7 @@ namespace EVVOLIN
         }
        
         /// <summary>
-        /// Clears the memory of the first checked terminal in dataGridView3, then sends every card
+        /// Clears the memory of the first checked terminal in dataGridView4, then sends every card
         /// with kart_grup above 0. Only one terminal is handled, because every path ends in a
         /// break.
         /// </summary>
@@ -419,20 +419,20 @@ namespace EVVOLIN
 
             if (tcpClient[nbag] != null) tcpClient[nbag].Close();
     
-            if (dataGridView3.Rows.Count < 2)
+            if (dataGridView4.Rows.Count < 2)
             {
                 listBox7.Items.Add("Terminal listesi boş kayıt yapılamadı ...");
 
                 return;
             }
 
-            for (ahmet = 0; ahmet < dataGridView3.Rows.Count - 1; ahmet++)
+            for (ahmet = 0; ahmet < dataGridView4.Rows.Count - 1; ahmet++)
             {
-                if (Convert.ToBoolean(dataGridView3[2, ahmet].Value))
+                if (Convert.ToBoolean(dataGridView4[2, ahmet].Value))
                 {
                     secildi = true;
-                    tps = Convert.ToString(dataGridView3[3, ahmet].Value);
-                    port = Convert.ToInt16(dataGridView3[4, ahmet].Value);
+                    tps = Convert.ToString(dataGridView4[3, ahmet].Value);
+                    port = Convert.ToInt16(dataGridView4[4, ahmet].Value);
                     // All connections here reuse the slot tcpClient[nbag] rather than one per row.
                     tcpClient[nbag] = new TcpClient();
 
@@ -501,9 +501,8 @@ namespace EVVOLIN
 
                             while (id__.Length < 10) id__ = "0" + id__;
 
-                            // Only the lower four card bytes are taken here. The first packet byte
-                            // after the command is fixed at 9 below, so the top byte of the card
-                            // number never reaches the terminal.
+                            // The five card bytes, most significant first, as in kartyukle.
+                            byte k1 = Convert.ToByte(Convert.ToInt16(id__.Substring(0, 2), 16));
                             byte k2 = Convert.ToByte(Convert.ToInt16(id__.Substring(2, 2), 16));
                             byte k3 = Convert.ToByte(Convert.ToInt16(id__.Substring(4, 2), 16));
                             byte k4 = Convert.ToByte(Convert.ToInt16(id__.Substring(6, 2), 16));
@@ -750,7 +749,7 @@ namespace EVVOLIN
 
 
                             ethtx511[0] = 24;
-                            ethtx511[1] = 9;
+                            ethtx511[1] = k1;
                             ethtx511[2] = k2;
                             ethtx511[3] = k3;
                             ethtx511[4] = k4;

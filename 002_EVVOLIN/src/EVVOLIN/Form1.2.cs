@@ -188,7 +188,7 @@ namespace EVVOLIN
 		/// Tab 5 is only open to the admin login, and tab 7 is never opened; each refusal moves to
 		/// another tab and cancels the change.
 		/// </summary>
-		private void tabControl1_Selecting(object sender, TabControlCancelEventArgs e)
+		private void tabControl1_Selecting_1(object sender, TabControlCancelEventArgs e)
 			{
 
 				int tabindex;

@@ -24,50 +24,6 @@ namespace EVVOLIN
 
         public delegate void AddTolstDiscoveredDevices(object o);
         public delegate void AsyncCallback(IAsyncResult ar);
-        private struct RGRUP
-        {
-            public byte kont;
-            public short ggecis;
-            public short gkontur;
-            public short gsure;
-            public short kapasite;
-            public byte saat11;
-            public byte Slot1StartMinute;
-            public byte saat12;
-            public byte Slot1EndMinute;
-            public byte saat1k;
-            public byte saat1h;
-            public byte saat21;
-            public byte dak21;
-            public byte saat22;
-            public byte dak22;
-            public byte saat2k;
-            public byte saat2h;
-            public byte saat31;
-            public byte dak31;
-            public byte saat32;
-            public byte dak32;
-            public byte saat3k;
-            public byte saat3h;
-            public byte saat41;
-            public byte dak41;
-            public byte saat42;
-            public byte dak42;
-            public byte saat4k;
-            public byte saat4h;
-            public byte saat51;
-            public byte dak51;
-            public byte saat52;
-            public byte dak52;
-            public byte saat5k;
-            public byte saat5h;
-            public byte saat61;
-            public byte dak61;
-            public byte saat62;
-            public byte dak62;
-            public byte saat6k;
-            public byte saat6h;
-        }
         private struct UdpState
         {
             public IPEndPoint RemoteEndPoint;
@@ -88,7 +44,7 @@ namespace EVVOLIN
         /// </summary>
         private void button54_Click(object sender, EventArgs e)
         {
-            if (textBox103.Text == "")
+            if (textBox8.Text == "")
             {
                 MessageBox.Show("KART GRUBU BOŞ OLAMAZ...");
                 olumsuz5();
@@ -107,7 +63,7 @@ namespace EVVOLIN
                 // its row for this group.
                 using (SqlCeCommand sqlCeCommand = new SqlCeCommand("DELETE FROM KART_GRUBU_DETAY WHERE KART_GRUP = @kart_grup", con))
                 {
-                    sqlCeCommand.Parameters.AddWithValue("@kart_grup", (object)this.textBox103.Text);
+                    sqlCeCommand.Parameters.AddWithValue("@kart_grup", (object)this.textBox8.Text);
 
                     try
                     {
@@ -122,9 +78,9 @@ namespace EVVOLIN
 
                 using (SqlCeCommand sqlCeCommand = new SqlCeCommand(text, con))
                 {
-                    sqlCeCommand.Parameters.AddWithValue("@kart_grup", (object)textBox103.Text);
+                    sqlCeCommand.Parameters.AddWithValue("@kart_grup", (object)textBox8.Text);
                     sqlCeCommand.Parameters.AddWithValue("@tanim", (object)textBox102.Text);
-                    sqlCeCommand.Parameters.AddWithValue("@aciklama", (object)textBox104.Text);
+                    sqlCeCommand.Parameters.AddWithValue("@aciklama", (object)textBox10.Text);
                     try
                     {
                         sqlCeCommand.ExecuteNonQuery();
@@ -139,9 +95,9 @@ namespace EVVOLIN
                         {
                             using (SqlCeCommand sqlCeCommand2 = new SqlCeCommand(cmdText, con))
                             {
-                                sqlCeCommand2.Parameters.AddWithValue("@kart_grup", (object)textBox103.Text);
+                                sqlCeCommand2.Parameters.AddWithValue("@kart_grup", (object)textBox8.Text);
                                 sqlCeCommand2.Parameters.AddWithValue("@tanim", (object)textBox102.Text);
-                                sqlCeCommand2.Parameters.AddWithValue("@aciklama", (object)textBox104.Text);
+                                sqlCeCommand2.Parameters.AddWithValue("@aciklama", (object)textBox10.Text);
                                 try
                                 {
                                     sqlCeCommand2.ExecuteNonQuery();
@@ -157,52 +113,52 @@ namespace EVVOLIN
                 }
                 // RowCount - 1 skips the grid's trailing new-row placeholder. Only rows ticked in
                 // column 2 are written.
-                for (int i = 0; i < dataGridView9.RowCount - 1; i++)
+                for (int i = 0; i < dataGridView2.RowCount - 1; i++)
                 {
-                    if (Convert.ToBoolean(dataGridView9[2, i].Value) )
+                    if (Convert.ToBoolean(dataGridView2[2, i].Value) )
                     {
 
                         // Empty time cells default to "00:00" so Convert.ToDateTime does not fail.
                         // The parsed value carries today's date, and only its time part is
                         // meaningful.
-                        if (dataGridView9[3, i].Value == "" || dataGridView9[3, i].Value == null)
-                            dataGridView9[3, i].Value = "00:00";
-                        if (dataGridView9[4, i].Value == "" || dataGridView9[4, i].Value == null)
-                            dataGridView9[4, i].Value = "00:00";
-                        if (dataGridView9[7, i].Value == "" || dataGridView9[7, i].Value == null)
-                            dataGridView9[7, i].Value = "00:00";
-                        if (dataGridView9[8, i].Value == "" || dataGridView9[8, i].Value == null)
-                            dataGridView9[8, i].Value = "00:00";
-                        if (dataGridView9[10, i].Value == "" || dataGridView9[10, i].Value == null)
-                            dataGridView9[10, i].Value = "00:00";
-                        if (dataGridView9[11, i].Value == "" || dataGridView9[11, i].Value == null)
-                            dataGridView9[11, i].Value = "00:00";
-                        if (dataGridView9[15, i].Value == "" || dataGridView9[15, i].Value == null)
-                            dataGridView9[15, i].Value = "00:00";
-                        if (dataGridView9[16, i].Value == "" || dataGridView9[16, i].Value == null)
-                            dataGridView9[16, i].Value = "00:00";
-                        if (dataGridView9[18, i].Value == "" || dataGridView9[18, i].Value == null)
-                            dataGridView9[18, i].Value = "00:00";
-                        if (dataGridView9[19, i].Value == "" || dataGridView9[19, i].Value == null)
-                            dataGridView9[19, i].Value = "00:00";
+                        if (dataGridView2[3, i].Value == "" || dataGridView2[3, i].Value == null)
+                            dataGridView2[3, i].Value = "00:00";
+                        if (dataGridView2[4, i].Value == "" || dataGridView2[4, i].Value == null)
+                            dataGridView2[4, i].Value = "00:00";
+                        if (dataGridView2[7, i].Value == "" || dataGridView2[7, i].Value == null)
+                            dataGridView2[7, i].Value = "00:00";
+                        if (dataGridView2[8, i].Value == "" || dataGridView2[8, i].Value == null)
+                            dataGridView2[8, i].Value = "00:00";
+                        if (dataGridView2[10, i].Value == "" || dataGridView2[10, i].Value == null)
+                            dataGridView2[10, i].Value = "00:00";
+                        if (dataGridView2[11, i].Value == "" || dataGridView2[11, i].Value == null)
+                            dataGridView2[11, i].Value = "00:00";
+                        if (dataGridView2[15, i].Value == "" || dataGridView2[15, i].Value == null)
+                            dataGridView2[15, i].Value = "00:00";
+                        if (dataGridView2[16, i].Value == "" || dataGridView2[16, i].Value == null)
+                            dataGridView2[16, i].Value = "00:00";
+                        if (dataGridView2[18, i].Value == "" || dataGridView2[18, i].Value == null)
+                            dataGridView2[18, i].Value = "00:00";
+                        if (dataGridView2[19, i].Value == "" || dataGridView2[19, i].Value == null)
+                            dataGridView2[19, i].Value = "00:00";
 
 
-                        DateTime ts_st1 = Convert.ToDateTime(dataGridView9[3, i].Value);
-                        DateTime ts_st2 = Convert.ToDateTime(dataGridView9[4, i].Value);
-                        DateTime ts_st3 = Convert.ToDateTime(dataGridView9[7, i].Value);
-                        DateTime ts_st4 = Convert.ToDateTime(dataGridView9[8, i].Value);
-                        DateTime ts_st5 = Convert.ToDateTime(dataGridView9[10, i].Value);
-                        DateTime ts_st6 = Convert.ToDateTime(dataGridView9[11, i].Value);
-                        DateTime ts_st7 = Convert.ToDateTime(dataGridView9[15, i].Value);
-                        DateTime ts_st8 = Convert.ToDateTime(dataGridView9[16, i].Value);
-                        DateTime ts_st9 = Convert.ToDateTime(dataGridView9[18, i].Value);
-                        DateTime ts_st10 = Convert.ToDateTime(dataGridView9[19, i].Value);
+                        DateTime ts_st1 = Convert.ToDateTime(dataGridView2[3, i].Value);
+                        DateTime ts_st2 = Convert.ToDateTime(dataGridView2[4, i].Value);
+                        DateTime ts_st3 = Convert.ToDateTime(dataGridView2[7, i].Value);
+                        DateTime ts_st4 = Convert.ToDateTime(dataGridView2[8, i].Value);
+                        DateTime ts_st5 = Convert.ToDateTime(dataGridView2[10, i].Value);
+                        DateTime ts_st6 = Convert.ToDateTime(dataGridView2[11, i].Value);
+                        DateTime ts_st7 = Convert.ToDateTime(dataGridView2[15, i].Value);
+                        DateTime ts_st8 = Convert.ToDateTime(dataGridView2[16, i].Value);
+                        DateTime ts_st9 = Convert.ToDateTime(dataGridView2[18, i].Value);
+                        DateTime ts_st10 = Convert.ToDateTime(dataGridView2[19, i].Value);
 
                         using (SqlCeCommand sqlCeCommand3 = new SqlCeCommand("INSERT INTO kart_grubu_detay(kart_grup,id_no,ip_no,saat11,saat12,saat21,saat22,saat31,saat32,kontor1,kontor2,kontor3,anti_pb,saat41,saat42,saat51,saat52,kontor4,kontor5) VALUES (@kart_grup,@id_no,@ip_no,@saat11,@saat12,@saat21,@saat22,@saat31,@saat32,@kontor1,@kontor2,@kontor3,@anti_pb,@saat41,@saat42,@saat51,@saat52,@kontor4,@kontor5)", con))
                         {
-                            sqlCeCommand3.Parameters.AddWithValue("@kart_grup", (object)textBox103.Text);
-                            sqlCeCommand3.Parameters.AddWithValue("@id_no", dataGridView9[0, i].Value);
-                            sqlCeCommand3.Parameters.AddWithValue("@ip_no", dataGridView9[5, i].Value);
+                            sqlCeCommand3.Parameters.AddWithValue("@kart_grup", (object)textBox8.Text);
+                            sqlCeCommand3.Parameters.AddWithValue("@id_no", dataGridView2[0, i].Value);
+                            sqlCeCommand3.Parameters.AddWithValue("@ip_no", dataGridView2[5, i].Value);
                             sqlCeCommand3.Parameters.AddWithValue("@saat11", (object)ts_st1);
                             sqlCeCommand3.Parameters.AddWithValue("@saat12", (object)ts_st2);
                             sqlCeCommand3.Parameters.AddWithValue("@saat21", (object)ts_st3);
@@ -215,14 +171,14 @@ namespace EVVOLIN
                             sqlCeCommand3.Parameters.AddWithValue("@saat52", (object)ts_st10);
                             // Credit columns go through Convert.ToInt32. An empty cell (null)
                             // becomes 0, and non-numeric text throws.
-                            sqlCeCommand3.Parameters.AddWithValue("@kontor1", (object)Convert.ToInt32(dataGridView9[6, i].Value));
-                            sqlCeCommand3.Parameters.AddWithValue("@kontor2", (object)Convert.ToInt32(dataGridView9[9, i].Value));
-                            sqlCeCommand3.Parameters.AddWithValue("@kontor3", (object)Convert.ToInt32(dataGridView9[12, i].Value));
-                            sqlCeCommand3.Parameters.AddWithValue("@kontor4", (object)Convert.ToInt32(dataGridView9[17, i].Value));
-                            sqlCeCommand3.Parameters.AddWithValue("@kontor5", (object)Convert.ToInt32(dataGridView9[20, i].Value));
+                            sqlCeCommand3.Parameters.AddWithValue("@kontor1", (object)Convert.ToInt32(dataGridView2[6, i].Value));
+                            sqlCeCommand3.Parameters.AddWithValue("@kontor2", (object)Convert.ToInt32(dataGridView2[9, i].Value));
+                            sqlCeCommand3.Parameters.AddWithValue("@kontor3", (object)Convert.ToInt32(dataGridView2[12, i].Value));
+                            sqlCeCommand3.Parameters.AddWithValue("@kontor4", (object)Convert.ToInt32(dataGridView2[17, i].Value));
+                            sqlCeCommand3.Parameters.AddWithValue("@kontor5", (object)Convert.ToInt32(dataGridView2[20, i].Value));
 
                             // anti_pb is stored as the string "1" or "0", not as a boolean.
-                            if (Convert.ToBoolean(dataGridView9[21, i].Value))
+                            if (Convert.ToBoolean(dataGridView2[13, i].Value))
                             {
                                 sqlCeCommand3.Parameters.AddWithValue("@anti_pb", (object)"1");
                             }
@@ -244,9 +200,9 @@ namespace EVVOLIN
                                 {
                                     using (SqlCeCommand sqlCeCommand4 = new SqlCeCommand("UPDATE kart_grubu_detay SET ip_no = @ip_no , saat11=@saat11, saat12=@saat12, saat21=@saat21, saat22=@saat22, saat31=@saat31, saat32=@saat32, saat41=@saat41, saat42=@saat42, saat51=@saat51, saat52=@saat52 ,kontor1=@kontor1, kontor2=@kontor2, kontor3=@kontor3, anti_pb=@anti_pb,kontor4=@kontor4, kontor5=@kontor5 WHERE kart_grup = @kart_grup and id_no = @id_no", con))
                                     {
-                                        sqlCeCommand4.Parameters.AddWithValue("@kart_grup", (object)textBox103.Text);
-                                        sqlCeCommand4.Parameters.AddWithValue("@id_no", dataGridView9[0, i].Value);
-                                        sqlCeCommand4.Parameters.AddWithValue("@ip_no", dataGridView9[5, i].Value);
+                                        sqlCeCommand4.Parameters.AddWithValue("@kart_grup", (object)textBox8.Text);
+                                        sqlCeCommand4.Parameters.AddWithValue("@id_no", dataGridView2[0, i].Value);
+                                        sqlCeCommand4.Parameters.AddWithValue("@ip_no", dataGridView2[5, i].Value);
                                         sqlCeCommand4.Parameters.AddWithValue("@saat11", (object)ts_st1);
                                         sqlCeCommand4.Parameters.AddWithValue("@saat12", (object)ts_st2);
                                         sqlCeCommand4.Parameters.AddWithValue("@saat21", (object)ts_st3);
@@ -257,12 +213,12 @@ namespace EVVOLIN
                                         sqlCeCommand4.Parameters.AddWithValue("@saat42", (object)ts_st8);
                                         sqlCeCommand4.Parameters.AddWithValue("@saat51", (object)ts_st9);
                                         sqlCeCommand4.Parameters.AddWithValue("@saat52", (object)ts_st10);
-                                        sqlCeCommand4.Parameters.AddWithValue("@kontor1", (object)Convert.ToInt32(dataGridView9[6, i].Value));
-                                        sqlCeCommand4.Parameters.AddWithValue("@kontor2", (object)Convert.ToInt32(dataGridView9[9, i].Value));
-                                        sqlCeCommand4.Parameters.AddWithValue("@kontor3", (object)Convert.ToInt32(dataGridView9[12, i].Value));
-                                        sqlCeCommand4.Parameters.AddWithValue("@kontor4", (object)Convert.ToInt32(dataGridView9[17, i].Value));
-                                        sqlCeCommand4.Parameters.AddWithValue("@kontor5", (object)Convert.ToInt32(dataGridView9[20, i].Value));
-                                        if (Convert.ToBoolean(dataGridView9[21, i].Value))
+                                        sqlCeCommand4.Parameters.AddWithValue("@kontor1", (object)Convert.ToInt32(dataGridView2[6, i].Value));
+                                        sqlCeCommand4.Parameters.AddWithValue("@kontor2", (object)Convert.ToInt32(dataGridView2[9, i].Value));
+                                        sqlCeCommand4.Parameters.AddWithValue("@kontor3", (object)Convert.ToInt32(dataGridView2[12, i].Value));
+                                        sqlCeCommand4.Parameters.AddWithValue("@kontor4", (object)Convert.ToInt32(dataGridView2[17, i].Value));
+                                        sqlCeCommand4.Parameters.AddWithValue("@kontor5", (object)Convert.ToInt32(dataGridView2[20, i].Value));
+                                        if (Convert.ToBoolean(dataGridView2[13, i].Value))
                                         {
                                             sqlCeCommand4.Parameters.AddWithValue("@anti_pb", (object)"1");
                                         }
@@ -299,11 +255,11 @@ namespace EVVOLIN
             kart_grubu_oku();
         }
 
-        private void listBox6_MouseDown(object sender, MouseEventArgs e)
+        private void listBox9_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {
-                if (listBox6.SelectedIndex == -1)
+                if (listBox9.SelectedIndex == -1)
                 {
                     MessageBox.Show("SEÇİLMİŞ SATIR YOK...");
                     return;
@@ -316,7 +272,7 @@ namespace EVVOLIN
 
                         // The group field must be numeric here. Convert.ToInt32 throws on empty or
                         // non-numeric text before anything is deleted.
-                        long kart_grup = Convert.ToInt32(this.textBox103.Text);
+                        long kart_grup = Convert.ToInt32(this.textBox8.Text);
 
                         // Details are deleted before the header row so that no detail row is left
                         // pointing at a removed group.
@@ -350,30 +306,30 @@ namespace EVVOLIN
                         }
                         sqlCeConnection.Close();
                     }
-                    textBox103.Text = "";
-                    textBox104.Text = "";
+                    textBox8.Text = "";
+                    textBox10.Text = "";
                     textBox102.Text = "";
                     ipler_oku();
                     // The list entry is removed only after both deletes, and it is removed even if
                     // a delete reported an error.
-                    listBox6.Items.RemoveAt(listBox6.SelectedIndex);
+                    listBox9.Items.RemoveAt(listBox9.SelectedIndex);
                 }
             }
         }
 
 
-        private void listBox6_Click(object sender, EventArgs e)
+        private void listBox9_Click(object sender, EventArgs e)
         {
-            int selectedIndex = listBox6.SelectedIndex;
+            int selectedIndex = listBox9.SelectedIndex;
             if (selectedIndex == -1)
             {
                 return;
             }
-            string text = Convert.ToString(listBox6.Items[selectedIndex]);
+            string text = Convert.ToString(listBox9.Items[selectedIndex]);
             // Items are expected to be laid out as a 7-character group code, one separator
             // character, then the description. Shorter items make Substring throw.
             string txt = Convert.ToString(text).Substring(0, 7);
-            textBox103.Text = txt;
+            textBox8.Text = txt;
             txt = text.Substring(8);
             textBox102.Text = txt;
             // Repainting before the reads keeps the new code visible while the database lookups
@@ -383,7 +339,7 @@ namespace EVVOLIN
             ipler_oku();
             kart_grubu_detay_oku();
         }
-        private void textBox103_KeyUp(object sender, KeyEventArgs e)
+        private void textBox8_KeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode != Keys.Back)
             {
@@ -400,13 +356,13 @@ namespace EVVOLIN
                         if (e.KeyValue < 96 || e.KeyValue > 105)
                         {
                             MessageBox.Show("NUMERİK GİRİŞ YAPILMALI");
-                            textBox103.Text = "";
+                            textBox8.Text = "";
                             return;
                         }
                     }
-                    if (textBox103.Text != "")
+                    if (textBox8.Text != "")
                     {
-                        textBox104.Text = "";
+                        textBox10.Text = "";
                         textBox102.Text = "";
                         ipler_oku();
                     }
@@ -455,93 +411,6 @@ namespace EVVOLIN
 
 
 
-        private void textBox105_KeyUp(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-            {
-                // kullanici_sayisi is set to 10 before the key is checked, so it changes even when
-                // the key is rejected.
-                kullanici_sayisi = 10;
-             
-
- 
-
-                // Each two-digit field of şstr is taken at a fixed offset (3, 8, 13, 18, 23) and
-                // weighted by 11, 33, 55, 77 and 99. The sum of these is the only key accepted.
-                // For example, fields 1,2,3,4,5 give 11+66+165+308+495 = 1045. Convert throws if a
-                // field is not numeric or şstr is shorter than 25 characters.
-                int ss1 = Convert.ToInt16(şstr.Substring(3, 2)) * 11;
-                int ss2 = Convert.ToInt16(şstr.Substring(8, 2)) * 33;
-                int ss3 = Convert.ToInt16(şstr.Substring(13, 2)) * 55;
-                int ss4 = Convert.ToInt16(şstr.Substring(18, 2)) * 77;
-                int ss5 = Convert.ToInt16(şstr.Substring(23, 2)) * 99;
-                // Convert.ToInt32 throws on empty or non-numeric input, so a blank key never
-                // reaches the comparison.
-                if (Convert.ToInt32(textBox105.Text) == ss1 + ss2 + ss3 + ss4 + ss5)
-                {
-                    // Only after a matching key is the fingerprint plus serial part stored. Both
-                    // branches then exit the application, so the new state takes effect only on
-                    // restart.
-                    gizli_yaz = MachineFingerprint + SerialNumberPart;
-                    kart_index_yaz();
-                    ShowRestartAndExit();
-                }
-                else
-                    ShowInvalidKeyAndExit();
-            }
-        }
-        private void ShowRestartAndExit()
-        {
-            MessageBox.Show("PROGRAMI YENİDEN BAŞLATINIZ...");
-            Application.Exit();
-        }
-
-        private void ShowInvalidKeyAndExit()
-        {
-            MessageBox.Show("HATALI ÜRÜN KODU...");
-            Application.Exit();
-        }
-
-
-
-        /// <summary>
-        /// Asks WMI for Win32_OperatingSystem and keeps the SerialNumber of the last instance
-        /// returned. If no instance is returned, the result is an empty string.
-        /// </summary>
-        public static string getSerialNumber()
-        {
-            string str = string.Empty;
-
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * from Win32_OperatingSystem");
-
-            ManagementObjectCollection coll = searcher.Get();
-            foreach (ManagementObject obj in coll)
-            {
-                str = obj["SerialNumber"].ToString();
-            }
-            return str;
-        }
-
-        /// <summary>
-        /// The fingerprint is built from the last-write time of Pth.ini, the user domain name and
-        /// the creation time of directorym. Touching that file or recreating the folder changes the
-        /// value. The DateTime strings follow the current culture.
-        /// </summary>
-        private void wintarihbul()
-        {
-            FileInfo fileInfo;
-
-            fileInfo = new FileInfo(directorym + "Pth.ini");
-            string s1, s2, s3;
-
-            DateTime a = fileInfo.LastWriteTime;
-            s1 = a.ToString();
-            s2 = System.Environment.UserDomainName;
-            fileInfo = new FileInfo(directorym);
-            s3 = fileInfo.CreationTime.ToString();
-            MachineFingerprint = s1 + s2 + s3;
-            fileInfo = null;
-        }
         private void button68_Click(object sender, EventArgs e)
         {
             // tusaktif works as a busy flag so that a second click cannot start another frame

@@ -217,12 +217,12 @@ namespace EVVOLIN
             }
         }
 
-        private void timer11_Tick(object sender, EventArgs e)
+        private void timer3_Tick(object sender, EventArgs e)
         {
             if (Application.OpenForms.Count == 1)
             {
                 reader_dizin();
-                timer11.Enabled = false;
+                timer3.Enabled = false;
 
                 if (tcpClient[nbag] != null)
                 {
@@ -643,7 +643,7 @@ namespace EVVOLIN
                     return;
                 }
                 dataGridView5.Rows.Clear();
-                dataGridView9.Rows.Clear();
+                dataGridView2.Rows.Clear();
 
                 // IP OKUMA BURADA YAPILIYOR
 
@@ -662,11 +662,11 @@ namespace EVVOLIN
                         dataGridView5[4, kac].Value = oku[3]; // Fonksiyon               
                         dataGridView5[1, kac].Value = oku[4];
 
-                        dataGridView9.Rows.Add();
-                        dataGridView9[0, kac].Value = oku[0];
-                        dataGridView9[1, kac].Value = oku[2];
-                        dataGridView9[5, kac].Value = oku[1];
-                        dataGridView9[14, kac].Value = oku[4];
+                        dataGridView2.Rows.Add();
+                        dataGridView2[0, kac].Value = oku[0];
+                        dataGridView2[1, kac].Value = oku[2];
+                        dataGridView2[5, kac].Value = oku[1];
+                        dataGridView2[14, kac].Value = oku[4];
 
                         kac++;
                     }

@@ -1,6 +1,5 @@
 namespace EVVOLIN
 {
-    using Helper;
     using System;
     using System.ComponentModel;
     using System.Data.Common;
@@ -331,11 +330,11 @@ namespace EVVOLIN
             }
         }
 
-        private void listBox5_MouseDown(object sender, MouseEventArgs e)
+        private void listBox8_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {
-                if (this.listBox5.SelectedIndex == -1)
+                if (this.listBox8.SelectedIndex == -1)
                 {
                     MessageBox.Show("SEÇİLMİŞ SATIR YOK...");
                 }
@@ -386,7 +385,7 @@ namespace EVVOLIN
                     this.comboBox15.SelectedIndex = -1;
                     this.comboBox16.SelectedIndex = -1;
                     this.comboBox17.SelectedIndex = -1;
-                    this.listBox5.Items.RemoveAt(this.listBox5.SelectedIndex);
+                    this.listBox8.Items.RemoveAt(this.listBox8.SelectedIndex);
                 }
             }
         }
@@ -704,6 +703,7 @@ namespace EVVOLIN
                     this.ip_oku();
                     this.kullanici_oku();
                     this.ipler_oku();
+                    this.kartlar_oku();
                 }
                 else
                 {
@@ -805,7 +805,7 @@ namespace EVVOLIN
                         }
                         catch (SqlCeException exception)
                         {
-                            if (exception.NativeError == 0x61f8)
+                            if (exception.NativeError == 25016)
                             {
                                 if (this.dataGridView3[1, i].Value == (object)"******")
                                 {
