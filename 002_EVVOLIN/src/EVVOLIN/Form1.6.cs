@@ -38,11 +38,7 @@ namespace EVVOLIN
 
         public Form1()
         {
-            InitializeComponent();
-        }
-
-        private void Form1_Load(object sender, EventArgs e)
-        {
+            // The database is read as soon as the first page shows, which Mono does before Load.
             directorym = AppDomain.CurrentDomain.BaseDirectory;
 
             // Pth.ini: the database file, then the product serial.
@@ -56,6 +52,11 @@ namespace EVVOLIN
             {
                 conString = "Data Source=" + directorym + "Pth.ini";
             }
+            InitializeComponent();
+        }
+
+        private void Form1_Load(object sender, EventArgs e)
+        {
 
             // path.txt holds the lines that textBox101_KeyUp writes.
             if (File.Exists(directorym + "path.txt"))
