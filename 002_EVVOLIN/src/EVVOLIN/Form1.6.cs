@@ -39,7 +39,7 @@ namespace EVVOLIN
         public Form1()
         {
             // The database is read as soon as the first page shows, which Mono does before Load.
-            directorym = AppDomain.CurrentDomain.BaseDirectory;
+            directorym = Path.GetDirectoryName(typeof(Form1).Assembly.Location) + Path.DirectorySeparatorChar;
 
             // Pth.ini: the database file, then the product serial.
             if (File.Exists(directorym + "Pth.ini"))
