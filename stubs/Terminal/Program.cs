@@ -161,6 +161,14 @@ namespace Terminal
             {
                 string name = (Text(frame, 7, 16) + " " + Text(frame, 23, 16)).Trim();
                 line.Append(" name=\"" + name + "\"");
+                line.Append(" valid=" + frame[39] + "." + frame[40] + "." + frame[41] + "-" + frame[42] + "." + frame[43] + "." + frame[44]);
+                line.Append(" windows=");
+                for (int w = 0; w < 5; w++)
+                {
+                    int at = 47 + 5 * w;
+                    line.Append((w > 0 ? "," : "") + frame[at].ToString("00") + ":" + frame[at + 1].ToString("00") + "-" + frame[at + 2].ToString("00") + ":" + frame[at + 3].ToString("00") + "/" + frame[at + 4]);
+                }
+                line.Append(" antipass=" + (frame[75] == 0 ? "on" : "off"));
                 if (card == 0)
                 {
                     line.Append(" not stored");
