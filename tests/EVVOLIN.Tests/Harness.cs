@@ -23,6 +23,8 @@ namespace EVVOLIN.Tests
 
         public Harness(bool login = true, bool database = true)
         {
+            // The program runs from its own folder, as the README starts it.
+            Environment.CurrentDirectory = Dir;
             File.Delete(Dir + "test.sdf");
             File.Delete(Dir + "path.txt");
             if (database) Sql(File.ReadAllText(Dir + "db2.sql"));
@@ -46,7 +48,8 @@ namespace EVVOLIN.Tests
             };
             using (Process sqlite = Process.Start(start))
             {
-                sqlite.StandardInput.Write(sql);
+                byte[] utf8 = System.Text.Encoding.UTF8.GetBytes(sql);
+                sqlite.StandardInput.BaseStream.Write(utf8, 0, utf8.Length);
                 sqlite.StandardInput.Close();
                 string output = sqlite.StandardOutput.ReadToEnd();
                 sqlite.WaitForExit();
@@ -100,6 +103,17 @@ namespace EVVOLIN.Tests
             List<string> items = new List<string>();
             foreach (object item in Get<ListBox>(listBox).Items) items.Add(item.ToString());
             return items;
+        }
+
+        /// <summary>Lets the form's timers run until the condition holds.</summary>
+        public static void WaitUntil(Func<bool> condition)
+        {
+            for (int i = 0; i < 200 && !condition(); i++)
+            {
+                Pump();
+                System.Threading.Thread.Sleep(25);
+            }
+            Assert.True(condition());
         }
 
         public static void Pump()

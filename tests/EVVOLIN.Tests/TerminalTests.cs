@@ -91,5 +91,170 @@ namespace EVVOLIN.Tests
                 Assert.Equal("77 No'lu KART'ın AntiPass durumu değiştirildi ...", h.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
             }
         }
+    
+        [Fact]
+        public void BulkLoadErasesTheTickedTerminalThenSendsEveryGroupedCard()
+        {
+            using (TerminalStandIn terminal = new TerminalStandIn(Port, 1))
+            using (Harness h = Start())
+            {
+                Harness.Sql("INSERT INTO kartlar (kartno, ad, soyad, kapasite_kont, kart_grup) VALUES (1099511627000, 'AYŞE', 'KAYA', 0, 5), (42, 'CAN', 'ER', 0, 5), (43, 'YOK', 'GRUP', 0, 0);");
+                h.Login("admin", "admin");
+                h.Click("button10_Click");
+                Assert.Equal("TERMİNAL SEÇİNİZ...", h.Messages[0]);
+                h.Get<DataGridView>("dataGridView4")[2, 0].Value = true;
+                h.Click("button10_Click");
+                Assert.Contains("memory erased", terminal.Frames[0]);
+                Assert.Contains("card=1099511627000 name=\"AYSE KAYA\" valid=0.0.0-0.0.0 windows=08:00-17:00/3", terminal.WaitFor("card=1099511627000"));
+                terminal.WaitFor("card=42 name=\"CAN ER\"");
+                Assert.Equal(3, terminal.Frames.Count);
+                Assert.Contains("42 KART  yüklendi ...", h.Items("listBox7"));
+            }
+        }
+
+        [Fact]
+        public void ACardGroupWithTerminalGroupsGoesToEveryTerminal()
+        {
+            using (TerminalStandIn terminal = new TerminalStandIn(Port, 1))
+            using (Harness h = Start())
+            {
+                Harness.Sql("INSERT INTO kart_grup VALUES (7, 'VARDIYA', 2, 0, 0, 0, 0, 0, 0, 0, 0, 0);" +
+                    "INSERT INTO kart_grup_detay VALUES (7, 2, 1, 1, 0, 0, 0, 0, 0, 0, 0, 5, 6, 7, 8," +
+                    " '2026-01-01 08:00:00', '2026-01-01 12:00:00', '2026-01-01 13:00:00', '2026-01-01 17:00:00', '2026-01-01 00:00:00', '2026-01-01 00:00:00', '2026-01-01 00:00:00', '2026-01-01 00:00:00', '2026-01-01 00:00:00', '2026-01-01 00:00:00', '2026-01-01 00:00:00', '2026-01-01 00:00:00'," +
+                    " 1, 2, 3, 4, 5, 6, '1111100', '1111100', '0000000', '0000000', '0000000', '0000000');");
+                h.Get<TextBox>("textBox143").Text = "7";
+                h.Click("button56_Click_1");
+                terminal.WaitFor("cmd=26");
+                Assert.Equal("7 No'lu KARTGRUBU  yüklendi ...", h.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
+            }
+        }
+
+        [Fact]
+        public void TheGroupCommandOfButton51ReachesEveryTerminal()
+        {
+            using (TerminalStandIn terminal = new TerminalStandIn(Port, 1))
+            using (Harness h = Start())
+            {
+                h.Get<TextBox>("textBox143").Text = "7";
+                h.Click("button51_Click");
+                terminal.WaitFor("cmd=26");
+                Assert.Equal("7 No'lu KARTGRUBU  yüklendi ...", h.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
+            }
+        }
+
+        [Fact]
+        public void TheReaderDirectoryIsUploadedInNineFrames()
+        {
+            using (TerminalStandIn terminal = new TerminalStandIn(Port, 1))
+            using (Harness h = Start())
+            {
+                Harness.Sql("INSERT INTO terminal_grup VALUES (3, 'GİRİŞLER', 20, 'GIRIS');" +
+                    "INSERT INTO reader VALUES (1, 1, 3, 1, 1);");
+                h.Click("button12_Click");
+                Harness.WaitUntil(() => h.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text == "Okuyucu DİZİNİ   yüklendi ...");
+                Assert.Equal(9, terminal.Frames.FindAll(f => f.StartsWith("frame cmd=26") && f.EndsWith("-> 1")).Count);
+            }
+        }
+
+        [Fact]
+        public void TheSettingsOfTheTerminalPickedInDataGridView7ReachIt()
+        {
+            using (TerminalStandIn terminal = new TerminalStandIn(Port, 1))
+            using (Harness h = Start())
+            {
+                DataGridView grid = h.Get<DataGridView>("dataGridView7");
+                grid.CurrentCell = grid[0, 0];
+                h.Click("dataGridView7_Click");
+                ToolStripStatusLabel status = h.Get<ToolStripStatusLabel>("toolStripStatusLabel1");
+                h.Get<CheckBox>("checkBox32").Checked = true;
+                h.Click("checkBox32_Click");
+                Assert.Equal("ŞİFRE SOR/SORMA fonks. değiştirildi ...", status.Text);
+                h.Click("checkBox31_Click");
+                Assert.Equal("Elektrik kesilince ÇALIŞ/ÇALIŞMA fonks. değiştirildi ...", status.Text);
+                h.Click("checkBox23_Click");
+                Assert.Equal("AXSESS YAP/YAPMA fonks. değiştirildi ...", status.Text);
+                h.Get<TextBox>("textBox91").Text = "9750";
+                h.Click("button68_Click");
+                Assert.Equal("PORT no 9750 olarak değiştirildi ...", status.Text);
+                h.Get<TextBox>("textBox153").Text = "08:00-17:30";
+                h.Call("textBox153_KeyPress", h.Form, new KeyPressEventArgs('\r'));
+                Assert.Equal("Terminal saat aralığı değiştirildi ...", status.Text);
+                terminal.WaitFor("cmd=17");
+                Assert.Equal(new[] { "cmd=3", "cmd=19", "cmd=42", "cmd=4", "cmd=17" }, terminal.Frames.ConvertAll(f => f.Split(' ')[1]).ToArray());
+            }
+        }
+    
+        [Fact]
+        public void APortOutsideTheRangeAndAnHourPast23AreRefused()
+        {
+            using (TerminalStandIn terminal = new TerminalStandIn(Port, 1))
+            using (Harness h = Start())
+            {
+                DataGridView grid = h.Get<DataGridView>("dataGridView7");
+                grid.CurrentCell = grid[0, 0];
+                h.Click("dataGridView7_Click");
+                h.Get<TextBox>("textBox91").Text = "9758";
+                h.Click("button68_Click");
+                Assert.Equal("PORT no  9747 DEN KÜÇÜK 9757 DEN BÜYÜK olamaz . ", h.Messages[0]);
+                h.Get<TextBox>("textBox157").Text = "24:00-17:30";
+                h.Call("textBox157_KeyPress", h.Form, new KeyPressEventArgs('\r'));
+                Assert.Equal("Hatalı saat formatı ...", h.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
+                Assert.Empty(terminal.Frames);
+            }
+        }
+
+        [Fact]
+        public void MonitoringShowsAReadingAndAtTheRoundsEndItsHolderTerminalAndPhoto()
+        {
+            using (TerminalStandIn terminal = new TerminalStandIn(Port, 1))
+            using (Harness h = Start())
+            {
+                Harness.Sql("INSERT INTO kartlar (kartno, ad, soyad, kapasite_kont, kart_grup, saat_ucret) VALUES (1234, 'ALİ', 'VELİ', 0, 5, 0);");
+                new System.Drawing.Bitmap(3, 5).Save(Harness.Dir + "1234.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                h.Get<DataGridView>("dataGridView13")[0, 0].Value = true;
+                h.Get<TextBox>("textBox85").Text = "foto";
+                h.Get<TextBox>("textBox86").Text = "veri";
+                terminal.Feed("1234 2");
+                h.Click("button11_Click");
+                Harness.WaitUntil(() => h.Get<TextBox>("textBox12").Text != "");
+                h.Get<System.Windows.Forms.Timer>("timer11").Enabled = false;
+                Assert.EndsWith("  0000000001234  02  01", h.Items("listBox1")[0]);
+                Assert.Equal("ALİ VELİ          1234", h.Get<TextBox>("textBox12").Text);
+                Assert.StartsWith("KAPI 1          " + DateTime.Now.ToString("dd.MM.yyyy"), h.Get<TextBox>("textBox13").Text);
+                Assert.Equal(3, h.Get<PictureBox>("pictureBox5").Image.Width);
+                System.IO.File.Delete(Harness.Dir + "1234.jpg");
+            }
+        }
+
+        [Fact]
+        public void AnUnfinishedSaveRefusesMonitoring()
+        {
+            using (Harness h = Start())
+            {
+                System.IO.File.WriteAllText(Harness.Dir + "gecici.txt", "");
+                h.Click("button11_Click");
+                Harness.WaitUntil(() => h.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text == "Son bilgi kaydetme işlemi yarım kalmış (gecici.txt) ...");
+                h.Get<System.Windows.Forms.Timer>("timer11").Enabled = false;
+                System.IO.File.Delete(Harness.Dir + "gecici.txt");
+                Assert.False(h.Get<System.Windows.Forms.Timer>("timer12").Enabled);
+            }
+        }
+
+        [Fact]
+        public void AnUnreachableTerminalGivesTheConnectionMessageAndTheFormGoesOn()
+        {
+            using (Harness h = Start())
+            {
+                Card(h, "77");
+                h.Click("button1_Click");
+                Assert.Contains("TERMİNAL IP 127.0.0.1 bağlantı kurulamıyor...", h.Items("listBox5"));
+                DataGridView grid = h.Get<DataGridView>("dataGridView7");
+                grid.CurrentCell = grid[0, 0];
+                h.Click("dataGridView7_Click");
+                Assert.StartsWith("TERMİNAL IP 127.0.0.1 mesaj gönderilemiyor.", h.Messages[0]);
+                h.Click("checkBox23_Click");
+                Assert.Equal("İşlem tamamlanamadı tekrar deneyiniz ...", h.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
+            }
+        }
     }
 }
