@@ -216,9 +216,10 @@ namespace EVVOLIN.Tests
                 h.Get<TextBox>("textBox86").Text = "veri";
                 terminal.Feed("1234 2");
                 h.Click("button11_Click");
-                Harness.WaitUntil(() => h.Get<TextBox>("textBox12").Text != "");
-                h.Get<System.Windows.Forms.Timer>("timer11").Enabled = false;
+                Harness.WaitUntil(() => h.Items("listBox1").Count > 0);
                 Assert.EndsWith("  0000000001234  02  01", h.Items("listBox1")[0]);
+                h.Get<System.Windows.Forms.Timer>("timer11").Enabled = false;
+                Harness.WaitUntil(() => h.Get<TextBox>("textBox12").Text != "");
                 Assert.Equal("ALİ VELİ          1234", h.Get<TextBox>("textBox12").Text);
                 Assert.StartsWith("KAPI 1          " + DateTime.Now.ToString("dd.MM.yyyy"), h.Get<TextBox>("textBox13").Text);
                 Assert.Equal(3, h.Get<PictureBox>("pictureBox5").Image.Width);
