@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -42,12 +43,13 @@ namespace EVVOLIN.Tests
             {
                 UseShellExecute = false,
                 RedirectStandardInput = true,
-                RedirectStandardOutput = true
+                RedirectStandardOutput = true,
+                StandardOutputEncoding = Encoding.UTF8
             };
             using (Process sqlite = Process.Start(start))
             {
-                sqlite.StandardInput.Write(sql);
-                sqlite.StandardInput.Close();
+                // UTF-8 both ways: Mono takes ASCII when the system lacks the LANG locale.
+                using (StreamWriter input = new StreamWriter(sqlite.StandardInput.BaseStream, new UTF8Encoding(false))) input.Write(sql);
                 string output = sqlite.StandardOutput.ReadToEnd();
                 sqlite.WaitForExit();
                 Assert.Equal(0, sqlite.ExitCode);
