@@ -41,6 +41,12 @@ namespace EVVOLIN
             // The database is read as soon as the first page shows, which Mono does before Load.
             directorym = Path.GetDirectoryName(typeof(Form1).Assembly.Location) + Path.DirectorySeparatorChar;
 
+            // Mono's tr-TR writes a one-digit day ("2.03.2026"); the reports cut dates at the
+            // widths of Windows' "02.03.2026".
+            CultureInfo culture = (CultureInfo)CultureInfo.CurrentCulture.Clone();
+            culture.DateTimeFormat.ShortDatePattern = "dd.MM.yyyy";
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+
             // Pth.ini: the database file, then the product serial.
             if (File.Exists(directorym + "Pth.ini"))
             {

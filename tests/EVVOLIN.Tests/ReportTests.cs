@@ -1,0 +1,91 @@
+using System;
+using System.Windows.Forms;
+using Xunit;
+
+namespace EVVOLIN.Tests
+{
+    public class ReportTests
+    {
+        // Three cards, each in at 08:00 on terminal 1 and out on terminal 2 on 2 March 2026; card
+        // 103 also on terminal 3. Names and sicil are chosen so that each order gives another
+        // sequence: KARTNO 101 102 103, AD 102 103 101, SOYAD 103 101 102, PLAKA 103 102 101.
+        private static Harness Open()
+        {
+            Harness h = new Harness();
+            Harness.Sql("INSERT INTO ipler VALUES (1, '10.0.0.1', 'GİRİŞ KAPISI', '', 9750), (2, '10.0.0.2', 'ÇIKIŞ KAPISI', '', 9750), (3, '10.0.0.3', 'DEPO', '', 9750);" +
+                "INSERT INTO reader VALUES (1, 1, 0, 1, 1), (2, 1, 0, 1, 2), (3, 1, 0, 2, 1), (3, 2, 0, 2, 2);" +
+                "INSERT INTO bilgi VALUES ('FİRMA', 480, 0, 1.5);" +
+                "INSERT INTO kart_hareket VALUES " +
+                "(101, 'Zeki', 'Bal', '2026-03-02 08:00:00', 'S3', 'ÜRETİM', 60, 'GİRİŞ', 12, 1, 1)," +
+                "(101, 'Zeki', 'Bal', '2026-03-02 17:30:00', 'S3', 'ÜRETİM', 60, 'ÇIKIŞ', 12, 2, 1)," +
+                "(102, 'Ali', 'Cem', '2026-03-02 08:00:00', 'S2', 'ÜRETİM', 40, 'GİRİŞ', 12, 1, 1)," +
+                "(102, 'Ali', 'Cem', '2026-03-02 16:00:00', 'S2', 'ÜRETİM', 40, 'ÇIKIŞ', 12, 2, 1)," +
+                "(103, 'Can', 'Ak', '2026-03-02 09:00:00', 'S1', 'İDARE', 50, 'GİRİŞ', 13, 3, 1)," +
+                "(103, 'Can', 'Ak', '2026-03-02 19:00:00', 'S1', 'İDARE', 50, 'ÇIKIŞ', 13, 3, 2);");
+            h.Get<TextBox>("textBox152").Text = "5";
+            h.Get<DateTimePicker>("dateTimePicker6").Value = new DateTime(2026, 3, 1);
+            h.Get<DateTimePicker>("dateTimePicker7").Value = new DateTime(2026, 3, 3);
+            return h;
+        }
+
+        private const string Hint = "Terminal ID , Kartlar ve Tarih aralığını kontrol ediniz...";
+
+        [Fact]
+        public void TheControlReportPairsEachEntryWithTheNextExit()
+        {
+            using (Harness h = Open())
+            {
+                h.Click("button4_Click_1");
+                Assert.Equal(" KONTROL RAPORU(01/03/2026 - 03/03/2026)", h.Get<Label>("label133").Text);
+                Assert.Equal(new[] {
+                    "Can Ak               00103     S1         02.03.2026 09:00 02.03.2026 19:00 10:00:00",
+                    "Ali Cem              00102     S2         02.03.2026 08:00 02.03.2026 16:00 08:00:00",
+                    "Zeki Bal             00101     S3         02.03.2026 08:00 02.03.2026 17:30 09:30:00" }, h.Items("listBox6"));
+            }
+        }
+
+        [Fact]
+        public void TheDailyReportGivesEachCardItsFirstEntryLastExitAndStay()
+        {
+            using (Harness h = Open())
+            {
+                Harness.Sql("INSERT INTO kart_hareket VALUES (101, 'Zeki', 'Bal', '2026-03-02 12:00:00', 'S3', 'ÜRETİM', 60, 'ÇIKIŞ', 12, 2, 1);");
+                h.Click("button5_Click");
+                Assert.Equal(new[] {
+                    "Zeki Bal             00101      ÜRETİM                02.03.2026 08:00   17:30  09:30:00",
+                    "Ali Cem              00102      ÜRETİM                02.03.2026 08:00   16:00  08:00:00",
+                    "Can Ak               00103      İDARE                 02.03.2026 09:00   19:00  10:00:00" }, h.Items("listBox6"));
+            }
+        }
+
+        [Fact]
+        public void TheOvertimeReportPaysTheMinutesOverTheFreeOnesAtTheRate()
+        {
+            using (Harness h = Open())
+            {
+                h.Click("button6_Click");
+                Assert.Equal(new[] {
+                    "Can Ak               00103          10:00       120         150",
+                    "Zeki Bal             00101          09:30        90         135",
+                    "                     ",
+                    new string('=', 120),
+                    "        TOPLAM ...........      19:30       210         285" }, h.Items("listBox6"));
+            }
+        }
+
+        [Fact]
+        public void TheHourRangeReportKeepsTheMovementsBetweenTheTwoTimes()
+        {
+            using (Harness h = Open())
+            {
+                h.Get<TextBox>("textBox16").Text = "08:30";
+                h.Get<TextBox>("textBox17").Text = "18:00";
+                h.Click("saatAralığıHareketleriToolStripMenuItem_Click");
+                Assert.Equal(new[] {
+                    "02.03.2026 09:00:00  Can Ak                103        S1             DEPO           ",
+                    "02.03.2026 16:00:00  Ali Cem               102        S2             ÇIKIŞ KAPISI   ",
+                    "02.03.2026 17:30:00  Zeki Bal              101        S3             ÇIKIŞ KAPISI   " }, h.Items("listBox6"));
+            }
+        }
+    }
+}
