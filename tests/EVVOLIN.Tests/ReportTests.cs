@@ -87,5 +87,73 @@ namespace EVVOLIN.Tests
                     "02.03.2026 17:30:00  Zeki Bal              101        S3             ÇIKIŞ KAPISI   " }, h.Items("listBox6"));
             }
         }
+
+        private static string Cards(Harness h)
+        {
+            return string.Join(" ", h.Items("listBox6").ConvertAll(line => line.Substring(21, 5)));
+        }
+
+        [Fact]
+        public void TerminalCardGroupAndDepartmentFiltersNarrowTheReportAndDoorsAndDepartmentsTakeOneTick()
+        {
+            using (Harness h = Open())
+            {
+                string[] grids = { "dataGridView9", "dataGridView10", "dataGridView11", "dataGridView12" };
+                object[] values = { "3", "102", "13", "ÜRETİM" };
+                string[] expected = { "00103", "00102", "00103", "00102 00101" };
+                for (int i = 0; i < grids.Length; i++)
+                {
+                    DataGridView filter = h.Get<DataGridView>(grids[i]);
+                    filter.Rows.Add(true, values[i]);
+                    h.Click("button4_Click_1");
+                    Assert.Equal(expected[i], Cards(h));
+                    filter.Rows.Clear();
+                }
+
+                foreach (string grid in new[] { "dataGridView8", "dataGridView12" })
+                {
+                    DataGridView single = h.Get<DataGridView>(grid);
+                    single.Rows.Add(true, "1");
+                    single.Rows.Add(false, "2");
+                    single.CurrentCell = single[0, 1];
+                    Assert.False(Convert.ToBoolean(single[0, 0].Value));
+                }
+            }
+        }
+
+        [Fact]
+        public void TheOrderBoxSortsTheControlAndDailyReports()
+        {
+            using (Harness h = Open())
+            {
+                string[] orders = { "KARTNO", "AD", "SOYAD", "PLAKA" };
+                string[] expected = { "00101 00102 00103", "00102 00103 00101", "00103 00101 00102", "00103 00102 00101" };
+                for (int i = 0; i < orders.Length; i++)
+                {
+                    h.Get<ComboBox>("comboBox1").Text = orders[i];
+                    h.Click("button4_Click_1");
+                    Assert.Equal(expected[i], Cards(h));
+                    h.Click("button5_Click");
+                    Assert.Equal(expected[i], Cards(h));
+                }
+            }
+        }
+
+        [Fact]
+        public void EachReportShowsTheHintWhenNothingMatches()
+        {
+            using (Harness h = Open())
+            {
+                h.Get<DateTimePicker>("dateTimePicker6").Value = new DateTime(2026, 4, 1);
+                h.Get<DateTimePicker>("dateTimePicker7").Value = new DateTime(2026, 4, 2);
+                h.Get<TextBox>("textBox16").Text = "00:00";
+                h.Get<TextBox>("textBox17").Text = "23:59";
+                foreach (string start in new[] { "button4_Click_1", "button5_Click", "button6_Click", "saatAralığıHareketleriToolStripMenuItem_Click" })
+                {
+                    h.Click(start);
+                    Assert.Equal(new[] { "", Hint }, h.Items("listBox6"));
+                }
+            }
+        }
     }
 }
