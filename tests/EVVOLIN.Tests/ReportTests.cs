@@ -155,5 +155,31 @@ namespace EVVOLIN.Tests
                 }
             }
         }
+
+        [Fact]
+        public void TheExcelExportSetsTheReportsColumnsAsCells()
+        {
+            using (Harness h = Open())
+            {
+                h.Get<ComboBox>("comboBox1").Text = "KARTNO";
+                h.Click("button5_Click");
+                System.IO.StringWriter cells = new System.IO.StringWriter();
+                System.IO.TextWriter console = Console.Out;
+                Console.SetOut(cells);
+                try
+                {
+                    h.Click("excelToolStripMenuItem_Click");
+                }
+                finally
+                {
+                    Console.SetOut(console);
+                }
+                string[] lines = cells.ToString().TrimEnd('\n').Split('\n');
+                Assert.Equal(24, lines.Length);
+                Assert.Equal("R1C4: GİRİŞ          ", lines[3]);
+                Assert.Equal(new[] { "R2C1: Zeki Bal            ", "R2C2: 00101     ", "R2C3: ÜRETİM              ", "R2C4: 02.03.2026 08:00", "R2C5:  17:30", "R2C6: 09:30:00" },
+                    new ArraySegment<string>(lines, 6, 6));
+            }
+        }
     }
 }
