@@ -22,10 +22,10 @@ namespace EVVOLIN.Tests
         public DialogResult Answer = DialogResult.OK;
         private readonly Timer closer = new Timer { Interval = 20 };
 
-        public Harness(bool login = true, bool database = true)
+        public Harness(bool login = true, bool database = true, bool newSettings = true)
         {
             File.Delete(Dir + "test.sdf");
-            File.Delete(Dir + "path.txt");
+            if (newSettings) File.Delete(Dir + "path.txt");
             if (database) Sql(File.ReadAllText(Dir + "db2.sql"));
             File.WriteAllText(Dir + "Pth.ini", "test.sdf\nEVV12-AB34-CD56-EF78-GH90\n");
             closer.Tick += CloseMessageBoxes;

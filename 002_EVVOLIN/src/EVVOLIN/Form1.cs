@@ -325,6 +325,7 @@ namespace EVVOLIN
                         str = "0";
                     }
                     writer.WriteLine(str);
+                    writer.WriteLine(this.textBox101.Text);
                     writer.Close();
                 }
             }
