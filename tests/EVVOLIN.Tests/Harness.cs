@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -21,12 +22,12 @@ namespace EVVOLIN.Tests
         public DialogResult Answer = DialogResult.OK;
         private readonly Timer closer = new Timer { Interval = 20 };
 
-        public Harness(bool login = true, bool database = true)
+        public Harness(bool login = true, bool database = true, bool newSettings = true)
         {
             // The program runs from its own folder, as the README starts it.
             Environment.CurrentDirectory = Dir;
             File.Delete(Dir + "test.sdf");
-            File.Delete(Dir + "path.txt");
+            if (newSettings) File.Delete(Dir + "path.txt");
             if (database) Sql(File.ReadAllText(Dir + "db2.sql"));
             File.WriteAllText(Dir + "Pth.ini", "test.sdf\nEVV12-AB34-CD56-EF78-GH90\n");
             closer.Tick += CloseMessageBoxes;
@@ -44,13 +45,13 @@ namespace EVVOLIN.Tests
             {
                 UseShellExecute = false,
                 RedirectStandardInput = true,
-                RedirectStandardOutput = true
+                RedirectStandardOutput = true,
+                StandardOutputEncoding = Encoding.UTF8
             };
             using (Process sqlite = Process.Start(start))
             {
-                byte[] utf8 = System.Text.Encoding.UTF8.GetBytes(sql);
-                sqlite.StandardInput.BaseStream.Write(utf8, 0, utf8.Length);
-                sqlite.StandardInput.Close();
+                // UTF-8 both ways: Mono takes ASCII when the system lacks the LANG locale.
+                using (StreamWriter input = new StreamWriter(sqlite.StandardInput.BaseStream, new UTF8Encoding(false))) input.Write(sql);
                 string output = sqlite.StandardOutput.ReadToEnd();
                 sqlite.WaitForExit();
                 Assert.Equal(0, sqlite.ExitCode);
