@@ -42,7 +42,7 @@ namespace EVVOLIN
             directorym = Path.GetDirectoryName(typeof(Form1).Assembly.Location) + Path.DirectorySeparatorChar;
 
             // Mono's tr-TR writes a one-digit day ("2.03.2026"); the reports cut dates at the
-            // widths of Windows' "02.03.2026".
+            // widths of "02.03.2026".
             CultureInfo culture = (CultureInfo)CultureInfo.CurrentCulture.Clone();
             culture.DateTimeFormat.ShortDatePattern = "dd.MM.yyyy";
             System.Threading.Thread.CurrentThread.CurrentCulture = culture;
