@@ -12,7 +12,7 @@ namespace EVVOLIN.Tests
         private static Harness Open()
         {
             Harness h = new Harness();
-            Harness.Sql("INSERT INTO ipler VALUES (1, '10.0.0.1', 'GİRİŞ KAPISI', '', 9750), (2, '10.0.0.2', 'ÇIKIŞ KAPISI', '', 9750), (3, '10.0.0.3', 'DEPO', '', 9750);" +
+            Harness.Sql("INSERT INTO ipler VALUES (1, '127.0.0.1', 'GİRİŞ KAPISI', '', 9750), (2, '127.0.0.2', 'ÇIKIŞ KAPISI', '', 9750), (3, '127.0.0.3', 'DEPO', '', 9750);" +
                 "INSERT INTO reader VALUES (1, 1, 0, 1, 1), (2, 1, 0, 1, 2), (3, 1, 0, 2, 1), (3, 2, 0, 2, 2);" +
                 "INSERT INTO bilgi VALUES ('FİRMA', 480, 0, 1.5);" +
                 "INSERT INTO kart_hareket VALUES " +
