@@ -57,7 +57,7 @@ namespace EVVOLIN
                     String a;
                     Int32 b;
                     String q;
-                    String ad, soyad;
+                    String ad, soyad, sicil, bolum, fonk;
                     Int64 kartno;
                     long grup2;
                     Int16 tip;
@@ -65,6 +65,10 @@ namespace EVVOLIN
                     DateTime tarih;
 
 
+                    // gecici.txt holds the round's readings until they are all saved in kart_hareket.
+                    string[] gecici = new string[listBox2.Items.Count];
+                    listBox2.Items.CopyTo(gecici, 0);
+                    System.IO.File.WriteAllLines("gecici.txt", gecici);
                     using (SqlCeConnection cnn = new SqlCeConnection(conString))
                     {
                         cnn.Open();
@@ -75,7 +79,8 @@ namespace EVVOLIN
                             a = Convert.ToString(listBox2.Items[b]);
                             if (a == "") { continue; }
 
-                            ad = ""; soyad = "";
+                            ad = ""; soyad = ""; sicil = ""; bolum = ""; fonk = "";
+                            saatUcret = 0;
                             grup2 = 0;
                             q = "";
                             // This parsing depends on the listBox2 layout built below. Columns
@@ -90,7 +95,7 @@ namespace EVVOLIN
                             i = Convert.ToInt16(a.Substring(41, 2));
                             tip = Convert.ToInt16(a.Substring(37, 2));
                             tarih = Convert.ToDateTime(a.Substring(0, 20));
-                            using (SqlCeCommand gj = new SqlCeCommand("SELECT tanim FROM ipler where id_no=@term_id ", cnn))
+                            using (SqlCeCommand gj = new SqlCeCommand("SELECT tanim,fonk FROM ipler where id_no=@term_id ", cnn))
                             {
                                 gj.Parameters.AddWithValue("@term_id", i);
                                 try
@@ -101,6 +106,7 @@ namespace EVVOLIN
                                     while (ff.Read())
                                     {
                                         q = ff[0].ToString();
+                                        fonk = ff[1].ToString();
                                     }
                                 }
                                 catch
@@ -119,6 +125,8 @@ namespace EVVOLIN
                                 {
                                     ad = ee[0].ToString();
                                     soyad = ee[1].ToString();
+                                    sicil = ee[2].ToString();
+                                    bolum = ee[3].ToString();
                                     grup2 = Convert.ToInt64(ee[4]);
                                     saatUcret = Convert.ToDouble(ee[5]);
                                 }
@@ -142,11 +150,27 @@ namespace EVVOLIN
                                 {
                                     pictureBox5.Image = Properties.Resources.err;
                                 }
+                                using (SqlCeCommand kh = new SqlCeCommand("INSERT INTO kart_hareket (kartno,ad,soyad,tarih,sicil,bolum,saat_ucret,reader_tanim,kart_grup,term_id,reader_id) VALUES (@kartno,@ad,@soyad,@tarih,@sicil,@bolum,@saat_ucret,@reader_tanim,@kart_grup,@term_id,@reader_id)", cnn))
+                                {
+                                    kh.Parameters.AddWithValue("@kartno", kartno);
+                                    kh.Parameters.AddWithValue("@ad", ad);
+                                    kh.Parameters.AddWithValue("@soyad", soyad);
+                                    kh.Parameters.AddWithValue("@tarih", tarih);
+                                    kh.Parameters.AddWithValue("@sicil", sicil);
+                                    kh.Parameters.AddWithValue("@bolum", bolum);
+                                    kh.Parameters.AddWithValue("@saat_ucret", saatUcret);
+                                    kh.Parameters.AddWithValue("@reader_tanim", fonk);
+                                    kh.Parameters.AddWithValue("@kart_grup", grup2);
+                                    kh.Parameters.AddWithValue("@term_id", i);
+                                    kh.Parameters.AddWithValue("@reader_id", tip);
+                                    kh.ExecuteNonQuery();
+                                }
                             }
                         }
 
                         cnn.Close();
                     }
+                    System.IO.File.Delete("gecici.txt");
 
                     return;
                 }

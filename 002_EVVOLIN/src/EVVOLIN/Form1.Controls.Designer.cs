@@ -1307,6 +1307,7 @@ namespace EVVOLIN
             // 
             // timer11
             // 
+            this.timer11.Interval = 2000;
             this.timer11.Tick += new System.EventHandler(this.timer11_Tick);
             // 
             // timer12
