@@ -23,6 +23,7 @@ namespace Terminal
     internal static class Program
     {
         private const byte CardFrame = 24;
+        private const byte ReadCardFrame = 25;
         private const byte EraseFrame = 39;
         private const byte PollFrame = 41;
         private const byte Ok = (byte)'1';
@@ -192,6 +193,12 @@ namespace Terminal
                     line.Append(" cards=" + cards.Count);
                     reply = new[] { Ok };
                 }
+            }
+            else if (command == ReadCardFrame)
+            {
+                bool held = cards.ContainsKey(card);
+                line.Append(held ? " held" : " not held");
+                reply = new[] { held ? Ok : Bad };
             }
             else if (command == EraseFrame)
             {

@@ -77,15 +77,20 @@ namespace EVVOLIN.Tests
         }
 
         [Fact]
-        public void ReadingACardAndChangingItsAntiPassbackReachTheTerminal()
+        public void ReadingACardTellsWhetherTheTerminalHoldsItAndChangingItsAntiPassbackReachesIt()
         {
             using (TerminalStandIn terminal = new TerminalStandIn(Port, 1))
             using (Harness h = Start())
             {
                 Card(h, "77");
+                h.Click("button1_Click");
                 h.Click("button3_Click");
-                terminal.WaitFor("cmd=25 card=77");
+                terminal.WaitFor("cmd=25 card=77 held");
                 Assert.Equal("77 No'lu KART  yüklendi ...", h.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
+                h.Click("button2_Click");
+                h.Click("button3_Click");
+                terminal.WaitFor("cmd=25 card=77 not held");
+                Assert.Equal("İşlem tamamlanamadı tekrar deneyiniz ...", h.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
                 h.Click("button8_Click");
                 terminal.WaitFor("cmd=14 card=77");
                 Assert.Equal("77 No'lu KART'ın AntiPass durumu değiştirildi ...", h.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
@@ -204,26 +209,41 @@ namespace EVVOLIN.Tests
         }
 
         [Fact]
-        public void MonitoringShowsAReadingAndAtTheRoundsEndItsHolderTerminalAndPhoto()
+        public void MonitoringShowsReadingsAndAtTheRoundsEndKeepsThemWithTheirHolderTerminalAndPhoto()
         {
             using (TerminalStandIn terminal = new TerminalStandIn(Port, 1))
+            using (TerminalStandIn exit = new TerminalStandIn(Port + 1, 2))
             using (Harness h = Start())
             {
-                Harness.Sql("INSERT INTO kartlar (kartno, ad, soyad, kapasite_kont, kart_grup, saat_ucret) VALUES (1234, 'ALİ', 'VELİ', 0, 5, 0);");
-                new System.Drawing.Bitmap(3, 5).Save(Harness.Dir + "1234.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                Harness.Sql("INSERT INTO ipler VALUES (2, '127.0.0.1', 'KAPI 2', 'ÇIKIŞ', " + (Port + 1) + ");" +
+                    "INSERT INTO kartlar (kartno, ad, soyad, sicil, bolum, kapasite_kont, kart_grup, saat_ucret) VALUES (1234, 'ALİ', 'VELİ', 'S1', 'ÜRETİM', 0, 5, 40), (5678, 'CAN', 'ER', 'S2', 'İDARE', 0, 5, 60);");
+                h.Call("ip_oku");
+                new System.Drawing.Bitmap(3, 5).Save(Harness.Dir + "5678.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
                 h.Get<DataGridView>("dataGridView13")[0, 0].Value = true;
+                h.Get<DataGridView>("dataGridView13")[0, 1].Value = true;
                 h.Get<TextBox>("textBox85").Text = "foto";
                 h.Get<TextBox>("textBox86").Text = "veri";
                 terminal.Feed("1234 2");
+                exit.Feed("5678 1");
                 h.Click("button11_Click");
-                Harness.WaitUntil(() => h.Items("listBox1").Count > 0);
+                Harness.WaitUntil(() => h.Items("listBox1").Count == 2);
                 Assert.EndsWith("  0000000001234  02  01", h.Items("listBox1")[0]);
-                h.Get<System.Windows.Forms.Timer>("timer11").Enabled = false;
                 Harness.WaitUntil(() => h.Get<TextBox>("textBox12").Text != "");
-                Assert.Equal("ALİ VELİ          1234", h.Get<TextBox>("textBox12").Text);
-                Assert.StartsWith("KAPI 1          " + DateTime.Now.ToString("dd.MM.yyyy"), h.Get<TextBox>("textBox13").Text);
+                h.Get<System.Windows.Forms.Timer>("timer11").Enabled = false;
+                Assert.Equal("CAN ER          5678", h.Get<TextBox>("textBox12").Text);
+                Assert.StartsWith("KAPI 2          " + DateTime.Now.ToString("dd.MM.yyyy"), h.Get<TextBox>("textBox13").Text);
                 Assert.Equal(3, h.Get<PictureBox>("pictureBox5").Image.Width);
-                System.IO.File.Delete(Harness.Dir + "1234.jpg");
+                Assert.Equal(2, h.Items("listBox1").Count);
+                Assert.Equal("1234|S1|ÜRETİM|40.0|GİRİŞ|5|1|2\n5678|S2|İDARE|60.0|ÇIKIŞ|5|2|1",
+                    Harness.Sql("SELECT kartno, sicil, bolum, saat_ucret, reader_tanim, kart_grup, term_id, reader_id FROM kart_hareket ORDER BY term_id;"));
+                Assert.False(System.IO.File.Exists(Harness.Dir + "gecici.txt"));
+                h.Get<DateTimePicker>("dateTimePicker6").Value = DateTime.Today;
+                h.Get<DateTimePicker>("dateTimePicker7").Value = DateTime.Today.AddDays(1);
+                h.Get<TextBox>("textBox16").Text = "00:00";
+                h.Get<TextBox>("textBox17").Text = "23:59";
+                h.Click("saatAralığıHareketleriToolStripMenuItem_Click");
+                Assert.Equal(2, h.Items("listBox6").Count);
+                System.IO.File.Delete(Harness.Dir + "5678.jpg");
             }
         }
 
