@@ -137,6 +137,7 @@ namespace EVVOLIN
             }
             if (this.comboBox9.SelectedItem != null)
             {
+                this.textBox94.Text = "2";
                 this.kart_grup_detay_oku();
             }
             else
@@ -154,6 +155,7 @@ namespace EVVOLIN
             }
             if (this.comboBox10.SelectedItem != null)
             {
+                this.textBox94.Text = "3";
                 this.kart_grup_detay_oku();
             }
             else
