@@ -227,7 +227,7 @@ namespace EVVOLIN.Tests
                 exit.Feed("5678 1");
                 h.Click("button11_Click");
                 Harness.WaitUntil(() => h.Items("listBox1").Count == 2);
-                Assert.EndsWith("  0000000001234  02  01", h.Items("listBox1")[0]);
+                Assert.EndsWith("  0000001234  02  01", h.Items("listBox1")[0]);
                 Harness.WaitUntil(() => h.Get<TextBox>("textBox12").Text != "");
                 h.Get<System.Windows.Forms.Timer>("timer11").Enabled = false;
                 Assert.Equal("CAN ER          5678", h.Get<TextBox>("textBox12").Text);

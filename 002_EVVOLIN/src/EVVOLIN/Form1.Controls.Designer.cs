@@ -1179,7 +1179,7 @@ namespace EVVOLIN
             this.textBox152.Name = "textBox152";
             this.textBox152.Size = new System.Drawing.Size(60, 20);
             this.textBox152.TabIndex = 99;
-            this.textBox152.Text = "13";
+            this.textBox152.Text = "10";
             this.textBox152.ReadOnly = true;
             this.textBox152.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox152_KeyPress);
             this.textBox152.MouseClick += new System.Windows.Forms.MouseEventHandler(this.textBox152_MouseClick);
