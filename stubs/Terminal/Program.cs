@@ -1,6 +1,6 @@
 // Stand-in for the door-access terminal, a device on the network: listens on 127.0.0.1,
-// checks and acknowledges the program's frames, keeps the cards sent to it, and answers
-// polls with card readings typed on standard input.
+// checks and acknowledges the program's frames, keeps the cards sent to it, answers a card
+// read from them, and answers polls with card readings typed on standard input.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
