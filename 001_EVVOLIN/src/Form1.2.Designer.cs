@@ -139,7 +139,7 @@ namespace EVVOLIN
 						try
 						{
 							doorCommand.Parameters.AddWithValue("@kapi", door);
-							global::System.Data.SqlServerCe.SqlCeDataReader doorReader = doorCommand.ExecuteReader();
+							using (global::System.Data.SqlServerCe.SqlCeDataReader doorReader = doorCommand.ExecuteReader())
 							while (doorReader.Read())
 							{
 								entryId = global::System.Convert.ToInt16(doorReader[0].ToString());
@@ -160,7 +160,7 @@ namespace EVVOLIN
 				global::System.Data.SqlServerCe.SqlCeCommand infoCommand = new global::System.Data.SqlServerCe.SqlCeCommand("SELECT sirket,sure,sayi,katsayi FROM bilgi", connection);
 				try
 				{
-					global::System.Data.SqlServerCe.SqlCeDataReader infoReader = infoCommand.ExecuteReader();
+					using (global::System.Data.SqlServerCe.SqlCeDataReader infoReader = infoCommand.ExecuteReader())
 					while (infoReader.Read())
 					{
 						try
@@ -204,7 +204,7 @@ namespace EVVOLIN
 					movementCommand.Parameters.AddWithValue("@k_girisrd", entryReader);
 					movementCommand.Parameters.AddWithValue("@k_cikisid", exitId);
 					movementCommand.Parameters.AddWithValue("@k_cikisrd", exitReader);
-					global::System.Data.SqlServerCe.SqlCeDataReader movementReader = movementCommand.ExecuteReader();
+					using (global::System.Data.SqlServerCe.SqlCeDataReader movementReader = movementCommand.ExecuteReader())
 					while (movementReader.Read())
 					{
 						cardNo = global::System.Convert.ToInt64(movementReader[0].ToString());
@@ -228,7 +228,7 @@ namespace EVVOLIN
 							}
 							if (personOvertimeMinutes > 0.0)
 							{
-								this.listBox6.Items.Add((personName + "                     ").Substring(0, 20) + " " + (previousCardNo.ToString(numberFormat) + "          ").Substring(0, 10) + "     " + personOvertime.ToString().Substring(0, 5) + "  " + personOvertimeMinutes.ToString().PadLeft(8) + personOvertimePay.ToString().PadLeft(12));
+								this.listBox6.Items.Add((personName + "                     ").Substring(0, 20) + " " + (previousCardNo.ToString(numberFormat) + "          ").Substring(0, 10) + "     " + string.Format("{0:00}:{1:00}", (int)personOvertime.TotalHours, personOvertime.Minutes) + "  " + personOvertimeMinutes.ToString().PadLeft(8) + personOvertimePay.ToString().PadLeft(12));
 								totalOvertimePay = personOvertimePay + totalOvertimePay;
 								totalOvertime = personOvertime + totalOvertime;
 								totalOvertimeMinutes = personOvertimeMinutes + totalOvertimeMinutes;
@@ -310,7 +310,7 @@ namespace EVVOLIN
 					}
 					if (personOvertimeMinutes > 0.0)
 					{
-						this.listBox6.Items.Add((personName + "                     ").Substring(0, 20) + " " + (previousCardNo.ToString(numberFormat) + "          ").Substring(0, 10) + "     " + personOvertime.ToString().Substring(0, 5) + "  " + personOvertimeMinutes.ToString().PadLeft(8) + personOvertimePay.ToString().PadLeft(12));
+						this.listBox6.Items.Add((personName + "                     ").Substring(0, 20) + " " + (previousCardNo.ToString(numberFormat) + "          ").Substring(0, 10) + "     " + string.Format("{0:00}:{1:00}", (int)personOvertime.TotalHours, personOvertime.Minutes) + "  " + personOvertimeMinutes.ToString().PadLeft(8) + personOvertimePay.ToString().PadLeft(12));
 						totalOvertimePay = personOvertimePay + totalOvertimePay;
 						totalOvertime = personOvertime + totalOvertime;
 						totalOvertimeMinutes = personOvertimeMinutes + totalOvertimeMinutes;
@@ -319,7 +319,7 @@ namespace EVVOLIN
 					{
 						this.listBox6.Items.Add("                     ");
 						this.listBox6.Items.Add("========================================================================================================================");
-						this.listBox6.Items.Add("        TOPLAM ...........      " + totalOvertime.ToString().Substring(0, 5) + "  " + totalOvertimeMinutes.ToString().PadLeft(8) + totalOvertimePay.ToString().PadLeft(12));
+						this.listBox6.Items.Add("        TOPLAM ...........      " + string.Format("{0:00}:{1:00}", (int)totalOvertime.TotalHours, totalOvertime.Minutes) + "  " + totalOvertimeMinutes.ToString().PadLeft(8) + totalOvertimePay.ToString().PadLeft(12));
 					}
 				}
 				finally
@@ -354,6 +354,7 @@ namespace EVVOLIN
 					{
 						connection.Close();
 						global::System.Windows.Forms.MessageBox.Show("delete kartlar " + ex.NativeError.ToString());
+						return;
 					}
 				}
 				using (global::System.Data.SqlServerCe.SqlCeCommand deleteCards = new global::System.Data.SqlServerCe.SqlCeCommand("DELETE from kartlar", connection))
@@ -366,6 +367,7 @@ namespace EVVOLIN
 					{
 						connection.Close();
 						global::System.Windows.Forms.MessageBox.Show("delete kartlar " + ex.NativeError.ToString());
+						return;
 					}
 				}
 				using (global::System.Data.SqlServerCe.SqlCeCommand deleteDoors = new global::System.Data.SqlServerCe.SqlCeCommand("DELETE from kapi", connection))
@@ -378,6 +380,7 @@ namespace EVVOLIN
 					{
 						connection.Close();
 						global::System.Windows.Forms.MessageBox.Show("delete kartlar " + ex.NativeError.ToString());
+						return;
 					}
 				}
 				using (global::System.Data.SqlServerCe.SqlCeCommand deleteDepartments = new global::System.Data.SqlServerCe.SqlCeCommand("DELETE from bolum", connection))
@@ -390,6 +393,7 @@ namespace EVVOLIN
 					{
 						connection.Close();
 						global::System.Windows.Forms.MessageBox.Show("delete kartlar " + ex.NativeError.ToString());
+						return;
 					}
 				}
 				connection.Close();
@@ -418,6 +422,7 @@ namespace EVVOLIN
 							{
 								connection.Close();
 								global::System.Windows.Forms.MessageBox.Show("delete kullanici " + ex.NativeError.ToString());
+								return;
 							}
 						}
 						using (global::System.Data.SqlServerCe.SqlCeCommand deleteReaders = new global::System.Data.SqlServerCe.SqlCeCommand("DELETE from reader where r_termid=@term_id", connection))
@@ -431,6 +436,7 @@ namespace EVVOLIN
 							{
 								connection.Close();
 								global::System.Windows.Forms.MessageBox.Show("delete kullanici " + ex.NativeError.ToString());
+								return;
 							}
 						}
 						connection.Close();
@@ -456,7 +462,7 @@ namespace EVVOLIN
 				}
 				this.tcpClient[this.nbag] = new global::System.Net.Sockets.TcpClient();
 				this.tps = global::System.Convert.ToString(this.dataGridView7[1, this.nbag].Value);
-				this.port = global::System.Convert.ToInt16(this.dataGridView7[2, this.nbag].Value);
+				this.port = global::System.Convert.ToInt32(this.dataGridView7[2, this.nbag].Value);
 				try
 				{
 					this.tcpClient[this.nbag].Connect(this.tps, this.port);
@@ -569,7 +575,7 @@ namespace EVVOLIN
 						}
 						this.tcpClient[this.nbag] = new global::System.Net.Sockets.TcpClient();
 						this.tps = global::System.Convert.ToString(this.dataGridView2[5, this.nbag].Value);
-						this.port = global::System.Convert.ToInt16(this.dataGridView2[14, this.nbag].Value);
+						this.port = global::System.Convert.ToInt32(this.dataGridView2[14, this.nbag].Value);
 						bool connected = true;
 						try
 						{

@@ -351,8 +351,8 @@ namespace EVVOLIN
 				totalTime = Convert.ToDateTime("00:00");
 				expectedDirection = 1;
 				// The four named choices differ only in ORDER BY. Any other selection sorts like
-				// PLAKA, by sicil then date. Date must stay the last sort key so that readings for
-				// one holder come in time order.
+				// PLAKA, by sicil, card, then date. The card and then the date stay the last sort keys
+				// so that readings for one holder come together and in time order.
 				if (comboBox1.Text == "KARTNO")
 				{
 					// The comma join matches each reading to its terminal row in ipler. Every zero
@@ -454,9 +454,9 @@ namespace EVVOLIN
 										// Each field is padded and then cut to a fixed width: name
 										// 20, card 10, sicil 10. Both date strings must be at
 										// least 16 characters in the current culture, or Substring
-										// throws. A duration of a day or more prints as
-										// d.hh:mm:ss, so cutting it to 8 characters drops the end.
-										listBox6.Items.Add(string.Concat(Convert.ToString(string.Concat(reader[1], " ", reader[2]) + "                     ").Substring(0, 20), " ", (cardNo.ToString(cardFormat) + "          ").Substring(0, 10), Convert.ToString(string.Concat(reader[4], "           ")).Substring(0, 10), " ", Convert.ToString(entryTime).Substring(0, 16), " ", Convert.ToString(exitTime).Substring(0, 16), " ", duration.ToString().Substring(0, 8)));
+										// throws. The duration is written as hours:minutes:seconds,
+										// a day or more as 24 hours and over.
+										listBox6.Items.Add(string.Concat(Convert.ToString(string.Concat(reader[1], " ", reader[2]) + "                     ").Substring(0, 20), " ", (cardNo.ToString(cardFormat) + "          ").Substring(0, 10), Convert.ToString(string.Concat(reader[4], "           ")).Substring(0, 10), " ", Convert.ToString(entryTime).Substring(0, 16), " ", Convert.ToString(exitTime).Substring(0, 16), " ", string.Format("{0:00}:{1:00}:{2:00}", (int)duration.TotalHours, duration.Minutes, duration.Seconds)));
 										pairCount++;
 										// This is summed per card and cleared on each card change.
 										// It is never displayed here.
@@ -475,9 +475,9 @@ namespace EVVOLIN
 				}
 				else if (comboBox1.Text == "AD")
 				{
-					// This is the same query sorted by first name, last name and date. The pairing
-					// below still resets on every card change.
-					using (SqlCeCommand command = new SqlCeCommand("SELECT kartno,ad,soyad,tarih,sicil,bolum,saat_ucret,reader_tanim,i.fonk FROM kart_hareket ,ipler i where kartno > 0 and (@kartno=0 or kartno=@kartno) and (@kart_grup=0 or kart_grup=@kart_grup) and tarih >= @tarih1 and tarih <= @tarih2 and (@k_id=0 or term_id in (@id1,@id2,@id3,@id4,@id5,@id6,@id7,@id8,@id9,@id10,@id11,@id12,@id13,@id14,@id15,@id16,@id17,@id18,@id19,@id20,@id21,@id22,@id23,@id24,@id25)) and (@k_bolum='' or bolum=@k_bolum)  and kart_grup>0 and  term_id=i.id_no order by ad,soyad,tarih", connection))
+					// This is the same query sorted by first name, last name, card and date. The
+					// pairing below still resets on every card change.
+					using (SqlCeCommand command = new SqlCeCommand("SELECT kartno,ad,soyad,tarih,sicil,bolum,saat_ucret,reader_tanim,i.fonk FROM kart_hareket ,ipler i where kartno > 0 and (@kartno=0 or kartno=@kartno) and (@kart_grup=0 or kart_grup=@kart_grup) and tarih >= @tarih1 and tarih <= @tarih2 and (@k_id=0 or term_id in (@id1,@id2,@id3,@id4,@id5,@id6,@id7,@id8,@id9,@id10,@id11,@id12,@id13,@id14,@id15,@id16,@id17,@id18,@id19,@id20,@id21,@id22,@id23,@id24,@id25)) and (@k_bolum='' or bolum=@k_bolum)  and kart_grup>0 and  term_id=i.id_no order by ad,soyad,kartno,tarih", connection))
 					{
 						command.Parameters.AddWithValue("@kartno", cardFilter);
 						command.Parameters.AddWithValue("@tarih1", startDate);
@@ -555,7 +555,7 @@ namespace EVVOLIN
 										exitTime = Convert.ToDateTime(reader[3]);
 										expectedDirection = 1;
 										duration = exitTime - entryTime;
-										listBox6.Items.Add(string.Concat(Convert.ToString(string.Concat(reader[1], " ", reader[2]) + "                     ").Substring(0, 20), " ", (cardNo.ToString(cardFormat) + "          ").Substring(0, 10), Convert.ToString(string.Concat(reader[4], "           ")).Substring(0, 10), " ", Convert.ToString(entryTime).Substring(0, 16), " ", Convert.ToString(exitTime).Substring(0, 16), " ", duration.ToString().Substring(0, 8)));
+										listBox6.Items.Add(string.Concat(Convert.ToString(string.Concat(reader[1], " ", reader[2]) + "                     ").Substring(0, 20), " ", (cardNo.ToString(cardFormat) + "          ").Substring(0, 10), Convert.ToString(string.Concat(reader[4], "           ")).Substring(0, 10), " ", Convert.ToString(entryTime).Substring(0, 16), " ", Convert.ToString(exitTime).Substring(0, 16), " ", string.Format("{0:00}:{1:00}:{2:00}", (int)duration.TotalHours, duration.Minutes, duration.Seconds)));
 										pairCount++;
 										totalTime += duration;
 									}
@@ -567,8 +567,8 @@ namespace EVVOLIN
 				}
 				else if (comboBox1.Text == "SOYAD")
 				{
-					// This is the same query sorted by last name, first name and date.
-					using (SqlCeCommand command = new SqlCeCommand("SELECT kartno,ad,soyad,tarih,sicil,bolum,saat_ucret,reader_tanim,i.fonk FROM kart_hareket ,ipler i where kartno > 0 and (@kartno=0 or kartno=@kartno) and (@kart_grup=0 or kart_grup=@kart_grup) and tarih >= @tarih1 and tarih <= @tarih2 and (@k_id=0 or term_id in (@id1,@id2,@id3,@id4,@id5,@id6,@id7,@id8,@id9,@id10,@id11,@id12,@id13,@id14,@id15,@id16,@id17,@id18,@id19,@id20,@id21,@id22,@id23,@id24,@id25)) and (@k_bolum='' or bolum=@k_bolum)  and kart_grup>0 and  term_id=i.id_no order by soyad,ad,tarih", connection))
+					// This is the same query sorted by last name, first name, card and date.
+					using (SqlCeCommand command = new SqlCeCommand("SELECT kartno,ad,soyad,tarih,sicil,bolum,saat_ucret,reader_tanim,i.fonk FROM kart_hareket ,ipler i where kartno > 0 and (@kartno=0 or kartno=@kartno) and (@kart_grup=0 or kart_grup=@kart_grup) and tarih >= @tarih1 and tarih <= @tarih2 and (@k_id=0 or term_id in (@id1,@id2,@id3,@id4,@id5,@id6,@id7,@id8,@id9,@id10,@id11,@id12,@id13,@id14,@id15,@id16,@id17,@id18,@id19,@id20,@id21,@id22,@id23,@id24,@id25)) and (@k_bolum='' or bolum=@k_bolum)  and kart_grup>0 and  term_id=i.id_no order by soyad,ad,kartno,tarih", connection))
 					{
 						command.Parameters.AddWithValue("@kartno", cardFilter);
 						command.Parameters.AddWithValue("@tarih1", startDate);
@@ -646,7 +646,7 @@ namespace EVVOLIN
 										exitTime = Convert.ToDateTime(reader[3]);
 										expectedDirection = 1;
 										duration = exitTime - entryTime;
-										listBox6.Items.Add(string.Concat(Convert.ToString(string.Concat(reader[1], " ", reader[2]) + "                     ").Substring(0, 20), " ", (cardNo.ToString(cardFormat) + "          ").Substring(0, 10), Convert.ToString(string.Concat(reader[4], "           ")).Substring(0, 10), " ", Convert.ToString(entryTime).Substring(0, 16), " ", Convert.ToString(exitTime).Substring(0, 16), " ", duration.ToString().Substring(0, 8)));
+										listBox6.Items.Add(string.Concat(Convert.ToString(string.Concat(reader[1], " ", reader[2]) + "                     ").Substring(0, 20), " ", (cardNo.ToString(cardFormat) + "          ").Substring(0, 10), Convert.ToString(string.Concat(reader[4], "           ")).Substring(0, 10), " ", Convert.ToString(entryTime).Substring(0, 16), " ", Convert.ToString(exitTime).Substring(0, 16), " ", string.Format("{0:00}:{1:00}:{2:00}", (int)duration.TotalHours, duration.Minutes, duration.Seconds)));
 										pairCount++;
 										totalTime += duration;
 									}
@@ -658,8 +658,8 @@ namespace EVVOLIN
 				}
 				else if (comboBox1.Text == "PLAKA")
 				{
-					// This is the same query sorted by sicil and then date.
-					using (SqlCeCommand command = new SqlCeCommand("SELECT kartno,ad,soyad,tarih,sicil,bolum,saat_ucret,reader_tanim,i.fonk FROM kart_hareket ,ipler i where kartno > 0 and (@kartno=0 or kartno=@kartno) and (@kart_grup=0 or kart_grup=@kart_grup) and tarih >= @tarih1 and tarih <= @tarih2 and (@k_id=0 or term_id in (@id1,@id2,@id3,@id4,@id5,@id6,@id7,@id8,@id9,@id10,@id11,@id12,@id13,@id14,@id15,@id16,@id17,@id18,@id19,@id20,@id21,@id22,@id23,@id24,@id25)) and (@k_bolum='' or bolum=@k_bolum)  and kart_grup>0 and  term_id=i.id_no order by sicil,tarih", connection))
+					// This is the same query sorted by sicil, card and then date.
+					using (SqlCeCommand command = new SqlCeCommand("SELECT kartno,ad,soyad,tarih,sicil,bolum,saat_ucret,reader_tanim,i.fonk FROM kart_hareket ,ipler i where kartno > 0 and (@kartno=0 or kartno=@kartno) and (@kart_grup=0 or kart_grup=@kart_grup) and tarih >= @tarih1 and tarih <= @tarih2 and (@k_id=0 or term_id in (@id1,@id2,@id3,@id4,@id5,@id6,@id7,@id8,@id9,@id10,@id11,@id12,@id13,@id14,@id15,@id16,@id17,@id18,@id19,@id20,@id21,@id22,@id23,@id24,@id25)) and (@k_bolum='' or bolum=@k_bolum)  and kart_grup>0 and  term_id=i.id_no order by sicil,kartno,tarih", connection))
 					{
 						command.Parameters.AddWithValue("@kartno", cardFilter);
 						command.Parameters.AddWithValue("@tarih1", startDate);
@@ -737,7 +737,7 @@ namespace EVVOLIN
 										exitTime = Convert.ToDateTime(reader[3]);
 										expectedDirection = 1;
 										duration = exitTime - entryTime;
-										listBox6.Items.Add(string.Concat(Convert.ToString(string.Concat(reader[1], " ", reader[2]) + "                     ").Substring(0, 20), " ", (cardNo.ToString(cardFormat) + "          ").Substring(0, 10), Convert.ToString(string.Concat(reader[4], "           ")).Substring(0, 10), " ", Convert.ToString(entryTime).Substring(0, 16), " ", Convert.ToString(exitTime).Substring(0, 16), " ", duration.ToString().Substring(0, 8)));
+										listBox6.Items.Add(string.Concat(Convert.ToString(string.Concat(reader[1], " ", reader[2]) + "                     ").Substring(0, 20), " ", (cardNo.ToString(cardFormat) + "          ").Substring(0, 10), Convert.ToString(string.Concat(reader[4], "           ")).Substring(0, 10), " ", Convert.ToString(entryTime).Substring(0, 16), " ", Convert.ToString(exitTime).Substring(0, 16), " ", string.Format("{0:00}:{1:00}:{2:00}", (int)duration.TotalHours, duration.Minutes, duration.Seconds)));
 										pairCount++;
 										totalTime += duration;
 									}
@@ -750,7 +750,7 @@ namespace EVVOLIN
 				else
 				{
 					// Any other sort choice runs the PLAKA query.
-					using (SqlCeCommand command = new SqlCeCommand("SELECT kartno,ad,soyad,tarih,sicil,bolum,saat_ucret,reader_tanim,i.fonk FROM kart_hareket ,ipler i where kartno > 0 and (@kartno=0 or kartno=@kartno) and (@kart_grup=0 or kart_grup=@kart_grup) and tarih >= @tarih1 and tarih <= @tarih2 and (@k_id=0 or term_id in (@id1,@id2,@id3,@id4,@id5,@id6,@id7,@id8,@id9,@id10,@id11,@id12,@id13,@id14,@id15,@id16,@id17,@id18,@id19,@id20,@id21,@id22,@id23,@id24,@id25)) and (@k_bolum='' or bolum=@k_bolum)  and kart_grup>0 and  term_id=i.id_no order by sicil,tarih", connection))
+					using (SqlCeCommand command = new SqlCeCommand("SELECT kartno,ad,soyad,tarih,sicil,bolum,saat_ucret,reader_tanim,i.fonk FROM kart_hareket ,ipler i where kartno > 0 and (@kartno=0 or kartno=@kartno) and (@kart_grup=0 or kart_grup=@kart_grup) and tarih >= @tarih1 and tarih <= @tarih2 and (@k_id=0 or term_id in (@id1,@id2,@id3,@id4,@id5,@id6,@id7,@id8,@id9,@id10,@id11,@id12,@id13,@id14,@id15,@id16,@id17,@id18,@id19,@id20,@id21,@id22,@id23,@id24,@id25)) and (@k_bolum='' or bolum=@k_bolum)  and kart_grup>0 and  term_id=i.id_no order by sicil,kartno,tarih", connection))
 					{
 						command.Parameters.AddWithValue("@kartno", cardFilter);
 						command.Parameters.AddWithValue("@tarih1", startDate);
@@ -828,7 +828,7 @@ namespace EVVOLIN
 										exitTime = Convert.ToDateTime(reader[3]);
 										expectedDirection = 1;
 										duration = exitTime - entryTime;
-										listBox6.Items.Add(string.Concat(Convert.ToString(string.Concat(reader[1], " ", reader[2]) + "                     ").Substring(0, 20), " ", (cardNo.ToString(cardFormat) + "          ").Substring(0, 10), Convert.ToString(string.Concat(reader[4], "           ")).Substring(0, 10), " ", Convert.ToString(entryTime).Substring(0, 16), " ", Convert.ToString(exitTime).Substring(0, 16), " ", duration.ToString().Substring(0, 8)));
+										listBox6.Items.Add(string.Concat(Convert.ToString(string.Concat(reader[1], " ", reader[2]) + "                     ").Substring(0, 20), " ", (cardNo.ToString(cardFormat) + "          ").Substring(0, 10), Convert.ToString(string.Concat(reader[4], "           ")).Substring(0, 10), " ", Convert.ToString(entryTime).Substring(0, 16), " ", Convert.ToString(exitTime).Substring(0, 16), " ", string.Format("{0:00}:{1:00}:{2:00}", (int)duration.TotalHours, duration.Minutes, duration.Seconds)));
 										pairCount++;
 										totalTime += duration;
 									}

@@ -23,8 +23,9 @@ namespace EVVOLIN
 				// digits. For example, "0000" formats 42 as 0042. When textBox152 holds anything
 				// other than 1..13, it stays at five digits.
 				string kart_tip = "00000";
-				// check and check0 start at today 00:00, parsed with the en-GB culture. These
-				// values appear in the output if no pair has been found yet.
+				// check and check0 start at today 00:00, parsed with the en-GB culture, and go back
+				// to it on each card or day change. These values appear in the output if no pair
+				// has been found yet.
 				DateTime check = Convert.ToDateTime("00:00", this.enGB);
 				DateTime check0 = Convert.ToDateTime("00:00", this.enGB);
 				DateTime gun_tarih = Convert.ToDateTime("00:00", this.enGB);
@@ -389,7 +390,7 @@ namespace EVVOLIN
 						using (SqlCeCommand cmd = new SqlCeCommand("SELECT giris_id,giris_rd,cikis_id,cikis_rd FROM kapi where kapi = @kapi  ", cn))
 						{
 							cmd.Parameters.AddWithValue("@kapi", kapi0);
-							SqlCeDataReader dr = cmd.ExecuteReader();
+							using (SqlCeDataReader dr = cmd.ExecuteReader())
 							while (dr.Read())
 							{
 								kapi2 = Convert.ToInt16(dr[0].ToString());
@@ -403,7 +404,7 @@ namespace EVVOLIN
 				// terminal2 receives the row count of the kapi table.
 				using (SqlCeCommand cmd2 = new SqlCeCommand("SELECT count(kapi) FROM kapi ", cn))
 				{
-					SqlCeDataReader dr2 = cmd2.ExecuteReader();
+					using (SqlCeDataReader dr2 = cmd2.ExecuteReader())
 					while (dr2.Read())
 					{
 						terminal2 = Convert.ToInt16(dr2[0].ToString());
@@ -461,7 +462,7 @@ namespace EVVOLIN
 						cmd3.Parameters.AddWithValue("@k_girisrd", kapi3);
 						cmd3.Parameters.AddWithValue("@k_cikisid", kapi4);
 						cmd3.Parameters.AddWithValue("@k_cikisrd", terminal1);
-						SqlCeDataReader dr3 = cmd3.ExecuteReader();
+						using (SqlCeDataReader dr3 = cmd3.ExecuteReader())
 						while (dr3.Read())
 						{
 							kart_no = Convert.ToInt64(dr3[0].ToString());
@@ -481,21 +482,21 @@ namespace EVVOLIN
 							if (flag42)
 							{
 								// Flushes the finished card's line before switching to the new
-								// card. check, check0 and farksaat are not reset here, so a card
-								// with no complete pair shows the previous card's times. Name and
-								// department are padded and cut to 20 characters, and the card
-								// number to 10.
+								// card. Name and department are padded and cut to 20 characters,
+								// and the card number to 10.
 								this.listBox6.Items.Add((ad + "                     ").Substring(0, 20) + " " +
 									(onceki_kart.ToString(kart_tip) + "          ").Substring(0, 10) +
 									(bolum + "                    ").Substring(0, 20) + " " +
 									Convert.ToString(check).Substring(0, 16) + " " +
 									Convert.ToString(check0).Substring(10, 6) + " " +
 									farksaat.ToString().Substring(0, 8));
-								// Resetting farksaat and saat0 starts a new group waiting for an
-								// entry. ad and bolum are refreshed only when the card changes,
+								// Resetting farksaat, saat0, check and check0 starts a new group
+								// waiting for an entry. ad and bolum are refreshed only when the card changes,
 								// not on a day change.
 								farksaat = Convert.ToDateTime("00:00", this.enGB) - Convert.ToDateTime("00:00", this.enGB);
 								saat0 = 1;
+								check = Convert.ToDateTime("00:00", this.enGB);
+								check0 = Convert.ToDateTime("00:00", this.enGB);
 								onceki_kart = kart_no;
 								gun_tarih = Convert.ToDateTime(dr3[3]);
 								ad = Convert.ToString(dr3[1] + " " + dr3[2]);
@@ -516,6 +517,8 @@ namespace EVVOLIN
 									farksaat.ToString().Substring(0, 8));
 								farksaat = Convert.ToDateTime("00:00", this.enGB) - Convert.ToDateTime("00:00", this.enGB);
 								saat0 = 1;
+								check = Convert.ToDateTime("00:00", this.enGB);
+								check0 = Convert.ToDateTime("00:00", this.enGB);
 								// onceki_kart is reassigned even though it equals kart_no after
 								// the card check above. The day change keeps the current person.
 								onceki_kart = kart_no;
@@ -629,7 +632,7 @@ namespace EVVOLIN
 						cmd4.Parameters.AddWithValue("@k_girisrd", kapi3);
 						cmd4.Parameters.AddWithValue("@k_cikisid", kapi4);
 						cmd4.Parameters.AddWithValue("@k_cikisrd", terminal1);
-						SqlCeDataReader dr4 = cmd4.ExecuteReader();
+						using (SqlCeDataReader dr4 = cmd4.ExecuteReader())
 						while (dr4.Read())
 						{
 							kart_no = Convert.ToInt64(dr4[0].ToString());
@@ -653,6 +656,8 @@ namespace EVVOLIN
 									farksaat.ToString().Substring(0, 8));
 								farksaat = Convert.ToDateTime("00:00", this.enGB) - Convert.ToDateTime("00:00", this.enGB);
 								saat0 = 1;
+								check = Convert.ToDateTime("00:00", this.enGB);
+								check0 = Convert.ToDateTime("00:00", this.enGB);
 								onceki_kart = kart_no;
 								gun_tarih = Convert.ToDateTime(dr4[3]);
 								ad = Convert.ToString(dr4[1] + " " + dr4[2]);
@@ -669,6 +674,8 @@ namespace EVVOLIN
 									farksaat.ToString().Substring(0, 8));
 								farksaat = Convert.ToDateTime("00:00", this.enGB) - Convert.ToDateTime("00:00", this.enGB);
 								saat0 = 1;
+								check = Convert.ToDateTime("00:00", this.enGB);
+								check0 = Convert.ToDateTime("00:00", this.enGB);
 								onceki_kart = kart_no;
 								gun_tarih = Convert.ToDateTime(dr4[3]);
 							}
@@ -761,7 +768,7 @@ namespace EVVOLIN
 						cmd5.Parameters.AddWithValue("@k_girisrd", kapi3);
 						cmd5.Parameters.AddWithValue("@k_cikisid", kapi4);
 						cmd5.Parameters.AddWithValue("@k_cikisrd", terminal1);
-						SqlCeDataReader dr5 = cmd5.ExecuteReader();
+						using (SqlCeDataReader dr5 = cmd5.ExecuteReader())
 						while (dr5.Read())
 						{
 							kart_no = Convert.ToInt64(dr5[0].ToString());
@@ -785,6 +792,8 @@ namespace EVVOLIN
 									farksaat.ToString().Substring(0, 8));
 								farksaat = Convert.ToDateTime("00:00", this.enGB) - Convert.ToDateTime("00:00", this.enGB);
 								saat0 = 1;
+								check = Convert.ToDateTime("00:00", this.enGB);
+								check0 = Convert.ToDateTime("00:00", this.enGB);
 								onceki_kart = kart_no;
 								gun_tarih = Convert.ToDateTime(dr5[3]);
 								ad = Convert.ToString(dr5[1] + " " + dr5[2]);
@@ -801,6 +810,8 @@ namespace EVVOLIN
 									farksaat.ToString().Substring(0, 8));
 								farksaat = Convert.ToDateTime("00:00", this.enGB) - Convert.ToDateTime("00:00", this.enGB);
 								saat0 = 1;
+								check = Convert.ToDateTime("00:00", this.enGB);
+								check0 = Convert.ToDateTime("00:00", this.enGB);
 								onceki_kart = kart_no;
 								gun_tarih = Convert.ToDateTime(dr5[3]);
 							}
@@ -895,7 +906,7 @@ namespace EVVOLIN
 						cmd6.Parameters.AddWithValue("@k_girisrd", kapi3);
 						cmd6.Parameters.AddWithValue("@k_cikisid", kapi4);
 						cmd6.Parameters.AddWithValue("@k_cikisrd", terminal1);
-						SqlCeDataReader dr6 = cmd6.ExecuteReader();
+						using (SqlCeDataReader dr6 = cmd6.ExecuteReader())
 						while (dr6.Read())
 						{
 							kart_no = Convert.ToInt64(dr6[0].ToString());
@@ -919,6 +930,8 @@ namespace EVVOLIN
 									farksaat.ToString().Substring(0, 8));
 								farksaat = Convert.ToDateTime("00:00", this.enGB) - Convert.ToDateTime("00:00", this.enGB);
 								saat0 = 1;
+								check = Convert.ToDateTime("00:00", this.enGB);
+								check0 = Convert.ToDateTime("00:00", this.enGB);
 								onceki_kart = kart_no;
 								gun_tarih = Convert.ToDateTime(dr6[3]);
 								ad = Convert.ToString(dr6[1] + " " + dr6[2]);
@@ -935,6 +948,8 @@ namespace EVVOLIN
 									farksaat.ToString().Substring(0, 8));
 								farksaat = Convert.ToDateTime("00:00", this.enGB) - Convert.ToDateTime("00:00", this.enGB);
 								saat0 = 1;
+								check = Convert.ToDateTime("00:00", this.enGB);
+								check0 = Convert.ToDateTime("00:00", this.enGB);
 								onceki_kart = kart_no;
 								gun_tarih = Convert.ToDateTime(dr6[3]);
 							}
@@ -1029,7 +1044,7 @@ namespace EVVOLIN
 						cmd7.Parameters.AddWithValue("@k_girisrd", kapi3);
 						cmd7.Parameters.AddWithValue("@k_cikisid", kapi4);
 						cmd7.Parameters.AddWithValue("@k_cikisrd", terminal1);
-						SqlCeDataReader dr7 = cmd7.ExecuteReader();
+						using (SqlCeDataReader dr7 = cmd7.ExecuteReader())
 						while (dr7.Read())
 						{
 							kart_no = Convert.ToInt64(dr7[0].ToString());
@@ -1053,6 +1068,8 @@ namespace EVVOLIN
 									farksaat.ToString().Substring(0, 8));
 								farksaat = Convert.ToDateTime("00:00", this.enGB) - Convert.ToDateTime("00:00", this.enGB);
 								saat0 = 1;
+								check = Convert.ToDateTime("00:00", this.enGB);
+								check0 = Convert.ToDateTime("00:00", this.enGB);
 								onceki_kart = kart_no;
 								gun_tarih = Convert.ToDateTime(dr7[3]);
 								ad = Convert.ToString(dr7[1] + " " + dr7[2]);
@@ -1069,6 +1086,8 @@ namespace EVVOLIN
 									farksaat.ToString().Substring(0, 8));
 								farksaat = Convert.ToDateTime("00:00", this.enGB) - Convert.ToDateTime("00:00", this.enGB);
 								saat0 = 1;
+								check = Convert.ToDateTime("00:00", this.enGB);
+								check0 = Convert.ToDateTime("00:00", this.enGB);
 								onceki_kart = kart_no;
 								gun_tarih = Convert.ToDateTime(dr7[3]);
 							}

@@ -35,9 +35,7 @@ namespace EVVOLIN
                     tcpClient[nbag] = new System.Net.Sockets.TcpClient();
 
                     tps = Convert.ToString(dataGridView7[1, nbag].Value);
-                    // Convert.ToInt16 throws for ports above 32767, and that exception is outside
-                    // the try below.
-                    port = Convert.ToInt16(dataGridView7[2, nbag].Value);
+                    port = Convert.ToInt32(dataGridView7[2, nbag].Value);
 
                     try
                     {
@@ -174,12 +172,12 @@ namespace EVVOLIN
                         {
                             sqlConn.Close();
                             System.Windows.Forms.MessageBox.Show("delete kapi " + xp.NativeError.ToString());
+                            return;
                         }
                     }
                     sqlConn.Close();
                 }
-                // The grid row is removed even when the delete failed and its error was shown, so
-                // grid and table can disagree until reload.
+                // The grid row is removed only when the delete went through.
                 dataGridView16.Rows.RemoveAt(s);
 
             }
@@ -209,7 +207,8 @@ namespace EVVOLIN
 
                 // The file is read as ISO-8859-9 so that Turkish letters in names come through
                 // intact.
-                System.IO.StreamReader parkers = new System.IO.StreamReader("kart.txt", System.Text.Encoding.GetEncoding("iso-8859-9"));
+                using (System.IO.StreamReader parkers = new System.IO.StreamReader("kart.txt", System.Text.Encoding.GetEncoding("iso-8859-9")))
+                {
 
                 while (parkers.Peek() >= 0)
                 {
@@ -260,6 +259,7 @@ namespace EVVOLIN
                     }
                 }
                 parkers.Close();
+                }
                 System.Windows.Forms.MessageBox.Show("kart.txt dosyası yazıldı. ");
                 sqlConn.Close();
             }
@@ -308,7 +308,7 @@ namespace EVVOLIN
                         {
                             kart_okuma.Parameters.AddWithValue("@kart_grup", Convert.ToInt32(textBox8.Text));
                             kart_okuma.Parameters.AddWithValue("@id_no", Convert.ToInt16(dataGridView2[0, m].Value));
-                            System.Data.SqlServerCe.SqlCeDataReader rdr = kart_okuma.ExecuteReader();
+                            using (System.Data.SqlServerCe.SqlCeDataReader rdr = kart_okuma.ExecuteReader())
                             while (rdr.Read())
                             {
                                 // Column 2 is ticked for every terminal that has a record for this
@@ -480,7 +480,8 @@ namespace EVVOLIN
                 dataGridView2.Rows.Clear();
                 using (System.Data.SqlServerCe.SqlCeCommand kart_okuma = new System.Data.SqlServerCe.SqlCeCommand("SELECT id_no,ip_no,tanim,port FROM ipler order by id_no", sqlConn))
                 {
-                    System.Data.SqlServerCe.SqlCeDataReader rdr = kart_okuma.ExecuteReader();
+                    using (System.Data.SqlServerCe.SqlCeDataReader rdr = kart_okuma.ExecuteReader())
+                    {
                     int m = 0;
                     while (rdr.Read())
                     {
@@ -492,6 +493,7 @@ namespace EVVOLIN
                         dataGridView2[5, m].Value = rdr[1];
                         dataGridView2[14, m].Value = rdr[3];
                         m++;
+                    }
                     }
 
                     sqlConn.Close();
@@ -593,12 +595,12 @@ namespace EVVOLIN
 
         private void Excel()
         {
+            System.Globalization.CultureInfo MyLocalizationInfo = System.Threading.Thread.CurrentThread.CurrentCulture;
             try
             {
                 Microsoft.Office.Interop.Excel.Application oXL;
-                System.Globalization.CultureInfo MyLocalizationInfo = System.Threading.Thread.CurrentThread.CurrentCulture;
-                // The culture is switched to en-US while Excel is driven. The saved culture is put
-                // back only on the success path.
+                // The culture is switched to en-US while Excel is driven, and put back however the
+                // export ends.
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
                 oXL = new Microsoft.Office.Interop.Excel.ApplicationClass();
                 oXL.Workbooks.Add(true);
@@ -612,8 +614,8 @@ namespace EVVOLIN
 
                 // textBox11 picks the report layout. Each layout cuts fixed-width columns from the
                 // header label and list lines, so the offsets must follow the report's text
-                // widths. A line shorter than an offset throws, and the export then stops
-                // silently.
+                // widths. A line shorter than an offset throws, and the export then stops with
+                // the error shown.
                 if (textBox11.Text == "1")
                 {
                     oSheetsample.Cells[1, 1] = label8.Text.ToString().Substring(1, 40);
@@ -692,8 +694,13 @@ namespace EVVOLIN
 
                 System.Threading.Thread.CurrentThread.CurrentCulture = MyLocalizationInfo;
             }
-            catch
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = MyLocalizationInfo;
             }
         }
 
@@ -770,7 +777,7 @@ namespace EVVOLIN
 
         private void tabControl1_Selecting(object sender, TabControlCancelEventArgs e)
         {
-            int ind = tabControl1.SelectedIndex;
+            int ind = e.TabPageIndex;
 
             if (ind == 0)
             {

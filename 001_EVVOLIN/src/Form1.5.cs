@@ -41,7 +41,7 @@ namespace EVVOLIN
                 nbag = nbag + 1;
                 // The round-end branch returns without turning timer12 back on, so polling stops
                 // until something else enables it.
-                if (nbag >= this.dataGridView1.RowCount - 1)
+                if (nbag >= this.dataGridView13.RowCount - 1)
                 {
                     nbag = 0;
                     timer12.Enabled = false;
@@ -102,7 +102,7 @@ namespace EVVOLIN
                                 {
                                     // A failed lookup leaves the terminal name empty and the row
                                     // is still shown.
-                                    SqlCeDataReader ff = gj.ExecuteReader();
+                                    using (SqlCeDataReader ff = gj.ExecuteReader())
                                     while (ff.Read())
                                     {
                                         q = ff[0].ToString();
@@ -120,7 +120,7 @@ namespace EVVOLIN
                             using (SqlCeCommand gg = new SqlCeCommand("SELECT ad,soyad,sicil,bolum,kart_grup,saat_ucret FROM kartlar where kartno=@kartno and kart_grup>0", cnn))
                             {
                                 gg.Parameters.AddWithValue("@kartno", kartno);
-                                SqlCeDataReader ee = gg.ExecuteReader();
+                                using (SqlCeDataReader ee = gg.ExecuteReader())
                                 while (ee.Read())
                                 {
                                     ad = ee[0].ToString();
@@ -140,8 +140,10 @@ namespace EVVOLIN
                                 textBox13.Text = q + "          " + tarih;
                                 // The photo is a file named after the card number, with no
                                 // directory, so it is found relative to the working directory. A
-                                // missing or unreadable file shows the err resource instead.
+                                // missing or unreadable file shows the err resource instead. The
+                                // previous picture is released first, so its file is not held.
                                 ssd = kartno + ".jpg";
+                                if (pictureBox5.Image != null) pictureBox5.Image.Dispose();
                                 try
                                 {
                                     pictureBox5.Image = System.Drawing.Image.FromFile(ssd);
@@ -188,7 +190,7 @@ namespace EVVOLIN
                     return;
                 }
                 Object value = dataGridView13[1, nbag].Value;
-                port = Convert.ToInt16(dataGridView13[2, nbag].Value);
+                port = Convert.ToInt32(dataGridView13[2, nbag].Value);
                 this.tpsonl = Convert.ToString(value);
                 // A row with no address is skipped without touching its connection.
                 if (tpsonl == "")
@@ -262,9 +264,9 @@ namespace EVVOLIN
                     long v2, v33;
                     // Bytes 1-5 form a big-endian 40-bit card number. For example, 0,0,1,2,3 gives
                     // 65536 + 512 + 3 = 66051. The byte values widen to long through the
-                    // 4294967296 term.
-                    v2 = bb * 4294967296 + cb * 16777216 + db * 65536 + eb * 256 + kb;
-                    v33 = bb * 4294967296 + cb * 16777216 + db * 65536 + eb * 256 + kb;
+                    // 4294967296 and 16777216L terms.
+                    v2 = bb * 4294967296 + cb * 16777216L + db * 65536 + eb * 256 + kb;
+                    v33 = bb * 4294967296 + cb * 16777216L + db * 65536 + eb * 256 + kb;
                     t1 = "0000000000000";
                     // v33 keeps 13 digits for the fixed-width listBox2 record. v2 keeps only the
                     // last N digits for display, with t2 zero-padding it to N digits. If

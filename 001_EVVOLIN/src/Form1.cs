@@ -53,9 +53,7 @@ namespace EVVOLIN
                 tcpClient[nbag] = new TcpClient();
 
                 tps = Convert.ToString(dataGridView2[5, nbag].Value);
-                // Convert.ToInt16 accepts ports only up to 32767. A higher port in column 14
-                // throws here, outside the try.
-                port = Convert.ToInt16(dataGridView2[14, nbag].Value); 
+                port = Convert.ToInt32(dataGridView2[14, nbag].Value); 
 
                 try {
                     tcpClient[nbag].Connect(tps, port);
@@ -432,7 +430,7 @@ namespace EVVOLIN
                 {
                     secildi = true;
                     tps = Convert.ToString(dataGridView4[3, ahmet].Value);
-                    port = Convert.ToInt16(dataGridView4[4, ahmet].Value);
+                    port = Convert.ToInt32(dataGridView4[4, ahmet].Value);
                     // All connections here reuse the slot tcpClient[nbag] rather than one per row.
                     tcpClient[nbag] = new TcpClient();
 
@@ -478,7 +476,7 @@ namespace EVVOLIN
                         cnn.Open();
                         using (SqlCeCommand cmd = new SqlCeCommand("SELECT ad,soyad,tarih1,tarih2,kapasite_kont,kart_grup,kartno FROM kartlar where kart_grup>0", cnn))
                         {
-                        SqlCeDataReader dr = cmd.ExecuteReader();
+                        using (SqlCeDataReader dr = cmd.ExecuteReader())
 
                         while (dr.Read())
                         {
