@@ -41,6 +41,19 @@ namespace EVVOLIN.Tests
                     "Can Ak               00103     S1         02.03.2026 09:00 02.03.2026 19:00 10:00:00",
                     "Ali Cem              00102     S2         02.03.2026 08:00 02.03.2026 16:00 08:00:00",
                     "Zeki Bal             00101     S3         02.03.2026 08:00 02.03.2026 17:30 09:30:00" }, h.Items("listBox6"));
+
+                // Two cards with no sicil, their readings interleaved, one stay over a day long.
+                Harness.Sql("INSERT INTO kart_hareket VALUES " +
+                    "(104, 'Ece', 'Su', '2026-03-02 08:00:00', '', 'ÜRETİM', 60, 'GİRİŞ', 12, 1, 1)," +
+                    "(105, 'Efe', 'Su', '2026-03-02 09:00:00', '', 'ÜRETİM', 60, 'GİRİŞ', 12, 1, 1)," +
+                    "(105, 'Efe', 'Su', '2026-03-02 18:00:00', '', 'ÜRETİM', 60, 'ÇIKIŞ', 12, 2, 1)," +
+                    "(104, 'Ece', 'Su', '2026-03-03 10:00:00', '', 'ÜRETİM', 60, 'ÇIKIŞ', 12, 2, 1);");
+                h.Get<DateTimePicker>("dateTimePicker7").Value = new DateTime(2026, 3, 4);
+                h.Get<ComboBox>("comboBox1").Text = "PLAKA";
+                h.Click("button4_Click_1");
+                Assert.Equal(new[] {
+                    "Ece Su               00104                02.03.2026 08:00 03.03.2026 10:00 26:00:00",
+                    "Efe Su               00105                02.03.2026 09:00 02.03.2026 18:00 09:00:00" }, h.Items("listBox6").GetRange(0, 2));
             }
         }
 
@@ -55,6 +68,16 @@ namespace EVVOLIN.Tests
                     "Zeki Bal             00101      ÜRETİM                02.03.2026 08:00   17:30  09:30:00",
                     "Ali Cem              00102      ÜRETİM                02.03.2026 08:00   16:00  08:00:00",
                     "Can Ak               00103      İDARE                 02.03.2026 09:00   19:00  10:00:00" }, h.Items("listBox6"));
+
+                // A card with only an exit, and a day with only an entry, show no times of another.
+                Harness.Sql("INSERT INTO kart_hareket VALUES (101, 'Zeki', 'Bal', '2026-03-03 08:00:00', 'S3', 'ÜRETİM', 60, 'GİRİŞ', 12, 1, 1)," +
+                    "(104, 'Ece', 'Su', '2026-03-02 12:00:00', 'S4', 'ÜRETİM', 60, 'ÇIKIŞ', 12, 2, 1);");
+                h.Get<DateTimePicker>("dateTimePicker7").Value = new DateTime(2026, 3, 4);
+                h.Click("button5_Click");
+                Assert.Equal(new[] {
+                    "Zeki Bal             00101      ÜRETİM                03.03.2026 08:00   00:00  00:00:00",
+                    "Ece Su               00104      ÜRETİM                " + DateTime.Today.ToString("dd.MM.yyyy") + " 00:00   00:00  00:00:00" },
+                    new[] { h.Items("listBox6")[1], h.Items("listBox6")[4] });
             }
         }
 
@@ -70,6 +93,13 @@ namespace EVVOLIN.Tests
                     "                     ",
                     new string('=', 120),
                     "        TOPLAM ...........      19:30       210         285" }, h.Items("listBox6"));
+
+                // Worked hours of a day and more are written in hours.
+                Harness.Sql("INSERT INTO kart_hareket VALUES (103, 'Can', 'Ak', '2026-03-01 05:00:00', 'S1', 'İDARE', 50, 'GİRİŞ', 13, 3, 1)," +
+                    "(103, 'Can', 'Ak', '2026-03-01 21:00:00', 'S1', 'İDARE', 50, 'ÇIKIŞ', 13, 3, 2);");
+                h.Click("button6_Click");
+                Assert.Equal("Can Ak               00103          26:00       600         750", h.Items("listBox6")[0]);
+                Assert.Equal("        TOPLAM ...........      35:30       690         885", h.Items("listBox6")[4]);
             }
         }
 
@@ -179,6 +209,13 @@ namespace EVVOLIN.Tests
                 Assert.Equal("R1C4: GİRİŞ          ", lines[3]);
                 Assert.Equal(new[] { "R2C1: Zeki Bal            ", "R2C2: 00101     ", "R2C3: ÜRETİM              ", "R2C4: 02.03.2026 08:00", "R2C5:  17:30", "R2C6: 09:30:00" },
                     new ArraySegment<string>(lines, 6, 6));
+
+                // The hint line is too short for the columns: the error is shown and the culture put back.
+                h.Get<DateTimePicker>("dateTimePicker6").Value = new DateTime(2026, 4, 1);
+                h.Click("button5_Click");
+                h.Click("excelToolStripMenuItem_Click");
+                Assert.Single(h.Messages);
+                Assert.Equal("tr-TR", System.Threading.Thread.CurrentThread.CurrentCulture.Name);
             }
         }
     }

@@ -216,25 +216,27 @@ namespace EVVOLIN.Tests
             using (Harness h = Start())
             {
                 Harness.Sql("INSERT INTO ipler VALUES (2, '127.0.0.1', 'KAPI 2', 'ÇIKIŞ', " + (Port + 1) + ");" +
-                    "INSERT INTO kartlar (kartno, ad, soyad, sicil, bolum, kapasite_kont, kart_grup, saat_ucret) VALUES (1234, 'ALİ', 'VELİ', 'S1', 'ÜRETİM', 0, 5, 40), (5678, 'CAN', 'ER', 'S2', 'İDARE', 0, 5, 60);");
+                    "INSERT INTO kartlar (kartno, ad, soyad, sicil, bolum, kapasite_kont, kart_grup, saat_ucret) VALUES (1234, 'ALİ', 'VELİ', 'S1', 'ÜRETİM', 0, 5, 40), (2147483648, 'CAN', 'ER', 'S2', 'İDARE', 0, 5, 60);");
                 h.Call("ip_oku");
-                new System.Drawing.Bitmap(3, 5).Save(Harness.Dir + "5678.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                // A row typed into the IP grid of page 3 does not change the round.
+                h.Get<DataGridView>("dataGridView1").Rows.Add("127.0.0.9", "9750");
+                new System.Drawing.Bitmap(3, 5).Save(Harness.Dir + "2147483648.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
                 h.Get<DataGridView>("dataGridView13")[0, 0].Value = true;
                 h.Get<DataGridView>("dataGridView13")[0, 1].Value = true;
                 h.Get<TextBox>("textBox85").Text = "foto";
                 h.Get<TextBox>("textBox86").Text = "veri";
                 terminal.Feed("1234 2");
-                exit.Feed("5678 1");
+                exit.Feed("2147483648 1");
                 h.Click("button11_Click");
                 Harness.WaitUntil(() => h.Items("listBox1").Count == 2);
                 Assert.EndsWith("  0000001234  02  01", h.Items("listBox1")[0]);
                 Harness.WaitUntil(() => h.Get<TextBox>("textBox12").Text != "");
                 h.Get<System.Windows.Forms.Timer>("timer11").Enabled = false;
-                Assert.Equal("CAN ER          5678", h.Get<TextBox>("textBox12").Text);
+                Assert.Equal("CAN ER          2147483648", h.Get<TextBox>("textBox12").Text);
                 Assert.StartsWith("KAPI 2          " + DateTime.Now.ToString("dd.MM.yyyy"), h.Get<TextBox>("textBox13").Text);
                 Assert.Equal(3, h.Get<PictureBox>("pictureBox5").Image.Width);
                 Assert.Equal(2, h.Items("listBox1").Count);
-                Assert.Equal("1234|S1|ÜRETİM|40.0|GİRİŞ|5|1|2\n5678|S2|İDARE|60.0|ÇIKIŞ|5|2|1",
+                Assert.Equal("1234|S1|ÜRETİM|40.0|GİRİŞ|5|1|2\n2147483648|S2|İDARE|60.0|ÇIKIŞ|5|2|1",
                     Harness.Sql("SELECT kartno, sicil, bolum, saat_ucret, reader_tanim, kart_grup, term_id, reader_id FROM kart_hareket ORDER BY term_id;"));
                 Assert.False(System.IO.File.Exists(Harness.Dir + "gecici.txt"));
                 h.Get<DateTimePicker>("dateTimePicker6").Value = DateTime.Today;
@@ -243,7 +245,7 @@ namespace EVVOLIN.Tests
                 h.Get<TextBox>("textBox17").Text = "23:59";
                 h.Click("saatAralığıHareketleriToolStripMenuItem_Click");
                 Assert.Equal(2, h.Items("listBox6").Count);
-                System.IO.File.Delete(Harness.Dir + "5678.jpg");
+                System.IO.File.Delete(Harness.Dir + "2147483648.jpg");
             }
         }
 
