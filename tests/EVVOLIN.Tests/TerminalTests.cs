@@ -131,6 +131,13 @@ namespace EVVOLIN.Tests
                 h.Click("button56_Click_1");
                 terminal.WaitFor("cmd=26");
                 Assert.Equal("7 No'lu KARTGRUBU  yüklendi ...", h.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
+
+                System.IO.File.Delete(Harness.Dir + "test.sdf");
+                h.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text = "";
+                h.Click("button56_Click_1");
+                Assert.Equal("DATABASE DOSYANIZ BULUNAMADI.  Pth.ini'yi kontrol ediniz... ", h.Messages[0]);
+                Assert.Equal("", h.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
+                Assert.Single(terminal.Frames);
             }
         }
 
@@ -198,9 +205,20 @@ namespace EVVOLIN.Tests
                 DataGridView grid = h.Get<DataGridView>("dataGridView7");
                 grid.CurrentCell = grid[0, 0];
                 h.Click("dataGridView7_Click");
-                h.Get<TextBox>("textBox91").Text = "9758";
-                h.Click("button68_Click");
-                Assert.Equal("PORT no  9747 DEN KÜÇÜK 9757 DEN BÜYÜK olamaz . ", h.Messages[0]);
+                foreach (string port in new[] { "9758", "40000", "97a0" })
+                {
+                    h.Get<TextBox>("textBox91").Text = port;
+                    h.Click("button68_Click");
+                }
+                string range = "PORT no  9747 DEN KÜÇÜK 9757 DEN BÜYÜK olamaz . ";
+                Assert.Equal(new[] { range, range, range }, h.Messages);
+                foreach (string box in new[] { "textBox153", "textBox154", "textBox155", "textBox156" })
+                {
+                    h.Get<TextBox>(box).Text = "08:00-17";
+                    h.Call(box + "_KeyPress", h.Form, new KeyPressEventArgs('\r'));
+                    Assert.Equal("Hatalı saat formatı ...", h.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
+                    h.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text = "";
+                }
                 h.Get<TextBox>("textBox157").Text = "24:00-17:30";
                 h.Call("textBox157_KeyPress", h.Form, new KeyPressEventArgs('\r'));
                 Assert.Equal("Hatalı saat formatı ...", h.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text);

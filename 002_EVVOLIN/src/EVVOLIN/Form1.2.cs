@@ -141,6 +141,12 @@ namespace EVVOLIN
 			{
 				if (e.Button == MouseButtons.Right)
 				{  
+					// The new-row placeholder is no stored user and cannot be removed.
+					if (dataGridView3.CurrentRow == null || dataGridView3.CurrentRow.IsNewRow)
+					{
+						MessageBox.Show("SEÇİLMİŞ SATIR YOK...");
+						return;
+					}
 					if(MessageBox.Show("SEÇİLMİŞ SATIR SİLİNECEKTİR", "SATIR SİL", MessageBoxButtons.OKCancel) == DialogResult.OK)
 					{
 						// The row removed is the current row, not necessarily the one under the
@@ -172,12 +178,12 @@ namespace EVVOLIN
     							{
 									conn.Close();
          							MessageBox.Show("delete kullanici "+ex.NativeError.ToString());
+									return;
    								}
             				}
   			      			conn.Close();
 							}
-						// The grid row is removed even when the delete failed and the error was
-						// shown.
+						// The grid row is removed only when the delete did not fail.
 						dataGridView3.Rows.RemoveAt(RowIndex1);
 					}
 					}
@@ -215,9 +221,9 @@ namespace EVVOLIN
 		/// <summary>
 		/// Builds the 460-byte ReaderGroupBuffer for the card group number in textBox143 from
 		/// kart_grup_detay and kart_grup. If the database cannot be opened the application is told
-		/// to exit.
+		/// to exit and false is returned, so that the caller sends nothing.
 		/// </summary>
-		private void kart_grup_detaylari()
+		private bool kart_grup_detaylari()
 		{
 			int kont;
 			DateTime dt;
@@ -233,7 +239,7 @@ namespace EVVOLIN
 				con.Close();
 				MessageBox.Show("DATABASE DOSYANIZ BULUNAMADI.  Pth.ini'yi kontrol ediniz... ");
             	Application.Exit();
-				return;
+				return false;
 				}
 			
 				int i=0;
@@ -625,7 +631,7 @@ namespace EVVOLIN
 
 				con.Close();
 			}
-				return;
+				return true;
 }
 
 		/// <summary>
@@ -645,7 +651,10 @@ namespace EVVOLIN
 			else
 			{
 				
- 			kart_grup_detaylari();   //okuyucuya gonderilecek kart grup detaylarin hazırlar
+			if (!kart_grup_detaylari())   //okuyucuya gonderilecek kart grup detaylarin hazırlar
+				{
+					return;
+				}
 
 			if (tcpClient[nbag] != null)
 				{tcpClient[nbag].Close();}

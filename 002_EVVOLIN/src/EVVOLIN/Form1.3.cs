@@ -378,10 +378,15 @@ namespace EVVOLIN
         {
             if (e.Button == MouseButtons.Right)
             {
+                if (dataGridView5.CurrentRow == null || dataGridView5.CurrentRow.IsNewRow)
+                {
+                    MessageBox.Show("SEÇİLMİŞ SATIR YOK...");
+                    return;
+                }
                 if (MessageBox.Show("SEÇİLMİŞ SATIR SİLİNECEKTİR", "SATIR SİL", MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     // The row index is captured before the dialog-driven delete. The grid row is
-                    // removed even when the database delete failed.
+                    // removed only when the database delete did not fail.
                     int currentRowIndex = dataGridView5.CurrentRow.Index;
                     using (SqlCeConnection sqlCeConnection = new SqlCeConnection(conString))
                     {
@@ -400,6 +405,7 @@ namespace EVVOLIN
                                 sqlCeConnection.Close();
                                 MessageBox.Show("delete terminal " + sqlCeException.NativeError.ToString());
                                 olumsuz3();
+                                return;
                             }
                         }
                         sqlCeConnection.Close();
@@ -423,7 +429,7 @@ namespace EVVOLIN
                     MessageBox.Show("PORT no  0 ve boşluk kullanılamaz . ", "IP no hatası", MessageBoxButtons.OK);
                     textBox91.Focus();
                 }
-                else if (Convert.ToInt16(textBox91.Text) < 9747 || Convert.ToInt16(textBox91.Text) > 9757)
+                else if (!int.TryParse(textBox91.Text, out int num) || num < 9747 || num > 9757)
                 {
                     MessageBox.Show("PORT no  9747 DEN KÜÇÜK 9757 DEN BÜYÜK olamaz . ", "PORT no hatası", MessageBoxButtons.OK);
                     textBox91.Focus();
@@ -436,7 +442,6 @@ namespace EVVOLIN
                     // (4+9+22+38+0+0+0) % 256 = 73.
                     ethtx9[0] = 4;
                     ethtx9[1] = 9;
-                    int num = Convert.ToInt16(textBox91.Text);
                     ethtx9[2] = Convert.ToByte(num % 256);
                     ethtx9[3] = Convert.ToByte(num / 256);
                     ethtx9[4] = 0;

@@ -406,10 +406,18 @@ namespace EVVOLIN
                         text = this.textBox153.Text;
                         ethtx9[1] = 0;
                         ethtx9[0] = 0x11;
-                        ethtx9[2] = Convert.ToByte(text.Substring(0, 2));
-                        ethtx9[3] = Convert.ToByte(text.Substring(3, 2));
-                        ethtx9[4] = Convert.ToByte(text.Substring(6, 2));
-                        ethtx9[5] = Convert.ToByte(text.Substring(9, 2));
+                        try
+                        {
+                            ethtx9[2] = Convert.ToByte(text.Substring(0, 2));
+                            ethtx9[3] = Convert.ToByte(text.Substring(3, 2));
+                            ethtx9[4] = Convert.ToByte(text.Substring(6, 2));
+                            ethtx9[5] = Convert.ToByte(text.Substring(9, 2));
+                        }
+                        catch
+                        {
+                            // An incomplete or non-numeric time is reported below as a wrong format.
+                            ethtx9[2] = 0xff;
+                        }
                         if ((((ethtx9[2] > 0x17) || (ethtx9[3] > 0x3b)) || (ethtx9[4] > 0x17)) || (ethtx9[5] > 0x3b))
                         {
                             this.toolStripStatusLabel1.Text = "Hatalı saat formatı ...";
@@ -462,10 +470,18 @@ namespace EVVOLIN
                         text = this.textBox154.Text;
                         ethtx9[1] = 4;
                         ethtx9[0] = 0x11;
-                        ethtx9[2] = Convert.ToByte(text.Substring(0, 2));
-                        ethtx9[3] = Convert.ToByte(text.Substring(3, 2));
-                        ethtx9[4] = Convert.ToByte(text.Substring(6, 2));
-                        ethtx9[5] = Convert.ToByte(text.Substring(9, 2));
+                        try
+                        {
+                            ethtx9[2] = Convert.ToByte(text.Substring(0, 2));
+                            ethtx9[3] = Convert.ToByte(text.Substring(3, 2));
+                            ethtx9[4] = Convert.ToByte(text.Substring(6, 2));
+                            ethtx9[5] = Convert.ToByte(text.Substring(9, 2));
+                        }
+                        catch
+                        {
+                            // An incomplete or non-numeric time is reported below as a wrong format.
+                            ethtx9[2] = 0xff;
+                        }
                         if ((((ethtx9[2] > 0x17) || (ethtx9[3] > 0x3b)) || (ethtx9[4] > 0x17)) || (ethtx9[5] > 0x3b))
                         {
                             this.toolStripStatusLabel1.Text = "Hatalı saat formatı ...";
@@ -518,10 +534,18 @@ namespace EVVOLIN
                         text = this.textBox155.Text;
                         ethtx9[1] = 8;
                         ethtx9[0] = 0x11;
-                        ethtx9[2] = Convert.ToByte(text.Substring(0, 2));
-                        ethtx9[3] = Convert.ToByte(text.Substring(3, 2));
-                        ethtx9[4] = Convert.ToByte(text.Substring(6, 2));
-                        ethtx9[5] = Convert.ToByte(text.Substring(9, 2));
+                        try
+                        {
+                            ethtx9[2] = Convert.ToByte(text.Substring(0, 2));
+                            ethtx9[3] = Convert.ToByte(text.Substring(3, 2));
+                            ethtx9[4] = Convert.ToByte(text.Substring(6, 2));
+                            ethtx9[5] = Convert.ToByte(text.Substring(9, 2));
+                        }
+                        catch
+                        {
+                            // An incomplete or non-numeric time is reported below as a wrong format.
+                            ethtx9[2] = 0xff;
+                        }
                         if ((((ethtx9[2] > 0x17) || (ethtx9[3] > 0x3b)) || (ethtx9[4] > 0x17)) || (ethtx9[5] > 0x3b))
                         {
                             this.toolStripStatusLabel1.Text = "Hatalı saat formatı ...";
@@ -574,10 +598,18 @@ namespace EVVOLIN
                         text = this.textBox156.Text;
                         ethtx9[1] = 12;
                         ethtx9[0] = 0x11;
-                        ethtx9[2] = Convert.ToByte(text.Substring(0, 2));
-                        ethtx9[3] = Convert.ToByte(text.Substring(3, 2));
-                        ethtx9[4] = Convert.ToByte(text.Substring(6, 2));
-                        ethtx9[5] = Convert.ToByte(text.Substring(9, 2));
+                        try
+                        {
+                            ethtx9[2] = Convert.ToByte(text.Substring(0, 2));
+                            ethtx9[3] = Convert.ToByte(text.Substring(3, 2));
+                            ethtx9[4] = Convert.ToByte(text.Substring(6, 2));
+                            ethtx9[5] = Convert.ToByte(text.Substring(9, 2));
+                        }
+                        catch
+                        {
+                            // An incomplete or non-numeric time is reported below as a wrong format.
+                            ethtx9[2] = 0xff;
+                        }
                         if ((((ethtx9[2] > 0x17) || (ethtx9[3] > 0x3b)) || (ethtx9[4] > 0x17)) || (ethtx9[5] > 0x3b))
                         {
                             this.toolStripStatusLabel1.Text = "Hatalı saat formatı ...";
@@ -630,10 +662,18 @@ namespace EVVOLIN
                         text = this.textBox157.Text;
                         ethtx9[1] = 0x10;
                         ethtx9[0] = 0x11;
-                        ethtx9[2] = Convert.ToByte(text.Substring(0, 2));
-                        ethtx9[3] = Convert.ToByte(text.Substring(3, 2));
-                        ethtx9[4] = Convert.ToByte(text.Substring(6, 2));
-                        ethtx9[5] = Convert.ToByte(text.Substring(9, 2));
+                        try
+                        {
+                            ethtx9[2] = Convert.ToByte(text.Substring(0, 2));
+                            ethtx9[3] = Convert.ToByte(text.Substring(3, 2));
+                            ethtx9[4] = Convert.ToByte(text.Substring(6, 2));
+                            ethtx9[5] = Convert.ToByte(text.Substring(9, 2));
+                        }
+                        catch
+                        {
+                            // An incomplete or non-numeric time is reported below as a wrong format.
+                            ethtx9[2] = 0xff;
+                        }
                         if ((((ethtx9[2] > 0x17) || (ethtx9[3] > 0x3b)) || (ethtx9[4] > 0x17)) || (ethtx9[5] > 0x3b))
                         {
                             this.toolStripStatusLabel1.Text = "Hatalı saat formatı ...";
@@ -846,6 +886,13 @@ namespace EVVOLIN
                                         }
                                     }
                                 }
+                            }
+                            else
+                            {
+                                connection.Close();
+                                MessageBox.Show("insert " + exception.NativeError.ToString());
+                                this.olumsuz1();
+                                return;
                             }
                         }
                         this.olumlu1();
