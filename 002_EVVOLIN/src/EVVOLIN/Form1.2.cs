@@ -676,8 +676,7 @@ namespace EVVOLIN
 				tcpClient[nbag] = new TcpClient();
 
  				TerminalIp = Convert.ToString(dataGridView1[0,nbag].Value);
-				// The port column must fit in a 16-bit signed integer.
-				port=Convert.ToInt16(dataGridView1[1,nbag].Value);
+				port=Convert.ToInt32(dataGridView1[1,nbag].Value);
 
 					try 
 						{

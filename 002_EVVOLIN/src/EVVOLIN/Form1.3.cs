@@ -103,11 +103,17 @@ namespace EVVOLIN
                                     sqlCeCommand2.ExecuteNonQuery();
                                     
                                 }
-                                catch
+                                catch (SqlCeException ex3)
                                 {
-                          
+                                    MessageBox.Show("UPD " + ex3.NativeError.ToString());
                                 }
                             }
+                        }
+                        else
+                        {
+                            MessageBox.Show("insert " + ex.NativeError.ToString());
+                            olumsuz5();
+                            return;
                         }
                     }
                 }
@@ -237,6 +243,11 @@ namespace EVVOLIN
                                         }
                                     }
                                 }
+                                else
+                                {
+                                    MessageBox.Show("insert " + ex2.NativeError.ToString());
+                                    olumsuz5();
+                                }
                             }
                         }
                     }
@@ -270,9 +281,9 @@ namespace EVVOLIN
                     {
                         sqlCeConnection.Open();
 
-                        // The group field must be numeric here. Convert.ToInt32 throws on empty or
-                        // non-numeric text before anything is deleted.
-                        long kart_grup = Convert.ToInt32(this.textBox8.Text);
+                        // The group deleted is the selected entry's, whose first 7 characters
+                        // hold its code, as listBox9_Click reads it.
+                        long kart_grup = Convert.ToInt32(Convert.ToString(listBox9.Items[listBox9.SelectedIndex]).Substring(0, 7));
 
                         // Details are deleted before the header row so that no detail row is left
                         // pointing at a removed group.
@@ -287,6 +298,7 @@ namespace EVVOLIN
                             {
                                 sqlCeConnection.Close();
                                 MessageBox.Show("delete kart_grup_detay " + sqlCeException.NativeError.ToString());
+                                return;
                             }
                         }
                         using (SqlCeCommand sqlCeCommand = new SqlCeCommand("DELETE from kart_grubu where kart_grup=@kart_grup", sqlCeConnection))
@@ -301,7 +313,7 @@ namespace EVVOLIN
                             {
                                 sqlCeConnection.Close();
                                 MessageBox.Show("delete kart_grup " + sqlCeException.NativeError.ToString());
-
+                                return;
                             }
                         }
                         sqlCeConnection.Close();
@@ -310,8 +322,8 @@ namespace EVVOLIN
                     textBox10.Text = "";
                     textBox102.Text = "";
                     ipler_oku();
-                    // The list entry is removed only after both deletes, and it is removed even if
-                    // a delete reported an error.
+                    // The list entry is removed only after both deletes, and only when neither
+                    // reported an error.
                     listBox9.Items.RemoveAt(listBox9.SelectedIndex);
                 }
             }

@@ -465,7 +465,7 @@ namespace EVVOLIN
             }
             nbag = dataGridView7.CurrentRow.Index;
             tps = Convert.ToString(dataGridView7[1, nbag].Value);
-            port = Convert.ToInt16(dataGridView7[2, nbag].Value);
+            port = Convert.ToInt32(dataGridView7[2, nbag].Value);
             tcpClient[nbag] = new TcpClient();
             try
             {

@@ -18,7 +18,7 @@ namespace EVVOLIN
                 tcpClient[nbag] = new System.Net.Sockets.TcpClient();
 
                 TerminalIp = Convert.ToString(dataGridView1[0, nbag].Value);
-                port = Convert.ToInt16(dataGridView1[1, nbag].Value);
+                port = Convert.ToInt32(dataGridView1[1, nbag].Value);
                 try
                 {
                     tcpClient[nbag].Connect(TerminalIp, port);
@@ -240,7 +240,7 @@ namespace EVVOLIN
                     tcpClient[nbag] = new System.Net.Sockets.TcpClient();
 
                     TerminalIp = Convert.ToString(dataGridView1[0, nbag].Value);
-                    port = Convert.ToInt16(dataGridView1[1, nbag].Value);
+                    port = Convert.ToInt32(dataGridView1[1, nbag].Value);
                     try
                     {
                         tcpClient[nbag].Connect(TerminalIp, port);
@@ -532,28 +532,32 @@ namespace EVVOLIN
         private void textBox101_KeyUp(object sender, KeyEventArgs e)
         {
             string directorym2 = directorym + "path.txt";
+            // The default digit count is set before path.txt is opened, as textBox152_TextChanged
+            // may rewrite the file.
+            if (textBox152.Text == "")
+               textBox152.Text = "13";
             if (System.IO.File.Exists(directorym2) == true)
             {
                 System.IO.File.Delete(directorym2);
             }
-            System.IO.StreamWriter file = System.IO.File.AppendText(directorym2);
-            string dizin;
-            dizin = textBox85.Text;
-            file.WriteLine(dizin);
-            dizin = textBox86.Text;
-            file.WriteLine(dizin);
-            if (textBox152.Text == "")
-               textBox152.Text = "13";
-            dizin = textBox152.Text;
-            file.WriteLine(dizin);
-            if (checkBox33.Checked)
-                dizin = "1";
-            else
-                dizin = "0";
-            file.WriteLine(dizin);
-            dizin = textBox101.Text;
-            file.WriteLine(dizin);
-            file.Close();
+            using (System.IO.StreamWriter file = System.IO.File.AppendText(directorym2))
+            {
+                string dizin;
+                dizin = textBox85.Text;
+                file.WriteLine(dizin);
+                dizin = textBox86.Text;
+                file.WriteLine(dizin);
+                dizin = textBox152.Text;
+                file.WriteLine(dizin);
+                if (checkBox33.Checked)
+                    dizin = "1";
+                else
+                    dizin = "0";
+                file.WriteLine(dizin);
+                dizin = textBox101.Text;
+                file.WriteLine(dizin);
+                file.Close();
+            }
         }
 
         private void button52_Click(object sender, EventArgs e)

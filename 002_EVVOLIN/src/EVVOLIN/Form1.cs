@@ -247,33 +247,37 @@ namespace EVVOLIN
         private void checkBox33_Click(object sender, EventArgs e)
         {
             string path = directorym + "path.txt";
-            if (File.Exists(path))
-            {
-                File.Delete(path);
-            }
-            StreamWriter writer = File.AppendText(path);
-            string str = this.textBox85.Text;
-            writer.WriteLine(str);
-            str = this.textBox86.Text;
-            writer.WriteLine(str);
+            // The default digit count is set before path.txt is opened, as textBox152_TextChanged
+            // may rewrite the file.
             if (this.textBox152.Text == "")
             {
                 this.textBox152.Text = "13";
             }
-            str = this.textBox152.Text;
-            writer.WriteLine(str);
-            if (this.checkBox33.Checked)
+            if (File.Exists(path))
             {
-                str = "1";
+                File.Delete(path);
             }
-            else
+            using (StreamWriter writer = File.AppendText(path))
             {
-                str = "0";
+                string str = this.textBox85.Text;
+                writer.WriteLine(str);
+                str = this.textBox86.Text;
+                writer.WriteLine(str);
+                str = this.textBox152.Text;
+                writer.WriteLine(str);
+                if (this.checkBox33.Checked)
+                {
+                    str = "1";
+                }
+                else
+                {
+                    str = "0";
+                }
+                writer.WriteLine(str);
+                str = this.textBox101.Text;
+                writer.WriteLine(str);
+                writer.Close();
             }
-            writer.WriteLine(str);
-            str = this.textBox101.Text;
-            writer.WriteLine(str);
-            writer.Close();
         }
 
         private void textBox152_KeyPress(object sender, KeyPressEventArgs e)
@@ -311,24 +315,26 @@ namespace EVVOLIN
                     {
                         File.Delete(pathFile);
                     }
-                    StreamWriter writer = File.AppendText(pathFile);
-                    string str = this.textBox85.Text;
-                    writer.WriteLine(str);
-                    str = this.textBox86.Text;
-                    writer.WriteLine(str);
-                    str = this.textBox152.Text;
-                    writer.WriteLine(str);
-                    if (this.checkBox33.Checked)
+                    using (StreamWriter writer = File.AppendText(pathFile))
                     {
-                        str = "1";
+                        string str = this.textBox85.Text;
+                        writer.WriteLine(str);
+                        str = this.textBox86.Text;
+                        writer.WriteLine(str);
+                        str = this.textBox152.Text;
+                        writer.WriteLine(str);
+                        if (this.checkBox33.Checked)
+                        {
+                            str = "1";
+                        }
+                        else
+                        {
+                            str = "0";
+                        }
+                        writer.WriteLine(str);
+                        writer.WriteLine(this.textBox101.Text);
+                        writer.Close();
                     }
-                    else
-                    {
-                        str = "0";
-                    }
-                    writer.WriteLine(str);
-                    writer.WriteLine(this.textBox101.Text);
-                    writer.Close();
                 }
             }
         }
@@ -347,7 +353,7 @@ namespace EVVOLIN
                     {
                         SqlCeCommand command;
                         connection.Open();
-                        long result = Convert.ToInt32(this.textBox143.Text);
+                        long result = Convert.ToInt32(this.listBox8.Items[this.listBox8.SelectedIndex].ToString().Split(' ')[0]);
                         using (command = new SqlCeCommand("DELETE from kart_grup_detay where kart_grup=@kart_grup ", connection))
                         {
                             command.Parameters.AddWithValue("@kart_grup", result);
@@ -359,6 +365,7 @@ namespace EVVOLIN
                             {
                                 connection.Close();
                                 MessageBox.Show("delete kart_grup_detay " + exception.NativeError.ToString());
+                                return;
                             }
                         }
                         using (command = new SqlCeCommand("DELETE from kart_grup where kart_grup=@kart_grup", connection))
@@ -372,6 +379,7 @@ namespace EVVOLIN
                             {
                                 connection.Close();
                                 MessageBox.Show("delete kart_grup " + exception2.NativeError.ToString());
+                                return;
                             }
                         }
                         connection.Close();
@@ -789,6 +797,7 @@ namespace EVVOLIN
                             this.textBox100.Text = "";
                             connection.Close();
                             MessageBox.Show("KULLANICI-SIFRE HATASI...");
+                            break;
                         }
                     }
                 }
