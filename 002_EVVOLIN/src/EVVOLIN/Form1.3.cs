@@ -103,11 +103,17 @@ namespace EVVOLIN
                                     sqlCeCommand2.ExecuteNonQuery();
                                     
                                 }
-                                catch
+                                catch (SqlCeException ex3)
                                 {
-                          
+                                    MessageBox.Show("UPD " + ex3.NativeError.ToString());
                                 }
                             }
+                        }
+                        else
+                        {
+                            MessageBox.Show("insert " + ex.NativeError.ToString());
+                            olumsuz5();
+                            return;
                         }
                     }
                 }
@@ -237,6 +243,11 @@ namespace EVVOLIN
                                         }
                                     }
                                 }
+                                else
+                                {
+                                    MessageBox.Show("insert " + ex2.NativeError.ToString());
+                                    olumsuz5();
+                                }
                             }
                         }
                     }
@@ -270,9 +281,9 @@ namespace EVVOLIN
                     {
                         sqlCeConnection.Open();
 
-                        // The group field must be numeric here. Convert.ToInt32 throws on empty or
-                        // non-numeric text before anything is deleted.
-                        long kart_grup = Convert.ToInt32(this.textBox8.Text);
+                        // The group deleted is the selected entry's, whose first 7 characters
+                        // hold its code, as listBox9_Click reads it.
+                        long kart_grup = Convert.ToInt32(Convert.ToString(listBox9.Items[listBox9.SelectedIndex]).Substring(0, 7));
 
                         // Details are deleted before the header row so that no detail row is left
                         // pointing at a removed group.
@@ -287,6 +298,7 @@ namespace EVVOLIN
                             {
                                 sqlCeConnection.Close();
                                 MessageBox.Show("delete kart_grup_detay " + sqlCeException.NativeError.ToString());
+                                return;
                             }
                         }
                         using (SqlCeCommand sqlCeCommand = new SqlCeCommand("DELETE from kart_grubu where kart_grup=@kart_grup", sqlCeConnection))
@@ -301,7 +313,7 @@ namespace EVVOLIN
                             {
                                 sqlCeConnection.Close();
                                 MessageBox.Show("delete kart_grup " + sqlCeException.NativeError.ToString());
-
+                                return;
                             }
                         }
                         sqlCeConnection.Close();
@@ -310,8 +322,8 @@ namespace EVVOLIN
                     textBox10.Text = "";
                     textBox102.Text = "";
                     ipler_oku();
-                    // The list entry is removed only after both deletes, and it is removed even if
-                    // a delete reported an error.
+                    // The list entry is removed only after both deletes, and only when neither
+                    // reported an error.
                     listBox9.Items.RemoveAt(listBox9.SelectedIndex);
                 }
             }
@@ -378,10 +390,15 @@ namespace EVVOLIN
         {
             if (e.Button == MouseButtons.Right)
             {
+                if (dataGridView5.CurrentRow == null || dataGridView5.CurrentRow.IsNewRow)
+                {
+                    MessageBox.Show("SEÇİLMİŞ SATIR YOK...");
+                    return;
+                }
                 if (MessageBox.Show("SEÇİLMİŞ SATIR SİLİNECEKTİR", "SATIR SİL", MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     // The row index is captured before the dialog-driven delete. The grid row is
-                    // removed even when the database delete failed.
+                    // removed only when the database delete did not fail.
                     int currentRowIndex = dataGridView5.CurrentRow.Index;
                     using (SqlCeConnection sqlCeConnection = new SqlCeConnection(conString))
                     {
@@ -400,6 +417,7 @@ namespace EVVOLIN
                                 sqlCeConnection.Close();
                                 MessageBox.Show("delete terminal " + sqlCeException.NativeError.ToString());
                                 olumsuz3();
+                                return;
                             }
                         }
                         sqlCeConnection.Close();
@@ -423,7 +441,7 @@ namespace EVVOLIN
                     MessageBox.Show("PORT no  0 ve boşluk kullanılamaz . ", "IP no hatası", MessageBoxButtons.OK);
                     textBox91.Focus();
                 }
-                else if (Convert.ToInt16(textBox91.Text) < 9747 || Convert.ToInt16(textBox91.Text) > 9757)
+                else if (!int.TryParse(textBox91.Text, out int num) || num < 9747 || num > 9757)
                 {
                     MessageBox.Show("PORT no  9747 DEN KÜÇÜK 9757 DEN BÜYÜK olamaz . ", "PORT no hatası", MessageBoxButtons.OK);
                     textBox91.Focus();
@@ -436,7 +454,6 @@ namespace EVVOLIN
                     // (4+9+22+38+0+0+0) % 256 = 73.
                     ethtx9[0] = 4;
                     ethtx9[1] = 9;
-                    int num = Convert.ToInt16(textBox91.Text);
                     ethtx9[2] = Convert.ToByte(num % 256);
                     ethtx9[3] = Convert.ToByte(num / 256);
                     ethtx9[4] = 0;
