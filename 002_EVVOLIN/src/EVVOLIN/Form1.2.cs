@@ -198,7 +198,7 @@ namespace EVVOLIN
 			{
 
 				int tabindex;
-				tabindex=tabControl1.SelectedIndex;
+				tabindex=e.TabPageIndex;
 				if (tabindex==5 && textBox99.Text!="admin")
 					{
 						MessageBox.Show("Kullanıcı sayfasına giriş yetkiniz yok.");
