@@ -26,6 +26,7 @@ namespace EVVOLIN
             {
                 // The last grid row is the new-row placeholder, so it is skipped. nbag is a field,
                 // and it is left pointing past the last terminal when the loop ends.
+                int yuklenen = 0;
                 for (nbag = 0; nbag < dataGridView2.Rows.Count - 1; nbag++)
                 {
 
@@ -379,14 +380,17 @@ namespace EVVOLIN
                         listBox5.Items.Add(tps + " " + Convert.ToString(dataGridView2[1, nbag].Value) + " TERMİNALİNE KART YÜKLENEMEDİ ...");
                 }
                 else
+                {
                     listBox5.Items.Add(tps + " TERMİNALİNE " + textBox103.Text + " KART YÜKLENDİ ...");
+                    yuklenen++;
+                }
 
                 tcpClient[nbag].Close();
             }
 
-                // This line is added once after all terminals, whatever each terminal's individual
-                // result was.
-                listBox5.Items.Add(textBox103.Text + " KART  yüklendi ...");
+                // This line is added once after all terminals, when at least one took the card.
+                if (yuklenen > 0)
+                    listBox5.Items.Add(textBox103.Text + " KART  yüklendi ...");
             }
 
 
