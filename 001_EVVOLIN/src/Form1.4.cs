@@ -691,8 +691,6 @@ namespace EVVOLIN
                         row++;
                     }
                 }
-
-                System.Threading.Thread.CurrentThread.CurrentCulture = MyLocalizationInfo;
             }
             catch (Exception ex)
             {
