@@ -50,8 +50,8 @@ namespace EVVOLIN
                 olumsuz5();
                 return;
             }
-            string text = "INSERT INTO KART_GRUBU(kart_grup,tanim,aciklama) VALUES (@kart_grup,@tanim,@aciklama)";
-            string cmdText = "UPDATE KART_GRUBU SET  tanim = @tanim , aciklama=@aciklama WHERE kart_grup =@kart_grup";
+            string insertText = "INSERT INTO KART_GRUBU(kart_grup,tanim,aciklama) VALUES (@kart_grup,@tanim,@aciklama)";
+            string updateText = "UPDATE KART_GRUBU SET  tanim = @tanim , aciklama=@aciklama WHERE kart_grup =@kart_grup";
 
             SqlCeConnection con = new SqlCeConnection(conString);
             try
@@ -63,7 +63,7 @@ namespace EVVOLIN
                 // its row for this group.
                 using (SqlCeCommand sqlCeCommand = new SqlCeCommand("DELETE FROM KART_GRUBU_DETAY WHERE KART_GRUP = @kart_grup", con))
                 {
-                    sqlCeCommand.Parameters.AddWithValue("@kart_grup", (object)this.textBox8.Text);
+                    sqlCeCommand.Parameters.AddWithValue("@kart_grup", this.textBox8.Text);
 
                     try
                     {
@@ -76,11 +76,11 @@ namespace EVVOLIN
                 }
 
 
-                using (SqlCeCommand sqlCeCommand = new SqlCeCommand(text, con))
+                using (SqlCeCommand sqlCeCommand = new SqlCeCommand(insertText, con))
                 {
-                    sqlCeCommand.Parameters.AddWithValue("@kart_grup", (object)textBox8.Text);
-                    sqlCeCommand.Parameters.AddWithValue("@tanim", (object)textBox102.Text);
-                    sqlCeCommand.Parameters.AddWithValue("@aciklama", (object)textBox10.Text);
+                    sqlCeCommand.Parameters.AddWithValue("@kart_grup", textBox8.Text);
+                    sqlCeCommand.Parameters.AddWithValue("@tanim", textBox102.Text);
+                    sqlCeCommand.Parameters.AddWithValue("@aciklama", textBox10.Text);
                     try
                     {
                         sqlCeCommand.ExecuteNonQuery();
@@ -93,11 +93,11 @@ namespace EVVOLIN
                         // update of tanim and aciklama.
                         if (ex.NativeError == 25016)
                         {
-                            using (SqlCeCommand sqlCeCommand2 = new SqlCeCommand(cmdText, con))
+                            using (SqlCeCommand sqlCeCommand2 = new SqlCeCommand(updateText, con))
                             {
-                                sqlCeCommand2.Parameters.AddWithValue("@kart_grup", (object)textBox8.Text);
-                                sqlCeCommand2.Parameters.AddWithValue("@tanim", (object)textBox102.Text);
-                                sqlCeCommand2.Parameters.AddWithValue("@aciklama", (object)textBox10.Text);
+                                sqlCeCommand2.Parameters.AddWithValue("@kart_grup", textBox8.Text);
+                                sqlCeCommand2.Parameters.AddWithValue("@tanim", textBox102.Text);
+                                sqlCeCommand2.Parameters.AddWithValue("@aciklama", textBox10.Text);
                                 try
                                 {
                                     sqlCeCommand2.ExecuteNonQuery();
@@ -162,35 +162,35 @@ namespace EVVOLIN
 
                         using (SqlCeCommand sqlCeCommand3 = new SqlCeCommand("INSERT INTO kart_grubu_detay(kart_grup,id_no,ip_no,saat11,saat12,saat21,saat22,saat31,saat32,kontor1,kontor2,kontor3,anti_pb,saat41,saat42,saat51,saat52,kontor4,kontor5) VALUES (@kart_grup,@id_no,@ip_no,@saat11,@saat12,@saat21,@saat22,@saat31,@saat32,@kontor1,@kontor2,@kontor3,@anti_pb,@saat41,@saat42,@saat51,@saat52,@kontor4,@kontor5)", con))
                         {
-                            sqlCeCommand3.Parameters.AddWithValue("@kart_grup", (object)textBox8.Text);
+                            sqlCeCommand3.Parameters.AddWithValue("@kart_grup", textBox8.Text);
                             sqlCeCommand3.Parameters.AddWithValue("@id_no", dataGridView2[0, i].Value);
                             sqlCeCommand3.Parameters.AddWithValue("@ip_no", dataGridView2[5, i].Value);
-                            sqlCeCommand3.Parameters.AddWithValue("@saat11", (object)ts_st1);
-                            sqlCeCommand3.Parameters.AddWithValue("@saat12", (object)ts_st2);
-                            sqlCeCommand3.Parameters.AddWithValue("@saat21", (object)ts_st3);
-                            sqlCeCommand3.Parameters.AddWithValue("@saat22", (object)ts_st4);
-                            sqlCeCommand3.Parameters.AddWithValue("@saat31", (object)ts_st5);
-                            sqlCeCommand3.Parameters.AddWithValue("@saat32", (object)ts_st6);
-                            sqlCeCommand3.Parameters.AddWithValue("@saat41", (object)ts_st7);
-                            sqlCeCommand3.Parameters.AddWithValue("@saat42", (object)ts_st8);
-                            sqlCeCommand3.Parameters.AddWithValue("@saat51", (object)ts_st9);
-                            sqlCeCommand3.Parameters.AddWithValue("@saat52", (object)ts_st10);
+                            sqlCeCommand3.Parameters.AddWithValue("@saat11", ts_st1);
+                            sqlCeCommand3.Parameters.AddWithValue("@saat12", ts_st2);
+                            sqlCeCommand3.Parameters.AddWithValue("@saat21", ts_st3);
+                            sqlCeCommand3.Parameters.AddWithValue("@saat22", ts_st4);
+                            sqlCeCommand3.Parameters.AddWithValue("@saat31", ts_st5);
+                            sqlCeCommand3.Parameters.AddWithValue("@saat32", ts_st6);
+                            sqlCeCommand3.Parameters.AddWithValue("@saat41", ts_st7);
+                            sqlCeCommand3.Parameters.AddWithValue("@saat42", ts_st8);
+                            sqlCeCommand3.Parameters.AddWithValue("@saat51", ts_st9);
+                            sqlCeCommand3.Parameters.AddWithValue("@saat52", ts_st10);
                             // Credit columns go through Convert.ToInt32. An empty cell (null)
                             // becomes 0, and non-numeric text throws.
-                            sqlCeCommand3.Parameters.AddWithValue("@kontor1", (object)Convert.ToInt32(dataGridView2[6, i].Value));
-                            sqlCeCommand3.Parameters.AddWithValue("@kontor2", (object)Convert.ToInt32(dataGridView2[9, i].Value));
-                            sqlCeCommand3.Parameters.AddWithValue("@kontor3", (object)Convert.ToInt32(dataGridView2[12, i].Value));
-                            sqlCeCommand3.Parameters.AddWithValue("@kontor4", (object)Convert.ToInt32(dataGridView2[17, i].Value));
-                            sqlCeCommand3.Parameters.AddWithValue("@kontor5", (object)Convert.ToInt32(dataGridView2[20, i].Value));
+                            sqlCeCommand3.Parameters.AddWithValue("@kontor1", Convert.ToInt32(dataGridView2[6, i].Value));
+                            sqlCeCommand3.Parameters.AddWithValue("@kontor2", Convert.ToInt32(dataGridView2[9, i].Value));
+                            sqlCeCommand3.Parameters.AddWithValue("@kontor3", Convert.ToInt32(dataGridView2[12, i].Value));
+                            sqlCeCommand3.Parameters.AddWithValue("@kontor4", Convert.ToInt32(dataGridView2[17, i].Value));
+                            sqlCeCommand3.Parameters.AddWithValue("@kontor5", Convert.ToInt32(dataGridView2[20, i].Value));
 
                             // anti_pb is stored as the string "1" or "0", not as a boolean.
                             if (Convert.ToBoolean(dataGridView2[13, i].Value))
                             {
-                                sqlCeCommand3.Parameters.AddWithValue("@anti_pb", (object)"1");
+                                sqlCeCommand3.Parameters.AddWithValue("@anti_pb", "1");
                             }
                             else
                             {
-                                sqlCeCommand3.Parameters.AddWithValue("@anti_pb", (object)"0");
+                                sqlCeCommand3.Parameters.AddWithValue("@anti_pb", "0");
                             }
                             try
                             {
@@ -206,31 +206,31 @@ namespace EVVOLIN
                                 {
                                     using (SqlCeCommand sqlCeCommand4 = new SqlCeCommand("UPDATE kart_grubu_detay SET ip_no = @ip_no , saat11=@saat11, saat12=@saat12, saat21=@saat21, saat22=@saat22, saat31=@saat31, saat32=@saat32, saat41=@saat41, saat42=@saat42, saat51=@saat51, saat52=@saat52 ,kontor1=@kontor1, kontor2=@kontor2, kontor3=@kontor3, anti_pb=@anti_pb,kontor4=@kontor4, kontor5=@kontor5 WHERE kart_grup = @kart_grup and id_no = @id_no", con))
                                     {
-                                        sqlCeCommand4.Parameters.AddWithValue("@kart_grup", (object)textBox8.Text);
+                                        sqlCeCommand4.Parameters.AddWithValue("@kart_grup", textBox8.Text);
                                         sqlCeCommand4.Parameters.AddWithValue("@id_no", dataGridView2[0, i].Value);
                                         sqlCeCommand4.Parameters.AddWithValue("@ip_no", dataGridView2[5, i].Value);
-                                        sqlCeCommand4.Parameters.AddWithValue("@saat11", (object)ts_st1);
-                                        sqlCeCommand4.Parameters.AddWithValue("@saat12", (object)ts_st2);
-                                        sqlCeCommand4.Parameters.AddWithValue("@saat21", (object)ts_st3);
-                                        sqlCeCommand4.Parameters.AddWithValue("@saat22", (object)ts_st4);
-                                        sqlCeCommand4.Parameters.AddWithValue("@saat31", (object)ts_st5);
-                                        sqlCeCommand4.Parameters.AddWithValue("@saat32", (object)ts_st6);
-                                        sqlCeCommand4.Parameters.AddWithValue("@saat41", (object)ts_st7);
-                                        sqlCeCommand4.Parameters.AddWithValue("@saat42", (object)ts_st8);
-                                        sqlCeCommand4.Parameters.AddWithValue("@saat51", (object)ts_st9);
-                                        sqlCeCommand4.Parameters.AddWithValue("@saat52", (object)ts_st10);
-                                        sqlCeCommand4.Parameters.AddWithValue("@kontor1", (object)Convert.ToInt32(dataGridView2[6, i].Value));
-                                        sqlCeCommand4.Parameters.AddWithValue("@kontor2", (object)Convert.ToInt32(dataGridView2[9, i].Value));
-                                        sqlCeCommand4.Parameters.AddWithValue("@kontor3", (object)Convert.ToInt32(dataGridView2[12, i].Value));
-                                        sqlCeCommand4.Parameters.AddWithValue("@kontor4", (object)Convert.ToInt32(dataGridView2[17, i].Value));
-                                        sqlCeCommand4.Parameters.AddWithValue("@kontor5", (object)Convert.ToInt32(dataGridView2[20, i].Value));
+                                        sqlCeCommand4.Parameters.AddWithValue("@saat11", ts_st1);
+                                        sqlCeCommand4.Parameters.AddWithValue("@saat12", ts_st2);
+                                        sqlCeCommand4.Parameters.AddWithValue("@saat21", ts_st3);
+                                        sqlCeCommand4.Parameters.AddWithValue("@saat22", ts_st4);
+                                        sqlCeCommand4.Parameters.AddWithValue("@saat31", ts_st5);
+                                        sqlCeCommand4.Parameters.AddWithValue("@saat32", ts_st6);
+                                        sqlCeCommand4.Parameters.AddWithValue("@saat41", ts_st7);
+                                        sqlCeCommand4.Parameters.AddWithValue("@saat42", ts_st8);
+                                        sqlCeCommand4.Parameters.AddWithValue("@saat51", ts_st9);
+                                        sqlCeCommand4.Parameters.AddWithValue("@saat52", ts_st10);
+                                        sqlCeCommand4.Parameters.AddWithValue("@kontor1", Convert.ToInt32(dataGridView2[6, i].Value));
+                                        sqlCeCommand4.Parameters.AddWithValue("@kontor2", Convert.ToInt32(dataGridView2[9, i].Value));
+                                        sqlCeCommand4.Parameters.AddWithValue("@kontor3", Convert.ToInt32(dataGridView2[12, i].Value));
+                                        sqlCeCommand4.Parameters.AddWithValue("@kontor4", Convert.ToInt32(dataGridView2[17, i].Value));
+                                        sqlCeCommand4.Parameters.AddWithValue("@kontor5", Convert.ToInt32(dataGridView2[20, i].Value));
                                         if (Convert.ToBoolean(dataGridView2[13, i].Value))
                                         {
-                                            sqlCeCommand4.Parameters.AddWithValue("@anti_pb", (object)"1");
+                                            sqlCeCommand4.Parameters.AddWithValue("@anti_pb", "1");
                                         }
                                         else
                                         {
-                                            sqlCeCommand4.Parameters.AddWithValue("@anti_pb", (object)"0");
+                                            sqlCeCommand4.Parameters.AddWithValue("@anti_pb", "0");
                                         }
                                         try
                                         {
@@ -258,7 +258,7 @@ namespace EVVOLIN
             {
                 if (con != null)
                 {
-                    ((IDisposable)con).Dispose();
+                    con.Dispose();
                 }
             }
             // The group list is reloaded after the connection is disposed, so the list reflects
@@ -340,10 +340,8 @@ namespace EVVOLIN
             string text = Convert.ToString(listBox9.Items[selectedIndex]);
             // Items are expected to be laid out as a 7-character group code, one separator
             // character, then the description. Shorter items make Substring throw.
-            string txt = Convert.ToString(text).Substring(0, 7);
-            textBox8.Text = txt;
-            txt = text.Substring(8);
-            textBox102.Text = txt;
+            textBox8.Text = text.Substring(0, 7);
+            textBox102.Text = text.Substring(8);
             // Repainting before the reads keeps the new code visible while the database lookups
             // run.
             base.Update();
@@ -357,15 +355,15 @@ namespace EVVOLIN
             {
                 // Tab (9), Enter (13) and Space (32) are ignored. Main-row digits are 48–57 and
                 // keypad digits are 96–105. Any other key clears the field and stops.
-                if (e.KeyValue != 9 && e.KeyValue != 13 )
+                if (e.KeyCode != Keys.Tab && e.KeyCode != Keys.Enter )
                 {
-                    if (e.KeyValue == 32)
+                    if (e.KeyCode == Keys.Space)
                     {
                         return;
                     }
-                    if (e.KeyValue < 48 || e.KeyValue > 57)
+                    if (e.KeyCode < Keys.D0 || e.KeyCode > Keys.D9)
                     {
-                        if (e.KeyValue < 96 || e.KeyValue > 105)
+                        if (e.KeyCode < Keys.NumPad0 || e.KeyCode > Keys.NumPad9)
                         {
                             MessageBox.Show("NUMERİK GİRİŞ YAPILMALI");
                             textBox8.Text = "";
@@ -406,7 +404,7 @@ namespace EVVOLIN
                         using (SqlCeCommand sqlCeCommand = new SqlCeCommand("DELETE from ipler where id_no =@id_no", sqlCeConnection))
                         {
                             // Column 2 holds id_no. Convert.ToInt16 limits it to the short range.
-                            sqlCeCommand.Parameters.AddWithValue("@id_no", (object)Convert.ToInt16(dataGridView5[2, currentRowIndex].Value));
+                            sqlCeCommand.Parameters.AddWithValue("@id_no", Convert.ToInt16(dataGridView5[2, currentRowIndex].Value));
                             try
                             {
                                 sqlCeCommand.ExecuteNonQuery();
@@ -441,7 +439,7 @@ namespace EVVOLIN
                     MessageBox.Show("PORT no  0 ve boşluk kullanılamaz . ", "IP no hatası", MessageBoxButtons.OK);
                     textBox91.Focus();
                 }
-                else if (!int.TryParse(textBox91.Text, out int num) || num < 9747 || num > 9757)
+                else if (!int.TryParse(textBox91.Text, out int port_no) || port_no < 9747 || port_no > 9757)
                 {
                     MessageBox.Show("PORT no  9747 DEN KÜÇÜK 9757 DEN BÜYÜK olamaz . ", "PORT no hatası", MessageBoxButtons.OK);
                     textBox91.Focus();
@@ -454,8 +452,8 @@ namespace EVVOLIN
                     // (4+9+22+38+0+0+0) % 256 = 73.
                     ethtx9[0] = 4;
                     ethtx9[1] = 9;
-                    ethtx9[2] = Convert.ToByte(num % 256);
-                    ethtx9[3] = Convert.ToByte(num / 256);
+                    ethtx9[2] = Convert.ToByte(port_no % 256);
+                    ethtx9[3] = Convert.ToByte(port_no / 256);
                     ethtx9[4] = 0;
                     ethtx9[5] = 0;
                     ethtx9[6] = 0;

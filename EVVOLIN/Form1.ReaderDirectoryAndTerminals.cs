@@ -32,11 +32,11 @@ namespace EVVOLIN
 
                 ethtx9[1] = 2;
                 ethtx9[0] = 26;
-                ethtx9[2] = Convert.ToByte(1);
-                ethtx9[3] = Convert.ToByte(0);
-                ethtx9[4] = Convert.ToByte(0);
-                ethtx9[5] = Convert.ToByte(0);
-                ethtx9[6] = Convert.ToByte(0);
+                ethtx9[2] = 1;
+                ethtx9[3] = 0;
+                ethtx9[4] = 0;
+                ethtx9[5] = 0;
+                ethtx9[6] = 0;
                 ethtx9[7] = Convert.ToByte((ethtx9[0] + ethtx9[1] + ethtx9[2] + ethtx9[3] + ethtx9[4] + ethtx9[5] + ethtx9[6]) % 256);
                 ethtx9[8] = 9;
 
@@ -99,16 +99,15 @@ namespace EVVOLIN
         {
             for (int i = 0; i < 485; i++)
             {
-                int sifir = 0;
-                readergrp1[i] = Convert.ToByte(sifir);
-                readergrp2[i] = Convert.ToByte(sifir);
-                readergrp3[i] = Convert.ToByte(sifir);
-                readergrp4[i] = Convert.ToByte(sifir);
-                readergrp5[i] = Convert.ToByte(sifir);
-                readergrp6[i] = Convert.ToByte(sifir);
-                readergrp7[i] = Convert.ToByte(sifir);
-                readergrp8[i] = Convert.ToByte(sifir);
-                readergrp9[i] = Convert.ToByte(sifir);
+                readergrp1[i] = 0;
+                readergrp2[i] = 0;
+                readergrp3[i] = 0;
+                readergrp4[i] = 0;
+                readergrp5[i] = 0;
+                readergrp6[i] = 0;
+                readergrp7[i] = 0;
+                readergrp8[i] = 0;
+                readergrp9[i] = 0;
             }
 
             using (System.Data.SqlServerCe.SqlCeConnection baglanti = new System.Data.SqlServerCe.SqlCeConnection(conString))
@@ -132,20 +131,20 @@ namespace EVVOLIN
                 {
                     System.Data.SqlServerCe.SqlCeDataReader oku = komut.ExecuteReader();
                     int kacinci = 0;
-                    byte sifir_bir = 0;
+                    byte yon = 0;
                     while (oku.Read())
                     {
                         if (Convert.ToString(oku[4]) == "GIRIS")
                         {
-                            sifir_bir = 1;
+                            yon = 1;
                         }
                         else if (Convert.ToString(oku[4]) == "CIKIS")
                         {
-                            sifir_bir = 2;
+                            yon = 2;
                         }
                         else
                         {
-                            sifir_bir = 0;
+                            yon = 0;
                         }
 
                         if (Convert.ToInt16(oku[0]) < 11)
@@ -153,63 +152,63 @@ namespace EVVOLIN
                             kacinci = (Convert.ToInt16(oku[0]) - 1) * 48 + Convert.ToInt16(oku[1]) * 3;
                             readergrp1[kacinci] = Convert.ToByte(oku[2]);
                             readergrp1[kacinci + 1] = Convert.ToByte(oku[3]);
-                            readergrp1[kacinci + 2] = sifir_bir;
+                            readergrp1[kacinci + 2] = yon;
                         }
                         else if (Convert.ToInt16(oku[0]) < 21)
                         {
                             kacinci = (Convert.ToInt16(oku[0]) - 11) * 48 + Convert.ToInt16(oku[1]) * 3;
                             readergrp2[kacinci] = Convert.ToByte(oku[2]);
                             readergrp2[kacinci + 1] = Convert.ToByte(oku[3]);
-                            readergrp2[kacinci + 2] = sifir_bir;
+                            readergrp2[kacinci + 2] = yon;
                         }
                         else if (Convert.ToInt16(oku[0]) < 31)
                         {
                             kacinci = (Convert.ToInt16(oku[0]) - 21) * 48 + Convert.ToInt16(oku[1]) * 3;
                             readergrp3[kacinci] = Convert.ToByte(oku[2]);
                             readergrp3[kacinci + 1] = Convert.ToByte(oku[3]);
-                            readergrp3[kacinci + 2] = sifir_bir;
+                            readergrp3[kacinci + 2] = yon;
                         }
                         else if (Convert.ToInt16(oku[0]) < 41)
                         {
                             kacinci = (Convert.ToInt16(oku[0]) - 31) * 48 + Convert.ToInt16(oku[1]) * 3;
                             readergrp4[kacinci] = Convert.ToByte(oku[2]);
                             readergrp4[kacinci + 1] = Convert.ToByte(oku[3]);
-                            readergrp4[kacinci + 2] = sifir_bir;
+                            readergrp4[kacinci + 2] = yon;
                         }
                         else if (Convert.ToInt16(oku[0]) < 51)
                         {
                             kacinci = (Convert.ToInt16(oku[0]) - 41) * 48 + Convert.ToInt16(oku[1]) * 3;
                             readergrp5[kacinci] = Convert.ToByte(oku[2]);
                             readergrp5[kacinci + 1] = Convert.ToByte(oku[3]);
-                            readergrp5[kacinci + 2] = sifir_bir;
+                            readergrp5[kacinci + 2] = yon;
                         }
                         else if (Convert.ToInt16(oku[0]) < 61)
                         {
                             kacinci = (Convert.ToInt16(oku[0]) - 51) * 48 + Convert.ToInt16(oku[1]) * 3;
                             readergrp6[kacinci] = Convert.ToByte(oku[2]);
                             readergrp6[kacinci + 1] = Convert.ToByte(oku[3]);
-                            readergrp6[kacinci + 2] = sifir_bir;
+                            readergrp6[kacinci + 2] = yon;
                         }
                         else if (Convert.ToInt16(oku[0]) < 71)
                         {
                             kacinci = (Convert.ToInt16(oku[0]) - 61) * 48 + Convert.ToInt16(oku[1]) * 3;
                             readergrp7[kacinci] = Convert.ToByte(oku[2]);
                             readergrp7[kacinci + 1] = Convert.ToByte(oku[3]);
-                            readergrp7[kacinci + 2] = sifir_bir;
+                            readergrp7[kacinci + 2] = yon;
                         }
                         else if (Convert.ToInt16(oku[0]) < 81)
                         {
                             kacinci = (Convert.ToInt16(oku[0]) - 71) * 48 + Convert.ToInt16(oku[1]) * 3;
                             readergrp8[kacinci] = Convert.ToByte(oku[2]);
                             readergrp8[kacinci + 1] = Convert.ToByte(oku[3]);
-                            readergrp8[kacinci + 2] = sifir_bir;
+                            readergrp8[kacinci + 2] = yon;
                         }
                         else
                         {
                             kacinci = (Convert.ToInt16(oku[0]) - 81) * 48 + Convert.ToInt16(oku[1]) * 3;
                             readergrp9[kacinci] = Convert.ToByte(oku[2]);
                             readergrp9[kacinci + 1] = Convert.ToByte(oku[3]);
-                            readergrp9[kacinci + 2] = sifir_bir;
+                            readergrp9[kacinci + 2] = yon;
                         }
                     }
                 }
@@ -261,8 +260,8 @@ namespace EVVOLIN
 
                     ethtx511[0] = 26;
                     ethtx511[1] = 3;
-                    ethtx511[2] = Convert.ToByte(1);
-                    byte toplam = Convert.ToByte(0);
+                    ethtx511[2] = 1;
+                    byte toplam = 0;
                     for (long i = 0; i < (512 - 3); i++)
                     {
                         toplam += ethtx511[i];
@@ -281,9 +280,9 @@ namespace EVVOLIN
                         }
                         ethtx511[0] = 26;
                         ethtx511[1] = 3;
-                        ethtx511[2] = Convert.ToByte(2);
+                        ethtx511[2] = 2;
 
-                        toplam = Convert.ToByte(0);
+                        toplam = 0;
                         for (long i = 0; i < (512 - 3); i++)
                         {
                             toplam += ethtx511[i];
@@ -301,9 +300,9 @@ namespace EVVOLIN
                             }
                             ethtx511[0] = 26;
                             ethtx511[1] = 3;
-                            ethtx511[2] = Convert.ToByte(3);
+                            ethtx511[2] = 3;
 
-                            toplam = Convert.ToByte(0);
+                            toplam = 0;
                             for (long i = 0; i < (512 - 3); i++)
                             {
                                 toplam += ethtx511[i];
@@ -321,9 +320,9 @@ namespace EVVOLIN
                                 }
                                 ethtx511[0] = 26;
                                 ethtx511[1] = 3;
-                                ethtx511[2] = Convert.ToByte(4);
+                                ethtx511[2] = 4;
 
-                                toplam = Convert.ToByte(0);
+                                toplam = 0;
                                 for (long i = 0; i < (512 - 3); i++)
                                 {
                                     toplam += ethtx511[i];
@@ -341,9 +340,9 @@ namespace EVVOLIN
                                     }
                                     ethtx511[0] = 26;
                                     ethtx511[1] = 3;
-                                    ethtx511[2] = Convert.ToByte(5);
+                                    ethtx511[2] = 5;
 
-                                    toplam = Convert.ToByte(0);
+                                    toplam = 0;
                                     for (long i = 0; i < (512 - 3); i++)
                                     {
                                         toplam += ethtx511[i];
@@ -361,9 +360,9 @@ namespace EVVOLIN
                                         }
                                         ethtx511[0] = 26;
                                         ethtx511[1] = 3;
-                                        ethtx511[2] = Convert.ToByte(6);
+                                        ethtx511[2] = 6;
 
-                                        toplam = Convert.ToByte(0);
+                                        toplam = 0;
                                         for (long i = 0; i < (512 - 3); i++)
                                         {
                                             toplam += ethtx511[i];
@@ -381,9 +380,9 @@ namespace EVVOLIN
                                             }
                                             ethtx511[0] = 26;
                                             ethtx511[1] = 3;
-                                            ethtx511[2] = Convert.ToByte(7);
+                                            ethtx511[2] = 7;
 
-                                            toplam = Convert.ToByte(0);
+                                            toplam = 0;
                                             for (long i = 0; i < (512 - 3); i++)
                                             {
                                                 toplam += ethtx511[i];
@@ -401,9 +400,9 @@ namespace EVVOLIN
                                                 }
                                                 ethtx511[0] = 26;
                                                 ethtx511[1] = 3;
-                                                ethtx511[2] = Convert.ToByte(8);
+                                                ethtx511[2] = 8;
 
-                                                toplam = Convert.ToByte(0);
+                                                toplam = 0;
                                                 for (long i = 0; i < (512 - 3); i++)
                                                 {
                                                     toplam += ethtx511[i];
@@ -421,9 +420,9 @@ namespace EVVOLIN
                                                     }
                                                     ethtx511[0] = 26;
                                                     ethtx511[1] = 3;
-                                                    ethtx511[2] = Convert.ToByte(9);
+                                                    ethtx511[2] = 9;
 
-                                                    toplam = Convert.ToByte(0);
+                                                    toplam = 0;
                                                     for (long i = 0; i < (512 - 3); i++)
                                                     {
                                                         toplam += ethtx511[i];
@@ -531,31 +530,31 @@ namespace EVVOLIN
 
         private void textBox101_KeyUp(object sender, KeyEventArgs e)
         {
-            string directorym2 = directorym + "path.txt";
+            string pathFile = directorym + "path.txt";
             // The default digit count is set before path.txt is opened, as textBox152_TextChanged
             // may rewrite the file.
             if (textBox152.Text == "")
                textBox152.Text = "13";
-            if (System.IO.File.Exists(directorym2) == true)
+            if (System.IO.File.Exists(pathFile) == true)
             {
-                System.IO.File.Delete(directorym2);
+                System.IO.File.Delete(pathFile);
             }
-            using (System.IO.StreamWriter file = System.IO.File.AppendText(directorym2))
+            using (System.IO.StreamWriter file = System.IO.File.AppendText(pathFile))
             {
-                string dizin;
-                dizin = textBox85.Text;
-                file.WriteLine(dizin);
-                dizin = textBox86.Text;
-                file.WriteLine(dizin);
-                dizin = textBox152.Text;
-                file.WriteLine(dizin);
+                string satir;
+                satir = textBox85.Text;
+                file.WriteLine(satir);
+                satir = textBox86.Text;
+                file.WriteLine(satir);
+                satir = textBox152.Text;
+                file.WriteLine(satir);
                 if (checkBox33.Checked)
-                    dizin = "1";
+                    satir = "1";
                 else
-                    dizin = "0";
-                file.WriteLine(dizin);
-                dizin = textBox101.Text;
-                file.WriteLine(dizin);
+                    satir = "0";
+                file.WriteLine(satir);
+                satir = textBox101.Text;
+                file.WriteLine(satir);
                 file.Close();
             }
         }
