@@ -30,16 +30,16 @@ namespace EVVOLIN
                 for (nbag = 0; nbag < dataGridView2.Rows.Count - 1; nbag++)
                 {
 
-                int kk = 0;
+                int bulundu = 0;
                 // A terminal is contacted only if its IP in column 5 also appears in column 1 of
                 // dataGridView7. Otherwise it is logged as unreachable and skipped.
                 for (int jj = 0; jj < dataGridView7.RowCount; jj++)
                 {
 
-                    if (Convert.ToString(dataGridView2[5, nbag].Value) == Convert.ToString(dataGridView7[1, jj].Value)) kk = 1;
+                    if (Convert.ToString(dataGridView2[5, nbag].Value) == Convert.ToString(dataGridView7[1, jj].Value)) bulundu = 1;
 
                 }
-                if (kk == 0)
+                if (bulundu == 0)
                 {
                     listBox5.Items.Add("TERMİNAL IP " + Convert.ToString(dataGridView2[5, nbag].Value) + " bağlantı kurulamıyor...");
                     continue;
@@ -72,96 +72,96 @@ namespace EVVOLIN
                 toolStripProgressBar1.Value = 0;
 
           
-                long err1;
+                long bayt_no;
                 byte kart1, kart2, kart3, kart4, kart5;
 
-                long cc1;
+                long kart_no;
 
-                cc1 = Convert.ToInt64(textBox103.Text);
+                kart_no = Convert.ToInt64(textBox103.Text);
 
 
 
-                string id__;
+                string kart_hex;
 
-                id__ = string.Format("{0:x}", cc1);
+                kart_hex = string.Format("{0:x}", kart_no);
 
-                while (id__.Length < 10) id__ = "0" + id__;
+                while (kart_hex.Length < 10) kart_hex = "0" + kart_hex;
 
                 // Card number as 10 hex digits, split into five bytes, most significant first.
                 // Example: 1234567890 is 0x499602D2, padded to "00499602d2", giving 0x00, 0x49,
                 // 0x96, 0x02, 0xD2. A value above 0xFFFFFFFFFF yields more than 10 digits, and
                 // only the first 10 are used.
-                kart1 = Convert.ToByte(Convert.ToInt16(id__.Substring(0, 2), 16));
-                kart2 = Convert.ToByte(Convert.ToInt16(id__.Substring(2, 2), 16));
-                kart3 = Convert.ToByte(Convert.ToInt16(id__.Substring(4, 2), 16));
-                kart4 = Convert.ToByte(Convert.ToInt16(id__.Substring(6, 2), 16));
-                kart5 = Convert.ToByte(Convert.ToInt16(id__.Substring(8, 2), 16));
+                kart1 = Convert.ToByte(Convert.ToInt16(kart_hex.Substring(0, 2), 16));
+                kart2 = Convert.ToByte(Convert.ToInt16(kart_hex.Substring(2, 2), 16));
+                kart3 = Convert.ToByte(Convert.ToInt16(kart_hex.Substring(4, 2), 16));
+                kart4 = Convert.ToByte(Convert.ToInt16(kart_hex.Substring(6, 2), 16));
+                kart5 = Convert.ToByte(Convert.ToInt16(kart_hex.Substring(8, 2), 16));
 
 
                 int pos;
-                byte dil1;
+                byte harf_kodu;
 
 
 
-                string isim__ = textBox104.Text;
-                while (isim__.Length < 17) isim__ = isim__ + " ";
+                string isim = textBox104.Text;
+                while (isim.Length < 17) isim = isim + " ";
 
 
                 pos = 0;
-                for (err1 = 7; err1 < 7 + 16; err1++)
+                for (bayt_no = 7; bayt_no < 7 + 16; bayt_no++)
                 {
-                    char d1;
-                    d1 = Convert.ToChar(isim__.Substring(pos, 1));
+                    char harf;
+                    harf = Convert.ToChar(isim.Substring(pos, 1));
 
                     // Turkish letters are folded to ASCII before Convert.ToByte. Any other
                     // character above 255 would throw, and one from 128 to 255 would be sent as
                     // its Latin-1 code.
-                    if (d1 == 'ğ') d1 = 'g';
-                    if (d1 == 'Ğ') d1 = 'G';
-                    if (d1 == 'İ') d1 = 'I';
-                    if (d1 == 'ı') d1 = 'i';
-                    if (d1 == 'Ö') d1 = 'O';
-                    if (d1 == 'ö') d1 = 'o';
-                    if (d1 == 'ç') d1 = 'c';
-                    if (d1 == 'Ç') d1 = 'C';
-                    if (d1 == 'ü') d1 = 'u';
-                    if (d1 == 'Ü') d1 = 'U';
-                    if (d1 == 'ş') d1 = 's';
-                    if (d1 == 'Ş') d1 = 'S';
+                    if (harf == 'ğ') harf = 'g';
+                    if (harf == 'Ğ') harf = 'G';
+                    if (harf == 'İ') harf = 'I';
+                    if (harf == 'ı') harf = 'i';
+                    if (harf == 'Ö') harf = 'O';
+                    if (harf == 'ö') harf = 'o';
+                    if (harf == 'ç') harf = 'c';
+                    if (harf == 'Ç') harf = 'C';
+                    if (harf == 'ü') harf = 'u';
+                    if (harf == 'Ü') harf = 'U';
+                    if (harf == 'ş') harf = 's';
+                    if (harf == 'Ş') harf = 'S';
 
-                    dil1 = Convert.ToByte(d1);
+                    harf_kodu = Convert.ToByte(harf);
 
 
-                    ethtx511[err1] = dil1;
+                    ethtx511[bayt_no] = harf_kodu;
                     pos++;
                 }
 
-                isim__ = textBox105.Text;
-                while (isim__.Length < 17) isim__ = isim__ + " ";
+                isim = textBox105.Text;
+                while (isim.Length < 17) isim = isim + " ";
 
 
                 pos = 0;
                 // The second text field, the surname, takes bytes 23 through 38 with the same
                 // padding and letter folding.
-                for (err1 = 7 + 16; err1 < 7 + 32; err1++)
+                for (bayt_no = 7 + 16; bayt_no < 7 + 32; bayt_no++)
                 {
-                    char d1;
-                    d1 = Convert.ToChar(isim__.Substring(pos, 1));
+                    char harf;
+                    harf = Convert.ToChar(isim.Substring(pos, 1));
 
-                    if (d1 == 'ğ') d1 = 'g';
-                    if (d1 == 'Ğ') d1 = 'G';
-                    if (d1 == 'İ') d1 = 'I';
-                    if (d1 == 'ı') d1 = 'i';
-                    if (d1 == 'Ö') d1 = 'O';
-                    if (d1 == 'ö') d1 = 'o';
-                    if (d1 == 'ç') d1 = 'c';
-                    if (d1 == 'Ç') d1 = 'C';
-                    if (d1 == 'ü') d1 = 'u';
-                    if (d1 == 'Ü') d1 = 'U';
-                    if (d1 == 'ş') d1 = 's';
-                    if (d1 == 'Ş') d1 = 'S';
+                    if (harf == 'ğ') harf = 'g';
+                    if (harf == 'Ğ') harf = 'G';
+                    if (harf == 'İ') harf = 'I';
+                    if (harf == 'ı') harf = 'i';
+                    if (harf == 'Ö') harf = 'O';
+                    if (harf == 'ö') harf = 'o';
+                    if (harf == 'ç') harf = 'c';
+                    if (harf == 'Ç') harf = 'C';
+                    if (harf == 'ü') harf = 'u';
+                    if (harf == 'Ü') harf = 'U';
+                    if (harf == 'ş') harf = 's';
+                    if (harf == 'Ş') harf = 'S';
 
-                    ethtx511[err1] = Convert.ToByte(d1);
+                    ethtx511[bayt_no] = Convert.ToByte(harf);
 
 
                     pos++;
@@ -198,25 +198,25 @@ namespace EVVOLIN
                 ethtx511[45] = 255;
                 ethtx511[46] = 255;
 
-                string vv;
+                string saat;
                 // Each time window comes from a grid cell read as "HH?MM". Characters 0 to 1 give
                 // the hour and 3 to 4 the minute. A missing, short or non-numeric value sends 0
                 // for both bytes.
-                vv = Convert.ToString(dataGridView2[3, nbag].Value); try
+                saat = Convert.ToString(dataGridView2[3, nbag].Value); try
                 {
-                    ethtx511[47] = Convert.ToByte(vv.Substring(0, 2));
-                    ethtx511[48] = Convert.ToByte(vv.Substring(3, 2));
+                    ethtx511[47] = Convert.ToByte(saat.Substring(0, 2));
+                    ethtx511[48] = Convert.ToByte(saat.Substring(3, 2));
                 }
                 catch
                 {
                     ethtx511[47] = 0; ethtx511[48] = 0;
                 }
 
-                vv = Convert.ToString(dataGridView2[4, nbag].Value); ;
+                saat = Convert.ToString(dataGridView2[4, nbag].Value); ;
                 try
                 {
-                    ethtx511[49] = Convert.ToByte(vv.Substring(0, 2));
-                    ethtx511[50] = Convert.ToByte(vv.Substring(3, 2));
+                    ethtx511[49] = Convert.ToByte(saat.Substring(0, 2));
+                    ethtx511[50] = Convert.ToByte(saat.Substring(3, 2));
                 }
                 catch { ethtx511[49] = 0; ethtx511[50] = 0; }
 
@@ -228,19 +228,19 @@ namespace EVVOLIN
                 }
                 catch { ethtx511[51] = 0; }
 
-                vv = Convert.ToString(dataGridView2[7, nbag].Value);
+                saat = Convert.ToString(dataGridView2[7, nbag].Value);
                 try
                 {
-                    ethtx511[52] = Convert.ToByte(vv.Substring(0, 2));
-                    ethtx511[53] = Convert.ToByte(vv.Substring(3, 2));
+                    ethtx511[52] = Convert.ToByte(saat.Substring(0, 2));
+                    ethtx511[53] = Convert.ToByte(saat.Substring(3, 2));
                 }
                 catch { ethtx511[52] = 0; ethtx511[53] = 0; }
 
-                vv = Convert.ToString(dataGridView2[8, nbag].Value);
+                saat = Convert.ToString(dataGridView2[8, nbag].Value);
                 try
                 {
-                    ethtx511[54] = Convert.ToByte(vv.Substring(0, 2));
-                    ethtx511[55] = Convert.ToByte(vv.Substring(3, 2));
+                    ethtx511[54] = Convert.ToByte(saat.Substring(0, 2));
+                    ethtx511[55] = Convert.ToByte(saat.Substring(3, 2));
                 }
                 catch { ethtx511[54] = 0; ethtx511[55] = 0; }
 
@@ -250,19 +250,19 @@ namespace EVVOLIN
                 }
                 catch { ethtx511[56] = 0; }
 
-                vv = Convert.ToString(dataGridView2[10, nbag].Value);
+                saat = Convert.ToString(dataGridView2[10, nbag].Value);
                 try
                 {
-                    ethtx511[57] = Convert.ToByte(vv.Substring(0, 2));
-                    ethtx511[58] = Convert.ToByte(vv.Substring(3, 2));
+                    ethtx511[57] = Convert.ToByte(saat.Substring(0, 2));
+                    ethtx511[58] = Convert.ToByte(saat.Substring(3, 2));
                 }
                 catch { ethtx511[57] = 0; ethtx511[58] = 0; }
 
-                vv = Convert.ToString(dataGridView2[11, nbag].Value);
+                saat = Convert.ToString(dataGridView2[11, nbag].Value);
                 try
                 {
-                    ethtx511[59] = Convert.ToByte(vv.Substring(0, 2));
-                    ethtx511[60] = Convert.ToByte(vv.Substring(3, 2));
+                    ethtx511[59] = Convert.ToByte(saat.Substring(0, 2));
+                    ethtx511[60] = Convert.ToByte(saat.Substring(3, 2));
                 }
                 catch { ethtx511[59] = 0; ethtx511[60] = 0; }
 
@@ -272,19 +272,19 @@ namespace EVVOLIN
                 }
                 catch { ethtx511[61] = 0; }
 
-                vv = Convert.ToString(dataGridView2[15, nbag].Value);
+                saat = Convert.ToString(dataGridView2[15, nbag].Value);
                 try
                 {
-                    ethtx511[62] = Convert.ToByte(vv.Substring(0, 2));
-                    ethtx511[63] = Convert.ToByte(vv.Substring(3, 2));
+                    ethtx511[62] = Convert.ToByte(saat.Substring(0, 2));
+                    ethtx511[63] = Convert.ToByte(saat.Substring(3, 2));
                 }
                 catch { ethtx511[62] = 0; ethtx511[63] = 0; }
 
-                vv = Convert.ToString(dataGridView2[16, nbag].Value);
+                saat = Convert.ToString(dataGridView2[16, nbag].Value);
                 try
                 {
-                    ethtx511[64] = Convert.ToByte(vv.Substring(0, 2));
-                    ethtx511[65] = Convert.ToByte(vv.Substring(3, 2));
+                    ethtx511[64] = Convert.ToByte(saat.Substring(0, 2));
+                    ethtx511[65] = Convert.ToByte(saat.Substring(3, 2));
                 }
                 catch { ethtx511[64] = 0; ethtx511[65] = 0; }
 
@@ -294,19 +294,19 @@ namespace EVVOLIN
                 }
                 catch { ethtx511[66] = 0; }
 
-                vv = Convert.ToString(dataGridView2[18, nbag].Value);
+                saat = Convert.ToString(dataGridView2[18, nbag].Value);
                 try
                 {
-                    ethtx511[67] = Convert.ToByte(vv.Substring(0, 2));
-                    ethtx511[68] = Convert.ToByte(vv.Substring(3, 2));
+                    ethtx511[67] = Convert.ToByte(saat.Substring(0, 2));
+                    ethtx511[68] = Convert.ToByte(saat.Substring(3, 2));
                 }
                 catch { ethtx511[67] = 0; ethtx511[68] = 0; }
 
-                vv = Convert.ToString(dataGridView2[19, nbag].Value);
+                saat = Convert.ToString(dataGridView2[19, nbag].Value);
                 try
                 {
-                    ethtx511[69] = Convert.ToByte(vv.Substring(0, 2));
-                    ethtx511[70] = Convert.ToByte(vv.Substring(3, 2));
+                    ethtx511[69] = Convert.ToByte(saat.Substring(0, 2));
+                    ethtx511[70] = Convert.ToByte(saat.Substring(3, 2));
                 }
                 catch { ethtx511[69] = 0; ethtx511[70] = 0; }
 
@@ -343,9 +343,9 @@ namespace EVVOLIN
 
                 // Every byte from 76 through 508 is zeroed, so leftovers from the previous card
                 // never reach the terminal or change the checksum.
-                for (err1 = 76; err1 < (8 + 500 + 1); err1++)
+                for (bayt_no = 76; bayt_no < (8 + 500 + 1); bayt_no++)
                 {
-                    ethtx511[err1] = 0;
+                    ethtx511[bayt_no] = 0;
                 }
 
                 byte kont = 0;
@@ -353,9 +353,9 @@ namespace EVVOLIN
                 // Checksum is the byte sum of positions 0 through 508, wrapping modulo 256. It
                 // must be computed after the zero fill of 76 to 508, because it covers those bytes
                 // too.
-                for (err1 = 0; err1 < (8 + 500 + 1); err1++)
+                for (bayt_no = 0; bayt_no < (8 + 500 + 1); bayt_no++)
                 {
-                    kont = (byte)(kont + ethtx511[err1]);
+                    kont = (byte)(kont + ethtx511[bayt_no]);
                 }
 
 
@@ -413,7 +413,7 @@ namespace EVVOLIN
         /// </summary>
         private void kartyukletum()
         {
-            int ahmet, ikba;
+            int satir, terminal_satiri;
             bool secildi = false;
 
             toolStripProgressBar1.Value = 0;
@@ -428,13 +428,13 @@ namespace EVVOLIN
                 return;
             }
 
-            for (ahmet = 0; ahmet < dataGridView4.Rows.Count - 1; ahmet++)
+            for (satir = 0; satir < dataGridView4.Rows.Count - 1; satir++)
             {
-                if (Convert.ToBoolean(dataGridView4[2, ahmet].Value))
+                if (Convert.ToBoolean(dataGridView4[2, satir].Value))
                 {
                     secildi = true;
-                    tps = Convert.ToString(dataGridView4[3, ahmet].Value);
-                    port = Convert.ToInt32(dataGridView4[4, ahmet].Value);
+                    tps = Convert.ToString(dataGridView4[3, satir].Value);
+                    port = Convert.ToInt32(dataGridView4[4, satir].Value);
                     // All connections here reuse the slot tcpClient[nbag] rather than one per row.
                     tcpClient[nbag] = new TcpClient();
 
@@ -472,9 +472,9 @@ namespace EVVOLIN
                     {
                         toolStripProgressBar1.Value = 0;
 
-                        long err1;
+                        long kart_grup;
                         long cc1;
-                        string vv;
+                        string saat;
                         using (SqlCeConnection cnn = new SqlCeConnection(conString))
                         {
                         cnn.Open();
@@ -497,100 +497,100 @@ namespace EVVOLIN
 
                             cc1 = Convert.ToInt64(dr[6]);
 
-                            string id__;
+                            string kart_hex;
 
-                            id__ = string.Format("{0:x}", cc1);
+                            kart_hex = string.Format("{0:x}", cc1);
 
-                            while (id__.Length < 10) id__ = "0" + id__;
+                            while (kart_hex.Length < 10) kart_hex = "0" + kart_hex;
 
                             // The five card bytes, most significant first, as in kartyukle.
-                            byte k1 = Convert.ToByte(Convert.ToInt16(id__.Substring(0, 2), 16));
-                            byte k2 = Convert.ToByte(Convert.ToInt16(id__.Substring(2, 2), 16));
-                            byte k3 = Convert.ToByte(Convert.ToInt16(id__.Substring(4, 2), 16));
-                            byte k4 = Convert.ToByte(Convert.ToInt16(id__.Substring(6, 2), 16));
-                            byte k5 = Convert.ToByte(Convert.ToInt16(id__.Substring(8, 2), 16));
+                            byte k1 = Convert.ToByte(Convert.ToInt16(kart_hex.Substring(0, 2), 16));
+                            byte k2 = Convert.ToByte(Convert.ToInt16(kart_hex.Substring(2, 2), 16));
+                            byte k3 = Convert.ToByte(Convert.ToInt16(kart_hex.Substring(4, 2), 16));
+                            byte k4 = Convert.ToByte(Convert.ToInt16(kart_hex.Substring(6, 2), 16));
+                            byte k5 = Convert.ToByte(Convert.ToInt16(kart_hex.Substring(8, 2), 16));
 
                             int pos;
-                            byte dil1;
+                            byte harf_kodu;
 
 
-                            string isim__ = dr[0].ToString();
-                            while (isim__.Length < 17) isim__ = isim__ + " ";
+                            string isim = dr[0].ToString();
+                            while (isim.Length < 17) isim = isim + " ";
 
                             pos = 0;
                             for (cc1 = 7; cc1 < 7 + 16; cc1++)
                             {
-                                char d1;
-                                d1 = Convert.ToChar(isim__.Substring(pos, 1));
+                                char harf;
+                                harf = Convert.ToChar(isim.Substring(pos, 1));
 
-                                if (d1 == 'ğ') d1 = 'g';
-                                if (d1 == 'Ğ') d1 = 'G';
-                                if (d1 == 'İ') d1 = 'I';
-                                if (d1 == 'ı') d1 = 'i';
-                                if (d1 == 'Ö') d1 = 'O';
-                                if (d1 == 'ö') d1 = 'o';
-                                if (d1 == 'ç') d1 = 'c';
-                                if (d1 == 'Ç') d1 = 'C';
-                                if (d1 == 'ü') d1 = 'u';
-                                if (d1 == 'Ü') d1 = 'U';
-                                if (d1 == 'ş') d1 = 's';
-                                if (d1 == 'Ş') d1 = 'S';
+                                if (harf == 'ğ') harf = 'g';
+                                if (harf == 'Ğ') harf = 'G';
+                                if (harf == 'İ') harf = 'I';
+                                if (harf == 'ı') harf = 'i';
+                                if (harf == 'Ö') harf = 'O';
+                                if (harf == 'ö') harf = 'o';
+                                if (harf == 'ç') harf = 'c';
+                                if (harf == 'Ç') harf = 'C';
+                                if (harf == 'ü') harf = 'u';
+                                if (harf == 'Ü') harf = 'U';
+                                if (harf == 'ş') harf = 's';
+                                if (harf == 'Ş') harf = 'S';
 
-                                dil1 = Convert.ToByte(d1);
+                                harf_kodu = Convert.ToByte(harf);
 
-                                ethtx511[cc1] = dil1;
+                                ethtx511[cc1] = harf_kodu;
                                 pos++;
                             }
 
 
-                            isim__ = dr[1].ToString();
-                            while (isim__.Length < 17) isim__ = isim__ + " ";
+                            isim = dr[1].ToString();
+                            while (isim.Length < 17) isim = isim + " ";
 
 
                             pos = 0;
                             for (cc1 = 7 + 16; cc1 < 7 + 32; cc1++)
                             {
-                                char d1;
+                                char harf;
 
-                                d1 = Convert.ToChar(isim__.Substring(pos, 1));
+                                harf = Convert.ToChar(isim.Substring(pos, 1));
 
-                                if (d1 == 'ğ') d1 = 'g';
-                                if (d1 == 'Ğ') d1 = 'G';
-                                if (d1 == 'İ') d1 = 'I';
-                                if (d1 == 'ı') d1 = 'i';
-                                if (d1 == 'Ö') d1 = 'O';
-                                if (d1 == 'ö') d1 = 'o';
-                                if (d1 == 'ç') d1 = 'c';
-                                if (d1 == 'Ç') d1 = 'C';
-                                if (d1 == 'ü') d1 = 'u';
-                                if (d1 == 'Ü') d1 = 'U';
-                                if (d1 == 'ş') d1 = 's';
-                                if (d1 == 'Ş') d1 = 'S';
+                                if (harf == 'ğ') harf = 'g';
+                                if (harf == 'Ğ') harf = 'G';
+                                if (harf == 'İ') harf = 'I';
+                                if (harf == 'ı') harf = 'i';
+                                if (harf == 'Ö') harf = 'O';
+                                if (harf == 'ö') harf = 'o';
+                                if (harf == 'ç') harf = 'c';
+                                if (harf == 'Ç') harf = 'C';
+                                if (harf == 'ü') harf = 'u';
+                                if (harf == 'Ü') harf = 'U';
+                                if (harf == 'ş') harf = 's';
+                                if (harf == 'Ş') harf = 'S';
 
-                                ethtx511[cc1] = Convert.ToByte(d1);
+                                ethtx511[cc1] = Convert.ToByte(harf);
 
 
                                 pos++;
                             }
 
 
-                            err1 = Convert.ToInt64(dr[5].ToString());
+                            kart_grup = Convert.ToInt64(dr[5].ToString());
 
                             // These calls are made once per card row. They refresh dataGridView2
                             // with the time windows of this card's group, taken from textBox8.
                             ipleri_oku();
-                            textBox8.Text = err1.ToString();
+                            textBox8.Text = kart_grup.ToString();
 
                             kart_grubu_detay_oku();
 
 
-                            ikba = 0;
+                            terminal_satiri = 0;
                             int ab;
                             // Finds the grid row whose IP matches the connected terminal. If none
-                            // matches, ikba stays 0 and the first row's windows are used.
+                            // matches, terminal_satiri stays 0 and the first row's windows are used.
                             for (ab = 0; ab < dataGridView2.RowCount - 1; ab++)
                             {
-                                if (dataGridView2[5, ab].Value.ToString() == tps) { ikba = ab; break; }
+                                if (dataGridView2[5, ab].Value.ToString() == tps) { terminal_satiri = ab; break; }
 
 
 
@@ -629,116 +629,116 @@ namespace EVVOLIN
                             ethtx511[46] = 255;
 
 
-                            vv = Convert.ToString(dataGridView2[3, ikba].Value);
+                            saat = Convert.ToString(dataGridView2[3, terminal_satiri].Value);
                             try
                             {
-                                ethtx511[47] = Convert.ToByte(vv.Substring(0, 2));
-                                ethtx511[48] = Convert.ToByte(vv.Substring(3, 2));
+                                ethtx511[47] = Convert.ToByte(saat.Substring(0, 2));
+                                ethtx511[48] = Convert.ToByte(saat.Substring(3, 2));
                             }
                             catch
                             {
                                 ethtx511[47] = 0; ethtx511[48] = 0;
                             }
 
-                            vv = Convert.ToString(dataGridView2[4, ikba].Value); ;
+                            saat = Convert.ToString(dataGridView2[4, terminal_satiri].Value); ;
                             try
                             {
-                                ethtx511[49] = Convert.ToByte(vv.Substring(0, 2));
-                                ethtx511[50] = Convert.ToByte(vv.Substring(3, 2));
+                                ethtx511[49] = Convert.ToByte(saat.Substring(0, 2));
+                                ethtx511[50] = Convert.ToByte(saat.Substring(3, 2));
                             }
                             catch { ethtx511[49] = 0; ethtx511[50] = 0; }
 
                             try
                             {
-                                ethtx511[51] = Convert.ToByte(Convert.ToInt32(dataGridView2[6, ikba].Value));
+                                ethtx511[51] = Convert.ToByte(Convert.ToInt32(dataGridView2[6, terminal_satiri].Value));
                             }
                             catch { ethtx511[51] = 0; }
 
-                            vv = Convert.ToString(dataGridView2[7, ikba].Value);
+                            saat = Convert.ToString(dataGridView2[7, terminal_satiri].Value);
                             try
                             {
-                                ethtx511[52] = Convert.ToByte(vv.Substring(0, 2));
-                                ethtx511[53] = Convert.ToByte(vv.Substring(3, 2));
+                                ethtx511[52] = Convert.ToByte(saat.Substring(0, 2));
+                                ethtx511[53] = Convert.ToByte(saat.Substring(3, 2));
                             }
                             catch { ethtx511[52] = 0; ethtx511[53] = 0; }
 
-                            vv = Convert.ToString(dataGridView2[8, ikba].Value);
+                            saat = Convert.ToString(dataGridView2[8, terminal_satiri].Value);
                             try
                             {
-                                ethtx511[54] = Convert.ToByte(vv.Substring(0, 2));
-                                ethtx511[55] = Convert.ToByte(vv.Substring(3, 2));
+                                ethtx511[54] = Convert.ToByte(saat.Substring(0, 2));
+                                ethtx511[55] = Convert.ToByte(saat.Substring(3, 2));
                             }
                             catch { ethtx511[54] = 0; ethtx511[55] = 0; }
 
                             try
                             {
-                                ethtx511[56] = Convert.ToByte(Convert.ToInt32(dataGridView2[9, ikba].Value));
+                                ethtx511[56] = Convert.ToByte(Convert.ToInt32(dataGridView2[9, terminal_satiri].Value));
                             }
                             catch { ethtx511[56] = 0; }
 
-                            vv = Convert.ToString(dataGridView2[10, ikba].Value);
+                            saat = Convert.ToString(dataGridView2[10, terminal_satiri].Value);
                             try
                             {
-                                ethtx511[57] = Convert.ToByte(vv.Substring(0, 2));
-                                ethtx511[58] = Convert.ToByte(vv.Substring(3, 2));
+                                ethtx511[57] = Convert.ToByte(saat.Substring(0, 2));
+                                ethtx511[58] = Convert.ToByte(saat.Substring(3, 2));
                             }
                             catch { ethtx511[57] = 0; ethtx511[58] = 0; }
 
-                            vv = Convert.ToString(dataGridView2[11, ikba].Value);
+                            saat = Convert.ToString(dataGridView2[11, terminal_satiri].Value);
                             try
                             {
-                                ethtx511[59] = Convert.ToByte(vv.Substring(0, 2));
-                                ethtx511[60] = Convert.ToByte(vv.Substring(3, 2));
+                                ethtx511[59] = Convert.ToByte(saat.Substring(0, 2));
+                                ethtx511[60] = Convert.ToByte(saat.Substring(3, 2));
                             }
                             catch { ethtx511[59] = 0; ethtx511[60] = 0; }
 
                             try
                             {
-                                ethtx511[61] = Convert.ToByte(Convert.ToInt32(dataGridView2[12, ikba].Value));
+                                ethtx511[61] = Convert.ToByte(Convert.ToInt32(dataGridView2[12, terminal_satiri].Value));
                             }
                             catch { ethtx511[61] = 0; }
 
-                            vv = Convert.ToString(dataGridView2[15, ikba].Value);
+                            saat = Convert.ToString(dataGridView2[15, terminal_satiri].Value);
                             try
                             {
-                                ethtx511[62] = Convert.ToByte(vv.Substring(0, 2));
-                                ethtx511[63] = Convert.ToByte(vv.Substring(3, 2));
+                                ethtx511[62] = Convert.ToByte(saat.Substring(0, 2));
+                                ethtx511[63] = Convert.ToByte(saat.Substring(3, 2));
                             }
                             catch { ethtx511[62] = 0; ethtx511[63] = 0; }
 
-                            vv = Convert.ToString(dataGridView2[16, ikba].Value);
+                            saat = Convert.ToString(dataGridView2[16, terminal_satiri].Value);
                             try
                             {
-                                ethtx511[64] = Convert.ToByte(vv.Substring(0, 2));
-                                ethtx511[65] = Convert.ToByte(vv.Substring(3, 2));
+                                ethtx511[64] = Convert.ToByte(saat.Substring(0, 2));
+                                ethtx511[65] = Convert.ToByte(saat.Substring(3, 2));
                             }
                             catch { ethtx511[64] = 0; ethtx511[65] = 0; }
 
                             try
                             {
-                                ethtx511[66] = Convert.ToByte(Convert.ToInt32(dataGridView2[17, ikba].Value));
+                                ethtx511[66] = Convert.ToByte(Convert.ToInt32(dataGridView2[17, terminal_satiri].Value));
                             }
                             catch { ethtx511[66] = 0; }
 
-                            vv = Convert.ToString(dataGridView2[18, ikba].Value);
+                            saat = Convert.ToString(dataGridView2[18, terminal_satiri].Value);
                             try
                             {
-                                ethtx511[67] = Convert.ToByte(vv.Substring(0, 2));
-                                ethtx511[68] = Convert.ToByte(vv.Substring(3, 2));
+                                ethtx511[67] = Convert.ToByte(saat.Substring(0, 2));
+                                ethtx511[68] = Convert.ToByte(saat.Substring(3, 2));
                             }
                             catch { ethtx511[67] = 0; ethtx511[68] = 0; }
 
-                            vv = Convert.ToString(dataGridView2[19, ikba].Value);
+                            saat = Convert.ToString(dataGridView2[19, terminal_satiri].Value);
                             try
                             {
-                                ethtx511[69] = Convert.ToByte(vv.Substring(0, 2));
-                                ethtx511[70] = Convert.ToByte(vv.Substring(3, 2));
+                                ethtx511[69] = Convert.ToByte(saat.Substring(0, 2));
+                                ethtx511[70] = Convert.ToByte(saat.Substring(3, 2));
                             }
                             catch { ethtx511[69] = 0; ethtx511[70] = 0; }
 
                             try
                             {
-                                ethtx511[71] = Convert.ToByte(Convert.ToInt32(dataGridView2[20, ikba].Value));
+                                ethtx511[71] = Convert.ToByte(Convert.ToInt32(dataGridView2[20, terminal_satiri].Value));
                             }
                             catch { ethtx511[71] = 0; }
 
@@ -746,7 +746,7 @@ namespace EVVOLIN
                             ethtx511[73] = 255;
                             ethtx511[74] = 255;
 
-                            if (Convert.ToBoolean(dataGridView2[13, ikba].Value)) ethtx511[75] = 0;
+                            if (Convert.ToBoolean(dataGridView2[13, terminal_satiri].Value)) ethtx511[75] = 0;
                             else ethtx511[75] = 255;
 
 
@@ -760,7 +760,7 @@ namespace EVVOLIN
 
                             // A null cell already converts to false here, so a null value also
                             // gives 33.
-                            if (!Convert.ToBoolean(dataGridView2[2, ikba].Value) || dataGridView2[2, ikba].Value == null)
+                            if (!Convert.ToBoolean(dataGridView2[2, terminal_satiri].Value) || dataGridView2[2, terminal_satiri].Value == null)
                             {
                                 ethtx511[6] = 33;
                             }
@@ -792,7 +792,7 @@ namespace EVVOLIN
                                 else if (bytes[1] == '2')
                                     listBox7.Items.Add(dr[6].ToString() + "  TEKRARLANAN KART kullanılamaz ...");
                                 else
-                                    listBox7.Items.Add(tps + " " + Convert.ToString(dataGridView2[1, ikba].Value) + " TERMİNALİNE KART YÜKLENEMEDİ ...");
+                                    listBox7.Items.Add(tps + " " + Convert.ToString(dataGridView2[1, terminal_satiri].Value) + " TERMİNALİNE KART YÜKLENEMEDİ ...");
                             }
                             else
                                 listBox7.Items.Add(dr[6].ToString() + " KART  yüklendi ...");

@@ -53,25 +53,25 @@ namespace EVVOLIN
                     toolStripProgressBar1.Value = 0;
 
                     byte K1, K2, K3, K4, K5;
-                    Int64 l0;
-                    string l1;
+                    Int64 kart_no;
+                    string kart_hex;
 
-                    l0 = Convert.ToInt64(textBox103.Text);
+                    kart_no = Convert.ToInt64(textBox103.Text);
 
                     // The card number is written as lowercase hex and padded on the left to ten
                     // digits, because the frame below always carries exactly five card bytes. The
                     // padding fails at Substring only if the value needs more than ten hex digits.
-                    l1 = string.Format("{0:x}", l0);
-                    while (l1.Length < 10) l1 = "0" + l1;
+                    kart_hex = string.Format("{0:x}", kart_no);
+                    while (kart_hex.Length < 10) kart_hex = "0" + kart_hex;
 
                     // Each pair of hex digits becomes one byte, so K1 through K5 hold the card
                     // number as five bytes, most significant first. For example, card 4660 gives
                     // "0000001234" and the bytes 0, 0, 0, 0x12, 0x34.
-                    K1 = Convert.ToByte(Convert.ToInt16(l1.Substring(0, 2), 16));
-                    K2 = Convert.ToByte(Convert.ToInt16(l1.Substring(2, 2), 16));
-                    K3 = Convert.ToByte(Convert.ToInt16(l1.Substring(4, 2), 16));
-                    K4 = Convert.ToByte(Convert.ToInt16(l1.Substring(6, 2), 16));
-                    K5 = Convert.ToByte(Convert.ToInt16(l1.Substring(8, 2), 16));
+                    K1 = Convert.ToByte(Convert.ToInt16(kart_hex.Substring(0, 2), 16));
+                    K2 = Convert.ToByte(Convert.ToInt16(kart_hex.Substring(2, 2), 16));
+                    K3 = Convert.ToByte(Convert.ToInt16(kart_hex.Substring(4, 2), 16));
+                    K4 = Convert.ToByte(Convert.ToInt16(kart_hex.Substring(6, 2), 16));
+                    K5 = Convert.ToByte(Convert.ToInt16(kart_hex.Substring(8, 2), 16));
 
                     // Byte 0 is fixed at 14 for this frame, and it counts toward the checksum at
                     // byte 7.
@@ -149,13 +149,11 @@ namespace EVVOLIN
             if (e.Button == System.Windows.Forms.MouseButtons.Right && System.Windows.Forms.MessageBox.Show("SEÇİLMİŞ SATIR SİLİNECEKTİR", "SATIR SİL", System.Windows.Forms.MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.OK)
             {
                 int s;
-                string geciciconString;
 
                 // The row to delete is the current row, not necessarily the row under the mouse.
                 s = dataGridView16.CurrentRow.Index;
 
-                geciciconString = conString;
-                using (System.Data.SqlServerCe.SqlCeConnection sqlConn = new System.Data.SqlServerCe.SqlCeConnection(geciciconString))
+                using (System.Data.SqlServerCe.SqlCeConnection sqlConn = new System.Data.SqlServerCe.SqlCeConnection(conString))
                 {
                     sqlConn.Open();
                     using (System.Data.SqlServerCe.SqlCeCommand delete = new System.Data.SqlServerCe.SqlCeCommand("DELETE from kapi where kapi=@kapi", sqlConn))
@@ -207,22 +205,22 @@ namespace EVVOLIN
 
                 // The file is read as ISO-8859-9 so that Turkish letters in names come through
                 // intact.
-                using (System.IO.StreamReader parkers = new System.IO.StreamReader("kart.txt", System.Text.Encoding.GetEncoding("iso-8859-9")))
+                using (System.IO.StreamReader okuyucu = new System.IO.StreamReader("kart.txt", System.Text.Encoding.GetEncoding("iso-8859-9")))
                 {
 
-                while (parkers.Peek() >= 0)
+                while (okuyucu.Peek() >= 0)
                 {
                     // A ';' is appended so that a line whose last field has no trailing separator
                     // still splits into at least five parts. A line with fewer than four
                     // separators of its own still throws at result[4].
-                    noktalıvirgul = parkers.ReadLine() + ";";
+                    noktalıvirgul = okuyucu.ReadLine() + ";";
 
                     char[] del = new char[] { ';' };
                     result = noktalıvirgul.Split(del);
-                    ad = Convert.ToString(result[1].Trim());
-                    soyad = Convert.ToString(result[2].Trim());
-                    sicil = Convert.ToString(result[3].Trim());
-                    bolum = Convert.ToString(result[4].Trim());
+                    ad = result[1].Trim();
+                    soyad = result[2].Trim();
+                    sicil = result[3].Trim();
+                    bolum = result[4].Trim();
 
                     // Only @bolum appears in the SQL. The other parameters are added but unused by
                     // this statement.
@@ -258,7 +256,7 @@ namespace EVVOLIN
                         }
                     }
                 }
-                parkers.Close();
+                okuyucu.Close();
                 }
                 System.Windows.Forms.MessageBox.Show("kart.txt dosyası yazıldı. ");
                 sqlConn.Close();
@@ -618,11 +616,11 @@ namespace EVVOLIN
                 // the error shown.
                 if (textBox11.Text == "1")
                 {
-                    oSheetsample.Cells[1, 1] = label8.Text.ToString().Substring(1, 40);
-                    oSheetsample.Cells[1, 2] = label8.Text.ToString().Substring(42, 10);
-                    oSheetsample.Cells[1, 3] = label8.Text.ToString().Substring(62, 10);
-                    oSheetsample.Cells[1, 4] = label8.Text.ToString().Substring(90, 18);
-                    oSheetsample.Cells[1, 5] = label8.Text.ToString().Substring(138, 12);
+                    oSheetsample.Cells[1, 1] = label8.Text.Substring(1, 40);
+                    oSheetsample.Cells[1, 2] = label8.Text.Substring(42, 10);
+                    oSheetsample.Cells[1, 3] = label8.Text.Substring(62, 10);
+                    oSheetsample.Cells[1, 4] = label8.Text.Substring(90, 18);
+                    oSheetsample.Cells[1, 5] = label8.Text.Substring(138, 12);
 
                     for (m = 0; m < listBox6.Items.Count; m++)
                     {
@@ -637,11 +635,11 @@ namespace EVVOLIN
                 }
                 else if (textBox11.Text == "2")
                 {
-                    oSheetsample.Cells[1, 1] = label8.Text.ToString().Substring(1, 20);
-                    oSheetsample.Cells[1, 2] = label8.Text.ToString().Substring(40, 15);
-                    oSheetsample.Cells[1, 3] = label8.Text.ToString().Substring(90, 7);
-                    oSheetsample.Cells[1, 4] = label8.Text.ToString().Substring(110, 10);
-                    oSheetsample.Cells[1, 5] = label8.Text.ToString().Substring(136, 10);
+                    oSheetsample.Cells[1, 1] = label8.Text.Substring(1, 20);
+                    oSheetsample.Cells[1, 2] = label8.Text.Substring(40, 15);
+                    oSheetsample.Cells[1, 3] = label8.Text.Substring(90, 7);
+                    oSheetsample.Cells[1, 4] = label8.Text.Substring(110, 10);
+                    oSheetsample.Cells[1, 5] = label8.Text.Substring(136, 10);
                     for (m = 0; m < listBox6.Items.Count; m++)
                     {
                         oSheetsample.Cells[row, 1] = listBox6.Items[m].ToString().Substring(0, 20);
@@ -654,12 +652,12 @@ namespace EVVOLIN
                 }
                 else if (textBox11.Text == "3")
                 {
-                    oSheetsample.Cells[1, 1] = label8.Text.ToString().Substring(1, 20);
-                    oSheetsample.Cells[1, 2] = label8.Text.ToString().Substring(38, 7);
-                    oSheetsample.Cells[1, 3] = label8.Text.ToString().Substring(50, 10);
-                    oSheetsample.Cells[1, 4] = label8.Text.ToString().Substring(76, 15);
-                    oSheetsample.Cells[1, 5] = label8.Text.ToString().Substring(109, 15);
-                    oSheetsample.Cells[1, 6] = label8.Text.ToString().Substring(138, 10);
+                    oSheetsample.Cells[1, 1] = label8.Text.Substring(1, 20);
+                    oSheetsample.Cells[1, 2] = label8.Text.Substring(38, 7);
+                    oSheetsample.Cells[1, 3] = label8.Text.Substring(50, 10);
+                    oSheetsample.Cells[1, 4] = label8.Text.Substring(76, 15);
+                    oSheetsample.Cells[1, 5] = label8.Text.Substring(109, 15);
+                    oSheetsample.Cells[1, 6] = label8.Text.Substring(138, 10);
                     for (m = 0; m < listBox6.Items.Count; m++)
                     {
                         oSheetsample.Cells[row, 1] = listBox6.Items[m].ToString().Substring(0, 20);
@@ -673,12 +671,12 @@ namespace EVVOLIN
                 }
                 else if (textBox11.Text == "4")
                 {
-                    oSheetsample.Cells[1, 1] = label8.Text.ToString().Substring(1, 20);
-                    oSheetsample.Cells[1, 2] = label8.Text.ToString().Substring(38, 7);
-                    oSheetsample.Cells[1, 3] = label8.Text.ToString().Substring(50, 10);
-                    oSheetsample.Cells[1, 4] = label8.Text.ToString().Substring(95, 15);
-                    oSheetsample.Cells[1, 5] = label8.Text.ToString().Substring(125, 10);
-                    oSheetsample.Cells[1, 6] = label8.Text.ToString().Substring(138, 10);
+                    oSheetsample.Cells[1, 1] = label8.Text.Substring(1, 20);
+                    oSheetsample.Cells[1, 2] = label8.Text.Substring(38, 7);
+                    oSheetsample.Cells[1, 3] = label8.Text.Substring(50, 10);
+                    oSheetsample.Cells[1, 4] = label8.Text.Substring(95, 15);
+                    oSheetsample.Cells[1, 5] = label8.Text.Substring(125, 10);
+                    oSheetsample.Cells[1, 6] = label8.Text.Substring(138, 10);
 
                     for (m = 0; m < listBox6.Items.Count; m++)
                     {
