@@ -47,9 +47,9 @@ namespace EVVOLIN
             if (e.KeyCode == Keys.Back)
             {
             }
-            else if (((e.KeyValue != 9) && (e.KeyValue != 13)) && (e.KeyValue != 0x20))
+            else if (((e.KeyCode != Keys.Tab) && (e.KeyCode != Keys.Enter)) && (e.KeyCode != Keys.Space))
             {
-                if (((e.KeyValue < 0x30) || (e.KeyValue > 0x39)) && ((e.KeyValue < 0x60) || (e.KeyValue > 0x69)))
+                if (((e.KeyCode < Keys.D0) || (e.KeyCode > Keys.D9)) && ((e.KeyCode < Keys.NumPad0) || (e.KeyCode > Keys.NumPad9)))
                 {
                     MessageBox.Show("NUMERİK GİRİŞ YAPILMALI");
                     this.textBox143.Text = "";
@@ -110,8 +110,7 @@ namespace EVVOLIN
                     {
                         SqlCeDataReader reader;
                         command2.Parameters.AddWithValue("@kart_grup", Convert.ToInt32(this.textBox143.Text));
-                        int num = 0;
-                        for (reader = command2.ExecuteReader(); reader.Read(); num++)
+                        for (reader = command2.ExecuteReader(); reader.Read(); )
                         {
                             this.textBox144.Text = reader[1].ToString();
                         }
@@ -246,18 +245,18 @@ namespace EVVOLIN
 
         private void checkBox33_Click(object sender, EventArgs e)
         {
-            string path = directorym + "path.txt";
+            string pathFile = directorym + "path.txt";
             // The default digit count is set before path.txt is opened, as textBox152_TextChanged
             // may rewrite the file.
             if (this.textBox152.Text == "")
             {
                 this.textBox152.Text = "13";
             }
-            if (File.Exists(path))
+            if (File.Exists(pathFile))
             {
-                File.Delete(path);
+                File.Delete(pathFile);
             }
-            using (StreamWriter writer = File.AppendText(path))
+            using (StreamWriter writer = File.AppendText(pathFile))
             {
                 string str = this.textBox85.Text;
                 writer.WriteLine(str);
@@ -411,7 +410,6 @@ namespace EVVOLIN
                     if (e.KeyChar == '\r')
                     {
                         string text = this.textBox153.Text;
-                        text = this.textBox153.Text;
                         ethtx9[1] = 0;
                         ethtx9[0] = 0x11;
                         try
@@ -475,7 +473,6 @@ namespace EVVOLIN
                     if (e.KeyChar == '\r')
                     {
                         string text = this.textBox154.Text;
-                        text = this.textBox154.Text;
                         ethtx9[1] = 4;
                         ethtx9[0] = 0x11;
                         try
@@ -539,7 +536,6 @@ namespace EVVOLIN
                     if (e.KeyChar == '\r')
                     {
                         string text = this.textBox155.Text;
-                        text = this.textBox155.Text;
                         ethtx9[1] = 8;
                         ethtx9[0] = 0x11;
                         try
@@ -603,7 +599,6 @@ namespace EVVOLIN
                     if (e.KeyChar == '\r')
                     {
                         string text = this.textBox156.Text;
-                        text = this.textBox156.Text;
                         ethtx9[1] = 12;
                         ethtx9[0] = 0x11;
                         try
@@ -667,7 +662,6 @@ namespace EVVOLIN
                     if (e.KeyChar == '\r')
                     {
                         string text = this.textBox157.Text;
-                        text = this.textBox157.Text;
                         ethtx9[1] = 0x10;
                         ethtx9[0] = 0x11;
                         try
@@ -770,21 +764,20 @@ namespace EVVOLIN
             using (SqlCeConnection connection = new SqlCeConnection(conString))
             {
                 connection.Open();
-                string str = this.textBox99.Text;
-                string str2 = this.textBox100.Text;
-                int num = 0;
+                string kullanici = this.textBox99.Text;
+                string sifre = this.textBox100.Text;
+                int bulundu = 0;
                 using (SqlCeCommand command = new SqlCeCommand("SELECT sifre,sistemler FROM KULLANICI WHERE kullanici=@kullanici  ", connection))
                 {
-                    command.Parameters.AddWithValue("@kullanici", str);
+                    command.Parameters.AddWithValue("@kullanici", kullanici);
                     SqlCeDataReader reader = command.ExecuteReader();
                     while (reader.Read())
                     {
                         try
                         {
-                            num = 1;
-                            reader[0].ToString();
+                            bulundu = 1;
                             Convert.ToString(reader[1]).Substring(0, 1);
-                            if ((str2 != reader[0].ToString()) || (Convert.ToString(reader[1]).Substring(0, 1) != "1"))
+                            if ((sifre != reader[0].ToString()) || (Convert.ToString(reader[1]).Substring(0, 1) != "1"))
                             {
                                 this.textBox100.Text = "";
                                 connection.Close();
@@ -802,7 +795,7 @@ namespace EVVOLIN
                     }
                 }
                 connection.Close();
-                if (num == 0)
+                if (bulundu == 0)
                 {
                     this.textBox100.Text = "";
                     this.textBox99.Text = "";
@@ -831,8 +824,7 @@ namespace EVVOLIN
                     {
                         if (Convert.ToBoolean(this.dataGridView3[j, i].Value))
                         {
-                            int index = j - 3;
-                            chArray[index] = '1';
+                            chArray[j - 3] = '1';
                         }
                     }
                     parameterValue = "";

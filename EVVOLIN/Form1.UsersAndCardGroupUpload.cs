@@ -110,17 +110,15 @@ namespace EVVOLIN
  							dataGridView3[1,j].Value= "******"; //kullanici sifre
  							dataGridView3[2,j].Value= reader[2]; //tarih
  							dataGridView3[9,j].Value= reader[4]; //aciklama
-							string listesis=reader[3].ToString();
+							string sistemler=reader[3].ToString();
 							int sutn;
-							int sist;
-							char[] siss = listesis.ToCharArray();
+							char[] yetkiler = sistemler.ToCharArray();
 								// The sistemler string holds one character per permission column 3
 								// to 8, so it must be at least six characters long; only "1"
 								// counts as granted.
 								for (sutn=3;sutn<9;sutn++)
 									{
-										sist=sutn-3;
-										if (siss[sist].ToString()=="1")
+										if (yetkiler[sutn-3].ToString()=="1")
 										{
 											dataGridView3[sutn,j].Value=true;
 										}
@@ -243,14 +241,12 @@ namespace EVVOLIN
 				}
 			
 				int i=0;
-				int temp=0;
 				// The whole buffer is zeroed first so that slots with no detail row, and the
 				// linked groups when no kart_grup row exists, are sent as zeros rather than as
 				// leftovers from the previous upload.
 				for(i=0;i<460;i++)
 					{
-						temp=0;
-						ReaderGroupBuffer[i]=Convert.ToByte(temp);
+						ReaderGroupBuffer[i]=0;
 					}
 			
  				using (SqlCeCommand cmd2 = new SqlCeCommand("SELECT kart_grup,term_grup,grup_sira,anti_pb,gg_kont,gs_kont,kapasite_kont,kontor_kont,skontor_kont,s_disi_kont,gg_gec_kont,genel_kontor,g_gecis,g_sure,kapasite,saat11,saat12,saat21,saat22,saat31,saat32,saat41,saat42,saat51,saat52,saat61,saat62,kontor1,kontor2,kontor3,kontor4,kontor5,kontor6,gun_gecis1,gun_gecis2,gun_gecis3,gun_gecis4,gun_gecis5,gun_gecis6 FROM kart_grup_detay WHERE kart_grup=@kart_grup order by grup_sira",con))
@@ -452,11 +448,10 @@ namespace EVVOLIN
 						i=0;
 						for(i=0;i<45;i++)
 							{
-								temp=0;
-								t_grup[i]=Convert.ToByte(temp);
+								t_grup[i]=0;
 							}
 
-						t_grup[0]=Convert.ToByte(CardGroupData.kont);
+						t_grup[0]=CardGroupData.kont;
 						// 16-bit values go out low byte first: 300 becomes 44 then 1. A negative
 						// value makes Convert.ToByte throw, so these fields must stay between 0
 						// and 32767.
@@ -468,42 +463,42 @@ namespace EVVOLIN
 						t_grup[6]=Convert.ToByte(CardGroupData.gsure/256);
 						t_grup[7]=Convert.ToByte(CardGroupData.kapasite%256);
 						t_grup[8]=Convert.ToByte(CardGroupData.kapasite/256);
-						t_grup[9]=Convert.ToByte(CardGroupData.saat11);
-						t_grup[10]=Convert.ToByte(CardGroupData.dak11);
-						t_grup[11]=Convert.ToByte(CardGroupData.saat12);
-						t_grup[12]=Convert.ToByte(CardGroupData.dak12);
-						t_grup[13]=Convert.ToByte(CardGroupData.saat1k);
-						t_grup[14]=Convert.ToByte(CardGroupData.saat1h);
-						t_grup[15]=Convert.ToByte(CardGroupData.saat21);
-						t_grup[16]=Convert.ToByte(CardGroupData.dak21);
-						t_grup[17]=Convert.ToByte(CardGroupData.saat22);
-						t_grup[18]=Convert.ToByte(CardGroupData.dak22);
-						t_grup[19]=Convert.ToByte(CardGroupData.saat2k);
-						t_grup[20]=Convert.ToByte(CardGroupData.saat2h);
-						t_grup[21]=Convert.ToByte(CardGroupData.saat31);
-						t_grup[22]=Convert.ToByte(CardGroupData.dak31);
-						t_grup[23]=Convert.ToByte(CardGroupData.saat32);
-						t_grup[24]=Convert.ToByte(CardGroupData.dak32);
-						t_grup[25]=Convert.ToByte(CardGroupData.saat3k);
-						t_grup[26]=Convert.ToByte(CardGroupData.saat3h);
-						t_grup[27]=Convert.ToByte(CardGroupData.saat41);
-						t_grup[28]=Convert.ToByte(CardGroupData.dak41);
-						t_grup[29]=Convert.ToByte(CardGroupData.saat42);
-						t_grup[30]=Convert.ToByte(CardGroupData.dak42);
-						t_grup[31]=Convert.ToByte(CardGroupData.saat4k);
-						t_grup[32]=Convert.ToByte(CardGroupData.saat4h);
-						t_grup[33]=Convert.ToByte(CardGroupData.saat51);
-						t_grup[34]=Convert.ToByte(CardGroupData.dak51);
-						t_grup[35]=Convert.ToByte(CardGroupData.saat52);
-						t_grup[36]=Convert.ToByte(CardGroupData.dak52);
-						t_grup[37]=Convert.ToByte(CardGroupData.saat5k);
-						t_grup[38]=Convert.ToByte(CardGroupData.saat5h);
-						t_grup[39]=Convert.ToByte(CardGroupData.saat61);
-						t_grup[40]=Convert.ToByte(CardGroupData.dak61);
-						t_grup[41]=Convert.ToByte(CardGroupData.saat62);
-						t_grup[42]=Convert.ToByte(CardGroupData.dak62);
-						t_grup[43]=Convert.ToByte(CardGroupData.saat6k);
-						t_grup[44]=Convert.ToByte(CardGroupData.saat6h);
+						t_grup[9]=CardGroupData.saat11;
+						t_grup[10]=CardGroupData.dak11;
+						t_grup[11]=CardGroupData.saat12;
+						t_grup[12]=CardGroupData.dak12;
+						t_grup[13]=CardGroupData.saat1k;
+						t_grup[14]=CardGroupData.saat1h;
+						t_grup[15]=CardGroupData.saat21;
+						t_grup[16]=CardGroupData.dak21;
+						t_grup[17]=CardGroupData.saat22;
+						t_grup[18]=CardGroupData.dak22;
+						t_grup[19]=CardGroupData.saat2k;
+						t_grup[20]=CardGroupData.saat2h;
+						t_grup[21]=CardGroupData.saat31;
+						t_grup[22]=CardGroupData.dak31;
+						t_grup[23]=CardGroupData.saat32;
+						t_grup[24]=CardGroupData.dak32;
+						t_grup[25]=CardGroupData.saat3k;
+						t_grup[26]=CardGroupData.saat3h;
+						t_grup[27]=CardGroupData.saat41;
+						t_grup[28]=CardGroupData.dak41;
+						t_grup[29]=CardGroupData.saat42;
+						t_grup[30]=CardGroupData.dak42;
+						t_grup[31]=CardGroupData.saat4k;
+						t_grup[32]=CardGroupData.saat4h;
+						t_grup[33]=CardGroupData.saat51;
+						t_grup[34]=CardGroupData.dak51;
+						t_grup[35]=CardGroupData.saat52;
+						t_grup[36]=CardGroupData.dak52;
+						t_grup[37]=CardGroupData.saat5k;
+						t_grup[38]=CardGroupData.saat5h;
+						t_grup[39]=CardGroupData.saat61;
+						t_grup[40]=CardGroupData.dak61;
+						t_grup[41]=CardGroupData.saat62;
+						t_grup[42]=CardGroupData.dak62;
+						t_grup[43]=CardGroupData.saat6k;
+						t_grup[44]=CardGroupData.saat6h;
 						
 
 						kont=Convert.ToInt16(reader[2]);
