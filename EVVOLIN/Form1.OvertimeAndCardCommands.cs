@@ -25,8 +25,6 @@ namespace EVVOLIN
 				global::System.DateTime entryTime = global::System.Convert.ToDateTime("00:00", this.enGB);
 				pairCount = 0;
 				pairValue = 0.0;
-				global::System.Convert.ToDateTime("00:00", this.enGB);
-				global::System.Convert.ToDateTime("00:00", this.enGB);
 				dayTime = global::System.Convert.ToDateTime("00:00", this.enGB);
 				global::System.DateTime exitTime;
 				int direction = 1;
@@ -152,7 +150,7 @@ namespace EVVOLIN
 						{
 							if (doorCommand != null)
 							{
-								((global::System.IDisposable)doorCommand).Dispose();
+								doorCommand.Dispose();
 							}
 						}
 					}
@@ -165,7 +163,6 @@ namespace EVVOLIN
 					{
 						try
 						{
-							infoReader[0].ToString();
 							freeMinutes = global::System.Convert.ToInt32(infoReader[1]);
 							global::System.Convert.ToInt32(infoReader[2]);
 							rateFactor = global::System.Convert.ToDouble(infoReader[3]);
@@ -179,12 +176,11 @@ namespace EVVOLIN
 				{
 					if (infoCommand != null)
 					{
-						((global::System.IDisposable)infoCommand).Dispose();
+						infoCommand.Dispose();
 					}
 				}
 				pairCount = 0;
 				pairValue = 0.0;
-				global::System.Convert.ToDateTime("00:00", this.enGB);
 				dayTime = global::System.Convert.ToDateTime("00:00", this.enGB);
 				direction = 1;
 				dayWorked = global::System.Convert.ToDateTime("00:00", this.enGB) - global::System.Convert.ToDateTime("00:00", this.enGB);
@@ -221,7 +217,7 @@ namespace EVVOLIN
 							{
 								overtimeMinutes = (int)span.TotalMinutes - freeMinutes;
 								overtimePay = hourlyWage / 60.0 * overtimeMinutes * rateFactor;
-								overtimePay = (double)global::System.Convert.ToInt32(overtimePay);
+								overtimePay = global::System.Convert.ToInt32(overtimePay);
 								personOvertimePay += overtimePay;
 								personOvertime += span;
 								personOvertimeMinutes += overtimeMinutes;
@@ -236,7 +232,6 @@ namespace EVVOLIN
 							personOvertimePay = 0.0;
 							personOvertime = global::System.Convert.ToDateTime("00:00", this.enGB) - global::System.Convert.ToDateTime("00:00", this.enGB);
 							personOvertimeMinutes = 0.0;
-							global::System.Convert.ToDateTime("00:00", this.enGB);
 							dayTime = global::System.Convert.ToDateTime("00:00", this.enGB);
 							direction = 1;
 							dayWorked = global::System.Convert.ToDateTime("00:00", this.enGB) - global::System.Convert.ToDateTime("00:00", this.enGB);
@@ -250,12 +245,11 @@ namespace EVVOLIN
 							{
 								overtimeMinutes = (int)span.TotalMinutes - freeMinutes;
 								overtimePay = hourlyWage / 60.0 * overtimeMinutes * rateFactor;
-								overtimePay = (double)global::System.Convert.ToInt32(overtimePay);
+								overtimePay = global::System.Convert.ToInt32(overtimePay);
 								personOvertimePay += overtimePay;
 								personOvertime += span;
 								personOvertimeMinutes += overtimeMinutes;
 							}
-							global::System.Convert.ToDateTime("00:00", this.enGB);
 							dayTime = global::System.Convert.ToDateTime("00:00", this.enGB);
 							dayWorked = global::System.Convert.ToDateTime("00:00", this.enGB) - global::System.Convert.ToDateTime("00:00", this.enGB);
 							direction = 1;
@@ -266,23 +260,16 @@ namespace EVVOLIN
 						{
 							if (direction == 1)
 							{
-								global::System.Convert.ToDateTime(movementReader[3]);
-								int hour = global::System.Convert.ToDateTime(movementReader[3]).Hour;
-								global::System.Convert.ToDateTime(hour.ToString("00") + ":" + global::System.Convert.ToDateTime(movementReader[3]).Minute.ToString("00"));
 								entryTime = global::System.Convert.ToDateTime(movementReader[3]);
 								direction = 2;
 							}
 							else if (direction == 2)
 							{
-								global::System.Convert.ToDateTime(movementReader[3]);
-								int hour2 = global::System.Convert.ToDateTime(movementReader[3]).Hour;
-								global::System.Convert.ToDateTime(hour2.ToString("00") + ":" + global::System.Convert.ToDateTime(movementReader[3]).Minute.ToString("00"));
 								exitTime = global::System.Convert.ToDateTime(movementReader[3]);
 								direction = 1;
 								interval = exitTime - entryTime;
 								pairCount++;
 								personName = global::System.Convert.ToString(movementReader[1] + " " + movementReader[2]);
-								global::System.Convert.ToString(movementReader[5]);
 								if (movementReader[6].ToString() == "")
 								{
 									hourlyWage = 0.0;
@@ -303,7 +290,7 @@ namespace EVVOLIN
 					{
 						overtimeMinutes = (int)span.TotalMinutes - freeMinutes;
 						overtimePay = hourlyWage / 60.0 * overtimeMinutes * rateFactor;
-						overtimePay = (double)global::System.Convert.ToInt32(overtimePay);
+						overtimePay = global::System.Convert.ToInt32(overtimePay);
 						personOvertimePay += overtimePay;
 						personOvertime += span;
 						personOvertimeMinutes += overtimeMinutes;
@@ -326,7 +313,7 @@ namespace EVVOLIN
 				{
 					if (movementCommand != null)
 					{
-						((global::System.IDisposable)movementCommand).Dispose();
+						movementCommand.Dispose();
 					}
 				}
 				connection.Close();
@@ -480,7 +467,7 @@ namespace EVVOLIN
 				}
 				this.toolStripProgressBar1.Value = 0;
 				long cardNumber = global::System.Convert.ToInt64(this.textBox103.Text);
-				string hexText = string.Format("{0:x}", (object)cardNumber);
+				string hexText = string.Format("{0:x}", cardNumber);
 				while (hexText.Length < 10)
 				{
 					hexText = "0" + hexText;
@@ -497,7 +484,7 @@ namespace EVVOLIN
 				this.ethtx9[4] = cardByte4;
 				this.ethtx9[5] = cardByte5;
 				this.ethtx9[6] = 0;
-				this.ethtx9[7] = global::System.Convert.ToByte((int)(this.ethtx9[0] + this.ethtx9[1] + this.ethtx9[2] + this.ethtx9[3] + this.ethtx9[4] + this.ethtx9[5] + this.ethtx9[6]) % 256);
+				this.ethtx9[7] = global::System.Convert.ToByte((this.ethtx9[0] + this.ethtx9[1] + this.ethtx9[2] + this.ethtx9[3] + this.ethtx9[4] + this.ethtx9[5] + this.ethtx9[6]) % 256);
 				this.ethtx9[8] = 9;
 				this.no(1);
 				if (this.bytes[0] != 49)
@@ -593,7 +580,7 @@ namespace EVVOLIN
 						{
 							this.toolStripProgressBar1.Value = 0;
 							long cardNumber = global::System.Convert.ToInt64(this.textBox103.Text);
-							string hexText = string.Format("{0:x}", (object)cardNumber);
+							string hexText = string.Format("{0:x}", cardNumber);
 							while (hexText.Length < 10)
 							{
 								hexText = "0" + hexText;
@@ -663,7 +650,7 @@ namespace EVVOLIN
 									c = 'S';
 								}
 								byte charByte = global::System.Convert.ToByte(c);
-								this.ethtx511[(int)index] = charByte;
+								this.ethtx511[index] = charByte;
 								charIndex++;
 							}
 							nameText = "";
@@ -723,7 +710,7 @@ namespace EVVOLIN
 								{
 									c2 = 'S';
 								}
-								this.ethtx511[(int)index] = global::System.Convert.ToByte(c2);
+								this.ethtx511[index] = global::System.Convert.ToByte(c2);
 								charIndex++;
 							}
 							this.ethtx511[39] = 0;
@@ -780,14 +767,14 @@ namespace EVVOLIN
 							index = 76L;
 							while (index < 509L)
 							{
-								this.ethtx511[(int)index] = 0;
+								this.ethtx511[index] = 0;
 								index += 1L;
 							}
 							byte checksum = 0;
 							index = 0L;
 							while (index < 509L)
 							{
-								checksum += this.ethtx511[(int)index];
+								checksum += this.ethtx511[index];
 								index += 1L;
 							}
 							this.ethtx511[509] = checksum;
