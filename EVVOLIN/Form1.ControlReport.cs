@@ -456,7 +456,7 @@ namespace EVVOLIN
 										// least 16 characters in the current culture, or Substring
 										// throws. The duration is written as hours:minutes:seconds,
 										// a day or more as 24 hours and over.
-										listBox6.Items.Add(string.Concat(Convert.ToString(string.Concat(reader[1], " ", reader[2]) + "                     ").Substring(0, 20), " ", (cardNo.ToString(cardFormat) + "          ").Substring(0, 10), Convert.ToString(string.Concat(reader[4], "           ")).Substring(0, 10), " ", Convert.ToString(entryTime).Substring(0, 16), " ", Convert.ToString(exitTime).Substring(0, 16), " ", string.Format("{0:00}:{1:00}:{2:00}", (int)duration.TotalHours, duration.Minutes, duration.Seconds)));
+										listBox6.Items.Add(string.Concat((string.Concat(reader[1], " ", reader[2]) + "                     ").Substring(0, 20), " ", (cardNo.ToString(cardFormat) + "          ").Substring(0, 10), string.Concat(reader[4], "           ").Substring(0, 10), " ", Convert.ToString(entryTime).Substring(0, 16), " ", Convert.ToString(exitTime).Substring(0, 16), " ", string.Format("{0:00}:{1:00}:{2:00}", (int)duration.TotalHours, duration.Minutes, duration.Seconds)));
 										pairCount++;
 										// This is summed per card and cleared on each card change.
 										// It is never displayed here.
@@ -555,7 +555,7 @@ namespace EVVOLIN
 										exitTime = Convert.ToDateTime(reader[3]);
 										expectedDirection = 1;
 										duration = exitTime - entryTime;
-										listBox6.Items.Add(string.Concat(Convert.ToString(string.Concat(reader[1], " ", reader[2]) + "                     ").Substring(0, 20), " ", (cardNo.ToString(cardFormat) + "          ").Substring(0, 10), Convert.ToString(string.Concat(reader[4], "           ")).Substring(0, 10), " ", Convert.ToString(entryTime).Substring(0, 16), " ", Convert.ToString(exitTime).Substring(0, 16), " ", string.Format("{0:00}:{1:00}:{2:00}", (int)duration.TotalHours, duration.Minutes, duration.Seconds)));
+										listBox6.Items.Add(string.Concat((string.Concat(reader[1], " ", reader[2]) + "                     ").Substring(0, 20), " ", (cardNo.ToString(cardFormat) + "          ").Substring(0, 10), string.Concat(reader[4], "           ").Substring(0, 10), " ", Convert.ToString(entryTime).Substring(0, 16), " ", Convert.ToString(exitTime).Substring(0, 16), " ", string.Format("{0:00}:{1:00}:{2:00}", (int)duration.TotalHours, duration.Minutes, duration.Seconds)));
 										pairCount++;
 										totalTime += duration;
 									}
@@ -646,7 +646,7 @@ namespace EVVOLIN
 										exitTime = Convert.ToDateTime(reader[3]);
 										expectedDirection = 1;
 										duration = exitTime - entryTime;
-										listBox6.Items.Add(string.Concat(Convert.ToString(string.Concat(reader[1], " ", reader[2]) + "                     ").Substring(0, 20), " ", (cardNo.ToString(cardFormat) + "          ").Substring(0, 10), Convert.ToString(string.Concat(reader[4], "           ")).Substring(0, 10), " ", Convert.ToString(entryTime).Substring(0, 16), " ", Convert.ToString(exitTime).Substring(0, 16), " ", string.Format("{0:00}:{1:00}:{2:00}", (int)duration.TotalHours, duration.Minutes, duration.Seconds)));
+										listBox6.Items.Add(string.Concat((string.Concat(reader[1], " ", reader[2]) + "                     ").Substring(0, 20), " ", (cardNo.ToString(cardFormat) + "          ").Substring(0, 10), string.Concat(reader[4], "           ").Substring(0, 10), " ", Convert.ToString(entryTime).Substring(0, 16), " ", Convert.ToString(exitTime).Substring(0, 16), " ", string.Format("{0:00}:{1:00}:{2:00}", (int)duration.TotalHours, duration.Minutes, duration.Seconds)));
 										pairCount++;
 										totalTime += duration;
 									}
@@ -737,7 +737,7 @@ namespace EVVOLIN
 										exitTime = Convert.ToDateTime(reader[3]);
 										expectedDirection = 1;
 										duration = exitTime - entryTime;
-										listBox6.Items.Add(string.Concat(Convert.ToString(string.Concat(reader[1], " ", reader[2]) + "                     ").Substring(0, 20), " ", (cardNo.ToString(cardFormat) + "          ").Substring(0, 10), Convert.ToString(string.Concat(reader[4], "           ")).Substring(0, 10), " ", Convert.ToString(entryTime).Substring(0, 16), " ", Convert.ToString(exitTime).Substring(0, 16), " ", string.Format("{0:00}:{1:00}:{2:00}", (int)duration.TotalHours, duration.Minutes, duration.Seconds)));
+										listBox6.Items.Add(string.Concat((string.Concat(reader[1], " ", reader[2]) + "                     ").Substring(0, 20), " ", (cardNo.ToString(cardFormat) + "          ").Substring(0, 10), string.Concat(reader[4], "           ").Substring(0, 10), " ", Convert.ToString(entryTime).Substring(0, 16), " ", Convert.ToString(exitTime).Substring(0, 16), " ", string.Format("{0:00}:{1:00}:{2:00}", (int)duration.TotalHours, duration.Minutes, duration.Seconds)));
 										pairCount++;
 										totalTime += duration;
 									}
@@ -828,7 +828,7 @@ namespace EVVOLIN
 										exitTime = Convert.ToDateTime(reader[3]);
 										expectedDirection = 1;
 										duration = exitTime - entryTime;
-										listBox6.Items.Add(string.Concat(Convert.ToString(string.Concat(reader[1], " ", reader[2]) + "                     ").Substring(0, 20), " ", (cardNo.ToString(cardFormat) + "          ").Substring(0, 10), Convert.ToString(string.Concat(reader[4], "           ")).Substring(0, 10), " ", Convert.ToString(entryTime).Substring(0, 16), " ", Convert.ToString(exitTime).Substring(0, 16), " ", string.Format("{0:00}:{1:00}:{2:00}", (int)duration.TotalHours, duration.Minutes, duration.Seconds)));
+										listBox6.Items.Add(string.Concat((string.Concat(reader[1], " ", reader[2]) + "                     ").Substring(0, 20), " ", (cardNo.ToString(cardFormat) + "          ").Substring(0, 10), string.Concat(reader[4], "           ").Substring(0, 10), " ", Convert.ToString(entryTime).Substring(0, 16), " ", Convert.ToString(exitTime).Substring(0, 16), " ", string.Format("{0:00}:{1:00}:{2:00}", (int)duration.TotalHours, duration.Minutes, duration.Seconds)));
 										pairCount++;
 										totalTime += duration;
 									}

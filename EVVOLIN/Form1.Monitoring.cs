@@ -28,8 +28,7 @@ namespace EVVOLIN
             // port. Otherwise the tick moves on to the next grid row.
             if (aynit != 1)
             {
-                string aa = new string(' ', 3040000);
-                data = Encoding.ASCII.GetBytes(aa);
+                data = Encoding.ASCII.GetBytes(new string(' ', 3040000));
                 datau = 0;
                 datasayisi = 0;
                 chksum = 0;
@@ -51,16 +50,16 @@ namespace EVVOLIN
                     tusaktif = 0;
                     System.Windows.Forms.Application.DoEvents();
 
-                    string ssd;
+                    string foto_dosya;
 
-                    Int32 i;
-                    String a;
-                    Int32 b;
-                    String q;
+                    Int32 term_id;
+                    String satir;
+                    Int32 satir_no;
+                    String terminal_tanim;
                     String ad, soyad, sicil, bolum, fonk;
                     Int64 kartno;
-                    long grup2;
-                    Int16 tip;
+                    long kart_grup;
+                    Int16 reader_id;
                     double saatUcret;
                     DateTime tarih;
 
@@ -74,39 +73,39 @@ namespace EVVOLIN
                         cnn.Open();
 
 
-                        for (b = 0; b < listBox2.Items.Count; b++)
+                        for (satir_no = 0; satir_no < listBox2.Items.Count; satir_no++)
                         {
-                            a = Convert.ToString(listBox2.Items[b]);
-                            if (a == "") { continue; }
+                            satir = Convert.ToString(listBox2.Items[satir_no]);
+                            if (satir == "") { continue; }
 
                             ad = ""; soyad = ""; sicil = ""; bolum = ""; fonk = "";
                             saatUcret = 0;
-                            grup2 = 0;
-                            q = "";
+                            kart_grup = 0;
+                            terminal_tanim = "";
                             // This parsing depends on the listBox2 layout built below. Columns
                             // 22-34 hold the 13-digit zero-padded card number, and the last N
                             // digits are taken, where N is textBox152. For example, with N = 8 the
                             // read starts at 22 + 5 = 27 and takes 8 characters. textBox152 must
                             // hold 1-13, or the substring throws.
-                            kartno = Convert.ToInt64(a.Substring(22 + (13 - Convert.ToInt16(textBox152.Text)), Convert.ToInt16(textBox152.Text)));
-                            // Columns 41-42 hold the terminal byte (gb). Columns 37-38 hold the
-                            // type byte (fb), and the first 20 characters hold the date and time
+                            kartno = Convert.ToInt64(satir.Substring(22 + (13 - Convert.ToInt16(textBox152.Text)), Convert.ToInt16(textBox152.Text)));
+                            // Columns 41-42 hold the terminal byte (term_id). Columns 37-38 hold the
+                            // type byte (reader_id), and the first 20 characters hold the date and time
                             // with seconds.
-                            i = Convert.ToInt16(a.Substring(41, 2));
-                            tip = Convert.ToInt16(a.Substring(37, 2));
-                            tarih = Convert.ToDateTime(a.Substring(0, 20));
-                            using (SqlCeCommand gj = new SqlCeCommand("SELECT tanim,fonk FROM ipler where id_no=@term_id ", cnn))
+                            term_id = Convert.ToInt16(satir.Substring(41, 2));
+                            reader_id = Convert.ToInt16(satir.Substring(37, 2));
+                            tarih = Convert.ToDateTime(satir.Substring(0, 20));
+                            using (SqlCeCommand terminal_cmd = new SqlCeCommand("SELECT tanim,fonk FROM ipler where id_no=@term_id ", cnn))
                             {
-                                gj.Parameters.AddWithValue("@term_id", i);
+                                terminal_cmd.Parameters.AddWithValue("@term_id", term_id);
                                 try
                                 {
                                     // A failed lookup leaves the terminal name empty and the row
                                     // is still shown.
-                                    using (SqlCeDataReader ff = gj.ExecuteReader())
-                                    while (ff.Read())
+                                    using (SqlCeDataReader terminal_rdr = terminal_cmd.ExecuteReader())
+                                    while (terminal_rdr.Read())
                                     {
-                                        q = ff[0].ToString();
-                                        fonk = ff[1].ToString();
+                                        terminal_tanim = terminal_rdr[0].ToString();
+                                        fonk = terminal_rdr[1].ToString();
                                     }
                                 }
                                 catch
@@ -117,55 +116,55 @@ namespace EVVOLIN
 
                             // Only cards with kart_grup > 0 match. If several rows match, the last
                             // one read wins.
-                            using (SqlCeCommand gg = new SqlCeCommand("SELECT ad,soyad,sicil,bolum,kart_grup,saat_ucret FROM kartlar where kartno=@kartno and kart_grup>0", cnn))
+                            using (SqlCeCommand kart_cmd = new SqlCeCommand("SELECT ad,soyad,sicil,bolum,kart_grup,saat_ucret FROM kartlar where kartno=@kartno and kart_grup>0", cnn))
                             {
-                                gg.Parameters.AddWithValue("@kartno", kartno);
-                                using (SqlCeDataReader ee = gg.ExecuteReader())
-                                while (ee.Read())
+                                kart_cmd.Parameters.AddWithValue("@kartno", kartno);
+                                using (SqlCeDataReader kart_rdr = kart_cmd.ExecuteReader())
+                                while (kart_rdr.Read())
                                 {
-                                    ad = ee[0].ToString();
-                                    soyad = ee[1].ToString();
-                                    sicil = ee[2].ToString();
-                                    bolum = ee[3].ToString();
-                                    grup2 = Convert.ToInt64(ee[4]);
-                                    saatUcret = Convert.ToDouble(ee[5]);
+                                    ad = kart_rdr[0].ToString();
+                                    soyad = kart_rdr[1].ToString();
+                                    sicil = kart_rdr[2].ToString();
+                                    bolum = kart_rdr[3].ToString();
+                                    kart_grup = Convert.ToInt64(kart_rdr[4]);
+                                    saatUcret = Convert.ToDouble(kart_rdr[5]);
                                 }
                             }
 
-                            // grup2 stays 0 when no active card matched, so unknown cards are
+                            // kart_grup stays 0 when no active card matched, so unknown cards are
                             // listed but never shown.
-                            if (grup2 != 0)
+                            if (kart_grup != 0)
                             {
                                 textBox12.Text = ad + " " + soyad + "          " + kartno;
-                                textBox13.Text = q + "          " + tarih;
+                                textBox13.Text = terminal_tanim + "          " + tarih;
                                 // The photo is a file named after the card number, with no
                                 // directory, so it is found relative to the working directory. A
                                 // missing or unreadable file shows the err resource instead. The
                                 // previous picture is released first, so its file is not held.
-                                ssd = kartno + ".jpg";
+                                foto_dosya = kartno + ".jpg";
                                 if (pictureBox5.Image != null) pictureBox5.Image.Dispose();
                                 try
                                 {
-                                    pictureBox5.Image = System.Drawing.Image.FromFile(ssd);
+                                    pictureBox5.Image = System.Drawing.Image.FromFile(foto_dosya);
                                 }
                                 catch
                                 {
                                     pictureBox5.Image = Properties.Resources.err;
                                 }
-                                using (SqlCeCommand kh = new SqlCeCommand("INSERT INTO kart_hareket (kartno,ad,soyad,tarih,sicil,bolum,saat_ucret,reader_tanim,kart_grup,term_id,reader_id) VALUES (@kartno,@ad,@soyad,@tarih,@sicil,@bolum,@saat_ucret,@reader_tanim,@kart_grup,@term_id,@reader_id)", cnn))
+                                using (SqlCeCommand hareket_cmd = new SqlCeCommand("INSERT INTO kart_hareket (kartno,ad,soyad,tarih,sicil,bolum,saat_ucret,reader_tanim,kart_grup,term_id,reader_id) VALUES (@kartno,@ad,@soyad,@tarih,@sicil,@bolum,@saat_ucret,@reader_tanim,@kart_grup,@term_id,@reader_id)", cnn))
                                 {
-                                    kh.Parameters.AddWithValue("@kartno", kartno);
-                                    kh.Parameters.AddWithValue("@ad", ad);
-                                    kh.Parameters.AddWithValue("@soyad", soyad);
-                                    kh.Parameters.AddWithValue("@tarih", tarih);
-                                    kh.Parameters.AddWithValue("@sicil", sicil);
-                                    kh.Parameters.AddWithValue("@bolum", bolum);
-                                    kh.Parameters.AddWithValue("@saat_ucret", saatUcret);
-                                    kh.Parameters.AddWithValue("@reader_tanim", fonk);
-                                    kh.Parameters.AddWithValue("@kart_grup", grup2);
-                                    kh.Parameters.AddWithValue("@term_id", i);
-                                    kh.Parameters.AddWithValue("@reader_id", tip);
-                                    kh.ExecuteNonQuery();
+                                    hareket_cmd.Parameters.AddWithValue("@kartno", kartno);
+                                    hareket_cmd.Parameters.AddWithValue("@ad", ad);
+                                    hareket_cmd.Parameters.AddWithValue("@soyad", soyad);
+                                    hareket_cmd.Parameters.AddWithValue("@tarih", tarih);
+                                    hareket_cmd.Parameters.AddWithValue("@sicil", sicil);
+                                    hareket_cmd.Parameters.AddWithValue("@bolum", bolum);
+                                    hareket_cmd.Parameters.AddWithValue("@saat_ucret", saatUcret);
+                                    hareket_cmd.Parameters.AddWithValue("@reader_tanim", fonk);
+                                    hareket_cmd.Parameters.AddWithValue("@kart_grup", kart_grup);
+                                    hareket_cmd.Parameters.AddWithValue("@term_id", term_id);
+                                    hareket_cmd.Parameters.AddWithValue("@reader_id", reader_id);
+                                    hareket_cmd.ExecuteNonQuery();
                                 }
                             }
                         }
@@ -189,9 +188,8 @@ namespace EVVOLIN
                     timer12.Enabled = true;
                     return;
                 }
-                Object value = dataGridView13[1, nbag].Value;
                 port = Convert.ToInt32(dataGridView13[2, nbag].Value);
-                this.tpsonl = Convert.ToString(value);
+                this.tpsonl = Convert.ToString(dataGridView13[1, nbag].Value);
                 // A row with no address is skipped without touching its connection.
                 if (tpsonl == "")
                 {
@@ -249,44 +247,44 @@ namespace EVVOLIN
                     timer12.Enabled = true;
                     return;
                 }
-                byte bb, cb, db, eb, kb, hb, ab, lb, mb, nb, qb, fb, gb;
-                bb = bytes[1]; cb = bytes[2]; db = bytes[3]; eb = bytes[4]; kb = bytes[5];
-                hb = bytes[6]; ab = bytes[7]; lb = bytes[8]; mb = bytes[9]; nb = bytes[10]; qb = bytes[11];
-                fb = bytes[12]; gb = bytes[13];
+                byte kart_bayt1, kart_bayt2, kart_bayt3, kart_bayt4, kart_bayt5, gun, ay, yil, saat, dakika, saniye, reader_id, term_id;
+                kart_bayt1 = bytes[1]; kart_bayt2 = bytes[2]; kart_bayt3 = bytes[3]; kart_bayt4 = bytes[4]; kart_bayt5 = bytes[5];
+                gun = bytes[6]; ay = bytes[7]; yil = bytes[8]; saat = bytes[9]; dakika = bytes[10]; saniye = bytes[11];
+                reader_id = bytes[12]; term_id = bytes[13];
 
 
                 // A reading is recorded when any of the card bytes 1-5 is set.
-                if (bb != 0 || cb != 0 || db != 0 || eb != 0 || kb != 0)
+                if (kart_bayt1 != 0 || kart_bayt2 != 0 || kart_bayt3 != 0 || kart_bayt4 != 0 || kart_bayt5 != 0)
                 {
 
 
-                    String t1 = "00000", t2 = "00000";
-                    long v2, v33;
+                    String kart_no13_bicim = "00000", kart_no_bicim = "00000";
+                    long kart_no, kart_no13;
                     // Bytes 1-5 form a big-endian 40-bit card number. For example, 0,0,1,2,3 gives
                     // 65536 + 512 + 3 = 66051. The byte values widen to long through the
                     // 4294967296 and 16777216L terms.
-                    v2 = bb * 4294967296 + cb * 16777216L + db * 65536 + eb * 256 + kb;
-                    v33 = bb * 4294967296 + cb * 16777216L + db * 65536 + eb * 256 + kb;
-                    t1 = "0000000000000";
-                    // v33 keeps 13 digits for the fixed-width listBox2 record. v2 keeps only the
-                    // last N digits for display, with t2 zero-padding it to N digits. If
-                    // textBox152 is outside 1-13, v2 is left untrimmed and padded to 5 digits.
-                    v33 = v33 % 10000000000000;
+                    kart_no = kart_bayt1 * 4294967296 + kart_bayt2 * 16777216L + kart_bayt3 * 65536 + kart_bayt4 * 256 + kart_bayt5;
+                    kart_no13 = kart_bayt1 * 4294967296 + kart_bayt2 * 16777216L + kart_bayt3 * 65536 + kart_bayt4 * 256 + kart_bayt5;
+                    kart_no13_bicim = "0000000000000";
+                    // kart_no13 keeps 13 digits for the fixed-width listBox2 record. kart_no keeps only the
+                    // last N digits for display, with kart_no_bicim zero-padding it to N digits. If
+                    // textBox152 is outside 1-13, kart_no is left untrimmed and padded to 5 digits.
+                    kart_no13 = kart_no13 % 10000000000000;
                     switch (textBox152.Text)
                     {
-                        case "1": t2 = "0"; v2 = v2 % 10; break;
-                        case "2": t2 = "00"; v2 = v2 % 100; break;
-                        case "3": t2 = "000"; v2 = v2 % 1000; break;
-                        case "4": t2 = "0000"; v2 = v2 % 10000; break;
-                        case "5": t2 = "00000"; v2 = v2 % 100000; break;
-                        case "6": t2 = "000000"; v2 = v2 % 1000000; break;
-                        case "7": t2 = "0000000"; v2 = v2 % 10000000; break;
-                        case "8": t2 = "00000000"; v2 = v2 % 100000000; break;
-                        case "9": t2 = "000000000"; v2 = v2 % 1000000000; break;
-                        case "10": t2 = "0000000000"; v2 = v2 % 10000000000; break;
-                        case "11": t2 = "00000000000"; v2 = v2 % 100000000000; break;
-                        case "12": t2 = "000000000000"; v2 = v2 % 1000000000000; break;
-                        case "13": t2 = "0000000000000"; v2 = v2 % 10000000000000; break;
+                        case "1": kart_no_bicim = "0"; kart_no = kart_no % 10; break;
+                        case "2": kart_no_bicim = "00"; kart_no = kart_no % 100; break;
+                        case "3": kart_no_bicim = "000"; kart_no = kart_no % 1000; break;
+                        case "4": kart_no_bicim = "0000"; kart_no = kart_no % 10000; break;
+                        case "5": kart_no_bicim = "00000"; kart_no = kart_no % 100000; break;
+                        case "6": kart_no_bicim = "000000"; kart_no = kart_no % 1000000; break;
+                        case "7": kart_no_bicim = "0000000"; kart_no = kart_no % 10000000; break;
+                        case "8": kart_no_bicim = "00000000"; kart_no = kart_no % 100000000; break;
+                        case "9": kart_no_bicim = "000000000"; kart_no = kart_no % 1000000000; break;
+                        case "10": kart_no_bicim = "0000000000"; kart_no = kart_no % 10000000000; break;
+                        case "11": kart_no_bicim = "00000000000"; kart_no = kart_no % 100000000000; break;
+                        case "12": kart_no_bicim = "000000000000"; kart_no = kart_no % 1000000000000; break;
+                        case "13": kart_no_bicim = "0000000000000"; kart_no = kart_no % 10000000000000; break;
 
                     }
 
@@ -294,53 +292,51 @@ namespace EVVOLIN
                     // line.
                     if (checkBox33.Checked)
                     {
-                        string sonids;
-                        sonids = Convert.ToString(hb).PadLeft(2, '0') + "-"
-                            + Convert.ToString(ab).PadLeft(2, '0') + "-20"
-                            + Convert.ToString(lb).PadLeft(2, '0') + "  "
-                            + Convert.ToString(mb).PadLeft(2, '0') + ":"
-                            + Convert.ToString(nb).PadLeft(2, '0') + ":"
-                            + Convert.ToString(qb).PadLeft(2, '0') + "  "
-                          + v2.ToString(t2) + "  "
-                      + Convert.ToString(fb).PadLeft(2, '0') + "  "
-                    + Convert.ToString(gb).PadLeft(2, '0');
+                        string gosterilen_satir;
+                        gosterilen_satir = Convert.ToString(gun).PadLeft(2, '0') + "-"
+                            + Convert.ToString(ay).PadLeft(2, '0') + "-20"
+                            + Convert.ToString(yil).PadLeft(2, '0') + "  "
+                            + Convert.ToString(saat).PadLeft(2, '0') + ":"
+                            + Convert.ToString(dakika).PadLeft(2, '0') + ":"
+                            + Convert.ToString(saniye).PadLeft(2, '0') + "  "
+                          + kart_no.ToString(kart_no_bicim) + "  "
+                      + Convert.ToString(reader_id).PadLeft(2, '0') + "  "
+                    + Convert.ToString(term_id).PadLeft(2, '0');
 
 
-                        listBox1.Items.Add(sonids);
+                        listBox1.Items.Add(gosterilen_satir);
                     }
                     else
                     {
-                        string sonids;
-                        sonids = Convert.ToString(hb).PadLeft(2, '0') + "-"
-                            + Convert.ToString(ab).PadLeft(2, '0') + "-20"
-                            + Convert.ToString(lb).PadLeft(2, '0') + "  "
-                            + Convert.ToString(mb).PadLeft(2, '0') + ":"
-                            + Convert.ToString(nb).PadLeft(2, '0') + "  "
-                          + v2.ToString(t2) + "  "
-                      + Convert.ToString(fb).PadLeft(2, '0') + "  "
-                    + Convert.ToString(gb).PadLeft(2, '0');
+                        string gosterilen_satir;
+                        gosterilen_satir = Convert.ToString(gun).PadLeft(2, '0') + "-"
+                            + Convert.ToString(ay).PadLeft(2, '0') + "-20"
+                            + Convert.ToString(yil).PadLeft(2, '0') + "  "
+                            + Convert.ToString(saat).PadLeft(2, '0') + ":"
+                            + Convert.ToString(dakika).PadLeft(2, '0') + "  "
+                          + kart_no.ToString(kart_no_bicim) + "  "
+                      + Convert.ToString(reader_id).PadLeft(2, '0') + "  "
+                    + Convert.ToString(term_id).PadLeft(2, '0');
 
 
-                        listBox1.Items.Add(sonids);
+                        listBox1.Items.Add(gosterilen_satir);
                     }
 
                     // listBox2 always includes seconds and the 13-digit number. The column offsets
                     // used at the end of a round depend on this exact spacing, so any change here
                     // must be matched there.
-                    listBox2.Items.Add(Convert.ToString(hb).PadLeft(2, '0') + "-"
-                        + Convert.ToString(ab).PadLeft(2, '0') + "-20"
-                        + Convert.ToString(lb).PadLeft(2, '0') + "  "
-                        + Convert.ToString(mb).PadLeft(2, '0') + ":"
-                        + Convert.ToString(nb).PadLeft(2, '0') + ":"
-                        + Convert.ToString(qb).PadLeft(2, '0') + "  "
-                      + v33.ToString(t1) + "  "
-                      + Convert.ToString(fb).PadLeft(2, '0')
+                    listBox2.Items.Add(Convert.ToString(gun).PadLeft(2, '0') + "-"
+                        + Convert.ToString(ay).PadLeft(2, '0') + "-20"
+                        + Convert.ToString(yil).PadLeft(2, '0') + "  "
+                        + Convert.ToString(saat).PadLeft(2, '0') + ":"
+                        + Convert.ToString(dakika).PadLeft(2, '0') + ":"
+                        + Convert.ToString(saniye).PadLeft(2, '0') + "  "
+                      + kart_no13.ToString(kart_no13_bicim) + "  "
+                      + Convert.ToString(reader_id).PadLeft(2, '0')
                     + "  "
-                    + Convert.ToString(gb).PadLeft(2, '0')
+                    + Convert.ToString(term_id).PadLeft(2, '0')
                     );
                 }
-                aynit = 0;
-               
                 aynit = 0;
 
                
@@ -364,10 +360,10 @@ namespace EVVOLIN
         private void dataGridView13_Click(object sender, EventArgs e)
         {
             if (dataGridView13.CurrentCell == null) return;
-            Int32 ss;
-            Int32 cc;
-            ss = dataGridView13.CurrentRow.Index;
-            cc = dataGridView13.CurrentCell.ColumnIndex;
+            Int32 satir;
+            Int32 sutun;
+            satir = dataGridView13.CurrentRow.Index;
+            sutun = dataGridView13.CurrentCell.ColumnIndex;
 
         }
         private void button11_Click(object sender, EventArgs e)
@@ -413,17 +409,17 @@ namespace EVVOLIN
             if (e.KeyCode == Keys.Back) { return; }
             if (e.KeyCode == Keys.Return) { return; }
             // Key value 9 is Tab and 13 is Enter. Space (32) is ignored too.
-            if (e.KeyValue != 9 && e.KeyValue != 13)
+            if (e.KeyCode != Keys.Tab && e.KeyCode != Keys.Enter)
             {
 
-                if (e.KeyValue == 32) { return; }
+                if (e.KeyCode == Keys.Space) { return; }
 
                 // 48-57 are the top-row digits and 96-105 are the keypad digits. Any other key
                 // clears the whole field.
-                if ((e.KeyValue < 48 || e.KeyValue > 57))
+                if ((e.KeyCode < Keys.D0 || e.KeyCode > Keys.D9))
                 {
 
-                    if (e.KeyValue < 96 || e.KeyValue > 105)
+                    if (e.KeyCode < Keys.NumPad0 || e.KeyCode > Keys.NumPad9)
                     {
 
                         System.Windows.Forms.MessageBox.Show("NUMERİK GİRİŞ YAPILMALI");
@@ -475,16 +471,16 @@ namespace EVVOLIN
 
             if (e.KeyCode == Keys.Back) { return; }
             if (e.KeyCode == Keys.Return) { return; }
-            if (e.KeyValue != 9 && e.KeyValue != 13)
+            if (e.KeyCode != Keys.Tab && e.KeyCode != Keys.Enter)
             {
 
-                if (e.KeyValue == 32) { return; }
+                if (e.KeyCode == Keys.Space) { return; }
 
                 // Same digit and keypad ranges as textBox16.
-                if ((e.KeyValue < 48 || e.KeyValue > 57))
+                if ((e.KeyCode < Keys.D0 || e.KeyCode > Keys.D9))
                 {
 
-                    if (e.KeyValue < 96 || e.KeyValue > 105)
+                    if (e.KeyCode < Keys.NumPad0 || e.KeyCode > Keys.NumPad9)
                     {
 
                         System.Windows.Forms.MessageBox.Show("NUMERİK GİRİŞ YAPILMALI");

@@ -43,9 +43,9 @@ namespace EVVOLIN {
 
         private void button4_Click_1(object sender, System.EventArgs e) {
             listBox6.Items.Clear();
-            System.DateTime now = dateTimePicker6.Value;
-            System.DateTime now1 = dateTimePicker7.Value;
-            label133.Text = " KONTROL RAPORU(" + now.Day.ToString("00") + "/" + now.Month.ToString("00") + "/" + now.Year.ToString("00") + " - " + now1.Day.ToString("00") + "/" + now1.Month.ToString("00") + "/" + now1.Year.ToString("00") + ")";
+            System.DateTime startDate = dateTimePicker6.Value;
+            System.DateTime endDate = dateTimePicker7.Value;
+            label133.Text = " KONTROL RAPORU(" + startDate.Day.ToString("00") + "/" + startDate.Month.ToString("00") + "/" + startDate.Year.ToString("00") + " - " + endDate.Day.ToString("00") + "/" + endDate.Month.ToString("00") + "/" + endDate.Year.ToString("00") + ")";
             label8.Text = "     AD-SOYAD                            KART   BÖLÜM                                      TARİH              GİRİS       ÇIKIŞ         SÜRE       ";
             kontrol_oku();
         }
