@@ -47,7 +47,7 @@ namespace EVVOLIN
             if (textBox8.Text == "")
             {
                 MessageBox.Show("KART GRUBU BOŞ OLAMAZ...");
-                olumsuz5();
+                olumsuz();
                 return;
             }
             string insertText = "INSERT INTO KART_GRUBU(kart_grup,tanim,aciklama) VALUES (@kart_grup,@tanim,@aciklama)";
@@ -112,7 +112,7 @@ namespace EVVOLIN
                         else
                         {
                             MessageBox.Show("insert " + ex.NativeError.ToString());
-                            olumsuz5();
+                            olumsuz();
                             return;
                         }
                     }
@@ -195,7 +195,7 @@ namespace EVVOLIN
                             try
                             {
                                 sqlCeCommand3.ExecuteNonQuery();
-                                olumlu5();
+                                olumlu();
                             }
                             catch (SqlCeException ex2)
                             {
@@ -235,18 +235,18 @@ namespace EVVOLIN
                                         try
                                         {
                                             sqlCeCommand4.ExecuteNonQuery();
-                                            olumlu5();
+                                            olumlu();
                                         }
                                         catch
                                         {
-                                            olumsuz5();
+                                            olumsuz();
                                         }
                                     }
                                 }
                                 else
                                 {
                                     MessageBox.Show("insert " + ex2.NativeError.ToString());
-                                    olumsuz5();
+                                    olumsuz();
                                 }
                             }
                         }
@@ -408,13 +408,13 @@ namespace EVVOLIN
                             try
                             {
                                 sqlCeCommand.ExecuteNonQuery();
-                                olumlu3();
+                                olumlu();
                             }
                             catch (SqlCeException sqlCeException)
                             {
                                 sqlCeConnection.Close();
                                 MessageBox.Show("delete terminal " + sqlCeException.NativeError.ToString());
-                                olumsuz3();
+                                olumsuz();
                                 return;
                             }
                         }
@@ -461,7 +461,7 @@ namespace EVVOLIN
                     // in a byte. Any new payload byte in 0–6 must stay inside this sum.
                     ethtx9[7] = Convert.ToByte((ethtx9[0] + ethtx9[1] + ethtx9[2] + ethtx9[3] + ethtx9[4] + ethtx9[5] + ethtx9[6]) % 256);
                     ethtx9[8] = 9;
-                    no(1);
+                    gonder(1);
                     // A first reply byte of 49 (ASCII '1') is taken as the terminal's
                     // acknowledgement. Any other value is reported as a failure and the user is
                     // asked to retry.
@@ -510,7 +510,7 @@ namespace EVVOLIN
                 ethtx9[6] = 0;
                 ethtx9[7] = Convert.ToByte((ethtx9[0] + ethtx9[1] + ethtx9[2] + ethtx9[3] + ethtx9[4] + ethtx9[5] + ethtx9[6]) % 256);
                 ethtx9[8] = 9;
-                no(1);
+                gonder(1);
                 if (bytes[0] == 49)
                 {
                     toolStripStatusLabel1.Text = "AXSESS YAP/YAPMA fonks. değiştirildi ...";

@@ -361,11 +361,11 @@ namespace EVVOLIN
 
 
                 // The packet ends with the checksum at 509 and 255 at 510. The terminal reply is
-                // then read by no(7) into bytes.
+                // then read by gonder(7) into bytes.
                 ethtx511[8 + 500 + 1] = kont;
                 ethtx511[8 + 500 + 2] = 255;
 
-                no(7);
+                gonder(7);
 
                 // A reply starting with '1' means the card was accepted. Otherwise the second byte
                 // picks the message: '1' for card number zero, '2' for a duplicate card, and
@@ -460,10 +460,10 @@ namespace EVVOLIN
                     ethtx9[5] = 1;
                     ethtx9[6] = 0;
                     // Checksum of the seven header bytes modulo 256, stored at 7, with 9 as the
-                    // trailing byte. The same layout is sent through no(1).
+                    // trailing byte. The same layout is sent through gonder(1).
                     ethtx9[7] = Convert.ToByte((ethtx9[0] + ethtx9[1] + ethtx9[2] + ethtx9[3] + ethtx9[4] + ethtx9[5] + ethtx9[6]) % 256);
                     ethtx9[8] = 9;
-                    no(1);
+                    gonder(1);
 
                     // Cards are reloaded only after the terminal confirms the memory erase. If the
                     // erase fails, nothing is sent and the loop still ends at the break below.
@@ -783,7 +783,7 @@ namespace EVVOLIN
                             ethtx511[8 + 500 + 1] = kont;
                             ethtx511[8 + 500 + 2] = 255;
 
-                            no(7);
+                            gonder(7);
 
                             if (bytes[0] != '1')
                             {
@@ -804,10 +804,10 @@ namespace EVVOLIN
                             toolStripProgressBar1.Value = toolStripProgressBar1.Value + 1;
                         }
                         }
-                        // olumlu4 runs only after the whole reload, once the reader has been
+                        // olumlu runs only after the whole reload, once the reader has been
                         // drained.
                         cnn.Close();
-                        olumlu4();
+                        olumlu();
                         }
                     }
                     break;

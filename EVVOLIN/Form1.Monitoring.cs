@@ -18,7 +18,7 @@ namespace EVVOLIN
         //-------new hareket takip hareket tablo
         private void timer12_Tick(object sender, EventArgs e)
         {
-            // The timer stays off while a tick runs, because Connect and no(1) can block. Every
+            // The timer stays off while a tick runs, because Connect and gonder(1) can block. Every
             // path that should keep polling turns it back on before returning.
             timer12.Enabled = false;
 
@@ -231,7 +231,7 @@ namespace EVVOLIN
             ethtx9[8] = 9;
             ethtx9[7] = Convert.ToByte((ethtx9[0] + ethtx9[1] + ethtx9[2] + ethtx9[3] + ethtx9[4] + ethtx9[5] + ethtx9[6]) % 256);
 
-            no(1);
+            gonder(1);
             // Only replies starting with 49 or 50 are handled. Any other reply, including a failed
             // read, closes the connection when turb is 0.
             if ((bytes[0] == 49 || bytes[0] == 50))

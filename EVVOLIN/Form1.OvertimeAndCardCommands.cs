@@ -486,7 +486,7 @@ namespace EVVOLIN
 				this.ethtx9[6] = 0;
 				this.ethtx9[7] = global::System.Convert.ToByte((this.ethtx9[0] + this.ethtx9[1] + this.ethtx9[2] + this.ethtx9[3] + this.ethtx9[4] + this.ethtx9[5] + this.ethtx9[6]) % 256);
 				this.ethtx9[8] = 9;
-				this.no(1);
+				this.gonder(1);
 				if (this.bytes[0] != 49)
 				{
 					failed = true;
@@ -545,7 +545,7 @@ namespace EVVOLIN
 					if (found == 0)
 					{
 						this.listBox5.Items.Add("TERMİNAL IP " + global::System.Convert.ToString(this.dataGridView2[5, this.nbag].Value) + " bağlantı kurulamıyor...");
-						this.olumsuz1();
+						this.olumsuz();
 						this.kartsils = 0;
 					}
 					else
@@ -572,7 +572,7 @@ namespace EVVOLIN
 						catch
 						{
 							this.listBox5.Items.Add("TERMİNAL IP " + this.tps + " bağlantı kurulamıyor...");
-							this.olumsuz1();
+							this.olumsuz();
 							this.kartsils = 0;
 							connected = false;
 						}
@@ -779,16 +779,16 @@ namespace EVVOLIN
 							}
 							this.ethtx511[509] = checksum;
 							this.ethtx511[510] = byte.MaxValue;
-							this.no(7);
+							this.gonder(7);
 							if (this.bytes[0] == 49)
 							{
-								this.olumlu1();
+								this.olumlu();
 								this.listBox5.Items.Add(this.tps + " TERMİNALİNDEN " + this.textBox103.Text + " SİLİNDİ ...");
 							}
 							else
 							{
 								this.kartsils = 0;
-								this.olumsuz1();
+								this.olumsuz();
 								this.listBox5.Items.Add(this.tps + " TERMİNALİNDEN " + this.textBox103.Text + " SİLİNEMEDİ ...");
 							}
 						}

@@ -90,9 +90,9 @@ namespace EVVOLIN
                     // sends.
                     ethtx9[8] = 9; // antipass
 
-                    // no(1) sends the frame and fills bytes with the reply. Only bytes[0] is
+                    // gonder(1) sends the frame and fills bytes with the reply. Only bytes[0] is
                     // checked below.
-                    no(1);
+                    gonder(1);
 
                     // A reply of 49 means the terminal accepted the change. Only then does the
                     // loop close this socket and move on to the next terminal row.
@@ -242,7 +242,7 @@ namespace EVVOLIN
                         try
                         {
                             insert.ExecuteNonQuery();
-                            olumlu1();
+                            olumlu();
                         }
                         catch (System.Data.SqlServerCe.SqlCeException xp)
                         {
@@ -732,7 +732,7 @@ namespace EVVOLIN
             if (secili_terminal == 0)
             {
                 System.Windows.Forms.MessageBox.Show("TERMİNAL SEÇİNİZ...");
-                olumsuz1(); return;
+                olumsuz(); return;
             }
 
 

@@ -40,7 +40,7 @@ namespace EVVOLIN
                 ethtx9[7] = Convert.ToByte((ethtx9[0] + ethtx9[1] + ethtx9[2] + ethtx9[3] + ethtx9[4] + ethtx9[5] + ethtx9[6]) % 256);
                 ethtx9[8] = 9;
 
-                no(1);
+                gonder(1);
 
                 if (bytes[0] == 49)
                 {
@@ -270,7 +270,7 @@ namespace EVVOLIN
                     ethtx511[509] = toplam;
                     ethtx511[510] = 255;
 
-                    no(7);
+                    gonder(7);
 
                     if (bytes[0] == 49)
                     {
@@ -290,7 +290,7 @@ namespace EVVOLIN
                         ethtx511[509] = toplam;
                         ethtx511[510] = 255;
 
-                        no(7);
+                        gonder(7);
 
                         if (bytes[0] == 49)
                         {
@@ -310,7 +310,7 @@ namespace EVVOLIN
                             ethtx511[509] = toplam;
                             ethtx511[510] = 255;
 
-                            no(7);
+                            gonder(7);
 
                             if (bytes[0] == 49)
                             {
@@ -330,7 +330,7 @@ namespace EVVOLIN
                                 ethtx511[509] = toplam;
                                 ethtx511[510] = 255;
 
-                                no(7);
+                                gonder(7);
 
                                 if (bytes[0] == 49)
                                 {
@@ -350,7 +350,7 @@ namespace EVVOLIN
                                     ethtx511[509] = toplam;
                                     ethtx511[510] = 255;
 
-                                    no(7);
+                                    gonder(7);
 
                                     if (bytes[0] == 49)
                                     {
@@ -370,7 +370,7 @@ namespace EVVOLIN
                                         ethtx511[509] = toplam;
                                         ethtx511[510] = 255;
 
-                                        no(7);
+                                        gonder(7);
 
                                         if (bytes[0] == 49)
                                         {
@@ -390,7 +390,7 @@ namespace EVVOLIN
                                             ethtx511[509] = toplam;
                                             ethtx511[510] = 255;
 
-                                            no(7);
+                                            gonder(7);
 
                                             if (bytes[0] == 49)
                                             {
@@ -410,7 +410,7 @@ namespace EVVOLIN
                                                 ethtx511[509] = toplam;
                                                 ethtx511[510] = 255;
 
-                                                no(7);
+                                                gonder(7);
 
                                                 if (bytes[0] == 49)
                                                 {
@@ -430,7 +430,7 @@ namespace EVVOLIN
                                                     ethtx511[509] = toplam;
                                                     ethtx511[510] = 255;
 
-                                                    no(7);
+                                                    gonder(7);
 
                                                     if (bytes[0] == 49)
                                                     {
@@ -571,7 +571,7 @@ namespace EVVOLIN
                     {
                         baglanti.Close();
                         MessageBox.Show("SATIRDA IP VE ID HÜCRELERİ BOŞ GEÇİLEMEZ...");
-                        olumsuz2();
+                        olumsuz();
                         return;
                     }
 
@@ -589,7 +589,7 @@ namespace EVVOLIN
                         try
                         {
                             komut.ExecuteNonQuery();
-                            olumlu3();
+                            olumlu();
                         }
                         catch (System.Data.SqlServerCe.SqlCeException hatakodu)
                         {
@@ -608,7 +608,7 @@ namespace EVVOLIN
                                     try
                                     {
                                         komut2.ExecuteNonQuery();
-                                        olumlu3();
+                                        olumlu();
                                     }
                                     catch
                                     {
@@ -617,7 +617,7 @@ namespace EVVOLIN
                             }
                             else
                             {
-                                olumsuz3();
+                                olumsuz();
                             }
                         }
                     }

@@ -184,7 +184,7 @@ namespace EVVOLIN
                 ethtx9[6] = 0;
                 ethtx9[7] = Convert.ToByte(((((((ethtx9[0] + ethtx9[1]) + ethtx9[2]) + ethtx9[3]) + ethtx9[4]) + ethtx9[5]) + ethtx9[6]) % 0x100);
                 ethtx9[8] = 9;
-                no(1);
+                gonder(1);
                 if (bytes[0] == 0x31)
                 {
                     this.toolStripStatusLabel1.Text = "ŞİFRE SOR/SORMA fonks. değiştirildi ...";
@@ -224,7 +224,7 @@ namespace EVVOLIN
                 ethtx9[6] = 0;
                 ethtx9[7] = Convert.ToByte(((((((ethtx9[0] + ethtx9[1]) + ethtx9[2]) + ethtx9[3]) + ethtx9[4]) + ethtx9[5]) + ethtx9[6]) % 0x100);
                 ethtx9[8] = 9;
-                no(1);
+                gonder(1);
                 if (bytes[0] == 0x31)
                 {
                     this.toolStripStatusLabel1.Text = "Elektrik kesilince ÇALIŞ/ÇALIŞMA fonks. değiştirildi ...";
@@ -290,7 +290,7 @@ namespace EVVOLIN
 
         private void textBox152_MouseClick(object sender, MouseEventArgs e)
         {
-            path = 1;
+            path_yaz = 1;
         }
 
         private void textBox152_TextChanged(object sender, EventArgs e)
@@ -307,7 +307,7 @@ namespace EVVOLIN
                     MessageBox.Show("Hatalı giriş. Sayı 13 den büyük olamaz. ", "Giriş hatası", MessageBoxButtons.OK);
                     this.textBox152.Text = "";
                 }
-                else if (path != 0)
+                else if (path_yaz != 0)
                 {
                     string pathFile = directorym + "path.txt";
                     if (File.Exists(pathFile))
@@ -436,7 +436,7 @@ namespace EVVOLIN
                             ethtx9[6] = 0;
                             ethtx9[7] = Convert.ToByte(((((((ethtx9[0] + ethtx9[1]) + ethtx9[2]) + ethtx9[3]) + ethtx9[4]) + ethtx9[5]) + ethtx9[6]) % 0x100);
                             ethtx9[8] = 9;
-                            no(1);
+                            gonder(1);
                             if (bytes[0] == 0x31)
                             {
                                 this.toolStripStatusLabel1.Text = "Terminal saat aralığı değiştirildi ...";
@@ -499,7 +499,7 @@ namespace EVVOLIN
                             ethtx9[6] = 0;
                             ethtx9[7] = Convert.ToByte(((((((ethtx9[0] + ethtx9[1]) + ethtx9[2]) + ethtx9[3]) + ethtx9[4]) + ethtx9[5]) + ethtx9[6]) % 0x100);
                             ethtx9[8] = 9;
-                            no(1);
+                            gonder(1);
                             if (bytes[0] == 0x31)
                             {
                                 this.toolStripStatusLabel1.Text = "Terminal saat aralığı değiştirildi ...";
@@ -562,7 +562,7 @@ namespace EVVOLIN
                             ethtx9[6] = 0;
                             ethtx9[7] = Convert.ToByte(((((((ethtx9[0] + ethtx9[1]) + ethtx9[2]) + ethtx9[3]) + ethtx9[4]) + ethtx9[5]) + ethtx9[6]) % 0x100);
                             ethtx9[8] = 9;
-                            no(1);
+                            gonder(1);
                             if (bytes[0] == 0x31)
                             {
                                 this.toolStripStatusLabel1.Text = "Terminal saat aralığı değiştirildi ...";
@@ -625,7 +625,7 @@ namespace EVVOLIN
                             ethtx9[6] = 0;
                             ethtx9[7] = Convert.ToByte(((((((ethtx9[0] + ethtx9[1]) + ethtx9[2]) + ethtx9[3]) + ethtx9[4]) + ethtx9[5]) + ethtx9[6]) % 0x100);
                             ethtx9[8] = 9;
-                            no(1);
+                            gonder(1);
                             if (bytes[0] == 0x31)
                             {
                                 this.toolStripStatusLabel1.Text = "Terminal saat aralığı değiştirildi ...";
@@ -688,7 +688,7 @@ namespace EVVOLIN
                             ethtx9[6] = 0;
                             ethtx9[7] = Convert.ToByte(((((((ethtx9[0] + ethtx9[1]) + ethtx9[2]) + ethtx9[3]) + ethtx9[4]) + ethtx9[5]) + ethtx9[6]) % 0x100);
                             ethtx9[8] = 9;
-                            no(1);
+                            gonder(1);
                             if (bytes[0] == 0x31)
                             {
                                 this.toolStripStatusLabel1.Text = "Terminal saat aralığı değiştirildi ...";
@@ -816,7 +816,7 @@ namespace EVVOLIN
                     {
                         connection.Close();
                         MessageBox.Show("SATIRDA KULLANICI VE ŞİFRE HÜCRELERİ BOŞ GEÇİLEMEZ...");
-                        this.olumsuz1();
+                        this.olumsuz();
                         return;
                     }
                     char[] chArray = "00000000000000000000".ToCharArray();
@@ -892,11 +892,11 @@ namespace EVVOLIN
                             {
                                 connection.Close();
                                 MessageBox.Show("insert " + exception.NativeError.ToString());
-                                this.olumsuz1();
+                                this.olumsuz();
                                 return;
                             }
                         }
-                        this.olumlu1();
+                        this.olumlu();
                     }
                 }
                 connection.Close();

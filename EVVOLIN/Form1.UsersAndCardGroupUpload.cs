@@ -720,9 +720,9 @@ namespace EVVOLIN
 
 
 
-			// no(7) sends the frame, and its reply is read from bytes; only 49 as the first byte
+			// gonder(7) sends the frame, and its reply is read from bytes; only 49 as the first byte
 			// counts as success.
-			no(7);   //511 byte data gönderiliyor terminale
+			gonder(7);   //511 byte data gönderiliyor terminale
 
 	 		if (bytes[0]!=49)
 				{

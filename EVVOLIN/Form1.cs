@@ -32,7 +32,7 @@ namespace EVVOLIN
         // One connection slot per terminal row; terminal numbers run from 0 to 98.
         TcpClient[] tcpClient = new TcpClient[100];
 
-        int nbag, port, tools, tusaktif, aynit, onl, turb, transferhata, kartsils, kullanici_sayisi, datasayisi, datau, chksum, terminalid, path;
+        int nbag, port, tools, tusaktif, aynit, onl, turb, transferhata, kartsils, kullanici_sayisi, datasayisi, datau, chksum, terminalid, path_yaz;
         string conString, directorym, tps, tpse, tpsonl, TerminalIp, row5, wsn, şstr, gizli_yaz;
         CultureInfo enGB = new CultureInfo("en-GB");
 
@@ -83,7 +83,7 @@ namespace EVVOLIN
         /// Sends ethtx9 (n = 1) or ethtx511 (n = 7) on tcpClient[nbag] and reads the reply into
         /// bytes. A failed send or read leaves bytes[0] at 0.
         /// </summary>
-        private void no(int n)
+        private void gonder(int n)
         {
             Array.Clear(bytes, 0, bytes.Length);
             try
@@ -392,14 +392,8 @@ namespace EVVOLIN
             }
         }
 
-        private void olumlu1() { pictureBox1.Image = Properties.Resources.OK; }
-        private void olumlu3() { pictureBox1.Image = Properties.Resources.OK; }
-        private void olumlu4() { pictureBox1.Image = Properties.Resources.OK; }
-        private void olumlu5() { pictureBox1.Image = Properties.Resources.OK; }
-        private void olumsuz1() { pictureBox1.Image = Properties.Resources.err; }
-        private void olumsuz2() { pictureBox1.Image = Properties.Resources.err; }
-        private void olumsuz3() { pictureBox1.Image = Properties.Resources.err; }
-        private void olumsuz5() { pictureBox1.Image = Properties.Resources.err; }
+        private void olumlu() { pictureBox1.Image = Properties.Resources.OK; }
+        private void olumsuz() { pictureBox1.Image = Properties.Resources.err; }
 
         /// <summary>
         /// Stores gizli_yaz in the registry.
