@@ -212,7 +212,7 @@ namespace EVVOLIN
                     ethtx511[47] = 0; ethtx511[48] = 0;
                 }
 
-                saat = Convert.ToString(dataGridView2[4, nbag].Value); ;
+                saat = Convert.ToString(dataGridView2[4, nbag].Value);
                 try
                 {
                     ethtx511[49] = Convert.ToByte(saat.Substring(0, 2));
@@ -640,7 +640,7 @@ namespace EVVOLIN
                                 ethtx511[47] = 0; ethtx511[48] = 0;
                             }
 
-                            saat = Convert.ToString(dataGridView2[4, terminal_satiri].Value); ;
+                            saat = Convert.ToString(dataGridView2[4, terminal_satiri].Value);
                             try
                             {
                                 ethtx511[49] = Convert.ToByte(saat.Substring(0, 2));

@@ -269,7 +269,7 @@ namespace EVVOLIN
 								direction = 1;
 								interval = exitTime - entryTime;
 								pairCount++;
-								personName = global::System.Convert.ToString(movementReader[1] + " " + movementReader[2]);
+								personName = movementReader[1] + " " + movementReader[2];
 								if (movementReader[6].ToString() == "")
 								{
 									hourlyWage = 0.0;

@@ -191,7 +191,7 @@ namespace EVVOLIN
                 sqlConn.Open();
 
 
-                string noktalıvirgul = "";
+                string satir = "";
                 string ad = "";
                 string soyad = "";
                 string sicil = "";
@@ -213,10 +213,10 @@ namespace EVVOLIN
                     // A ';' is appended so that a line whose last field has no trailing separator
                     // still splits into at least five parts. A line with fewer than four
                     // separators of its own still throws at result[4].
-                    noktalıvirgul = okuyucu.ReadLine() + ";";
+                    satir = okuyucu.ReadLine() + ";";
 
                     char[] del = new char[] { ';' };
-                    result = noktalıvirgul.Split(del);
+                    result = satir.Split(del);
                     ad = result[1].Trim();
                     soyad = result[2].Trim();
                     sicil = result[3].Trim();
@@ -476,9 +476,9 @@ namespace EVVOLIN
                     return;
                 }
                 dataGridView2.Rows.Clear();
-                using (System.Data.SqlServerCe.SqlCeCommand kart_okuma = new System.Data.SqlServerCe.SqlCeCommand("SELECT id_no,ip_no,tanim,port FROM ipler order by id_no", sqlConn))
+                using (System.Data.SqlServerCe.SqlCeCommand ip_okuma = new System.Data.SqlServerCe.SqlCeCommand("SELECT id_no,ip_no,tanim,port FROM ipler order by id_no", sqlConn))
                 {
-                    using (System.Data.SqlServerCe.SqlCeDataReader rdr = kart_okuma.ExecuteReader())
+                    using (System.Data.SqlServerCe.SqlCeDataReader rdr = ip_okuma.ExecuteReader())
                     {
                     int m = 0;
                     while (rdr.Read())
