@@ -1,12 +1,9 @@
 using System;
-using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using EVVOLIN.Properties;
 using System.Data.SqlServerCe;
-using System.Management;
 
  
 

@@ -1,12 +1,7 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using System.Net.Sockets;
-using System.DirectoryServices;
 using System.Data.SqlServerCe;
-using System.Media;
-using Microsoft.Win32;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace EVVOLIN
 {

@@ -1,11 +1,6 @@
 using System;
-using Microsoft.Office.Interop.Excel;
 using System.Windows.Forms;
-using System.Data.OleDb;
-using System.Data.Odbc;
 using System.Data.SqlServerCe;
-using System.Data.Common;
-using System.Management;
 
 
 

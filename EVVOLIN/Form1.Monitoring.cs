@@ -2,11 +2,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using System.Net.Sockets;
-using System.DirectoryServices;
 using System.Data.SqlServerCe;
-using System.Data;
-using Excel = Microsoft.Office.Interop.Excel; //for excel
-using System.Management;
 
 
 

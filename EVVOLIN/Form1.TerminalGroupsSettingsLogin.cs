@@ -1,13 +1,8 @@
 namespace EVVOLIN
 {
     using System;
-    using System.ComponentModel;
-    using System.Data.Common;
     using System.Data.SqlServerCe;
     using System.IO;
-    using System.Management;
-    using System.Net.NetworkInformation;
-    using System.Net.Sockets;
     using System.Windows.Forms;
 
     public partial class Form1 : Form

@@ -1,10 +1,6 @@
 using System;
 using System.Windows.Forms;
-using System.DirectoryServices;
 using System.Net.Sockets;
-using System.Net.NetworkInformation;
-using System.Management;
-using System.Data.OleDb;
 using System.Data.SqlServerCe;
 
 
